@@ -982,7 +982,7 @@ namespace Maison
         /// </summary>
         /// <param name="state">対象</param>
         /// <param name="addType">0物理1魔法2物理防御力3魔法防御力4体力5全部</param>
-        public static void addStatus(ref AgentState state, int addType, float addNum, bool rand)
+        public static void addStatus(ref AgentState state, int addType, float addNum, bool rand = false)
         {
             // Children grow twice as fast from every source.
             if (state.isChild)
@@ -3053,7 +3053,7 @@ namespace Maison
                 List<int> tVocList = new List<int>();
                 for (int j = 0; j < Language.MonsterVocation.Length; j++)
                 {
-                    if (Language.MonsterVocation[j].Type == VocationType.Free || (AgentDatas.MonsterData[(int)state.id].VocationList.Contains(Language.MonsterVocation[j].Type) && AgentDatas.MonsterData[(int)state.id].VocMinRank <= Language.MonsterVocation[j].Rank && AgentDatas.MonsterData[(int)state.id].VocMaxRank >= Language.MonsterVocation[j].Rank))
+                    if (Language.MonsterVocation[j].Type == VocType.None || (AgentDatas.MonsterData[(int)state.id].VocationList.Contains(Language.MonsterVocation[j].Type) && AgentDatas.MonsterData[(int)state.id].VocMinRank <= Language.MonsterVocation[j].Rank && AgentDatas.MonsterData[(int)state.id].VocMaxRank >= Language.MonsterVocation[j].Rank))
                     {
                         tVocList.Add(j);
                     }

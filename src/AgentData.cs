@@ -17,6 +17,18 @@ namespace Maison
     }
 
     /// <summary>
+    /// エージェントの種類（AgentState.type）：0モンスター、1勇者、2/3はそのエフェクト、4工事人
+    /// </summary>
+    public enum AgentType
+    {
+        Monster,
+        Hero,
+        MonsterEffect,
+        HeroEffect,
+        Kouji,
+    }
+
+    /// <summary>
     /// エージェントの現在位置
     /// </summary>
     public enum AgentField
@@ -44,6 +56,7 @@ namespace Maison
         Spawn,//ランダム生成
         DoWait,//部屋内で何かしてる
         Dead,//死亡	
+        None,//未設定
     }
 
     /// <summary>
@@ -200,7 +213,9 @@ namespace Maison
         Work,
         Taino,
         Burn,
-        BigBurn
+        BigBurn,
+        WorkDown,
+        WorkUp
     }  
 
     /// <summary>
@@ -348,7 +363,7 @@ namespace Maison
     /// </summary>
     public enum MansionState
     {
-        None,
+        Normal,
         Kouji,
         EnemySpawn,
         Fighting,

@@ -9,6 +9,14 @@ namespace Maison
     /// </summary>
     public class AgentState
     {
+        /// <summary>
+        /// addStatusに渡す能力の種類（怠け癖は魔法防御力として扱う）
+        /// </summary>
+        public static class states
+        {
+            public const int lazy = 3;
+        }
+
         public AgentMove move;
         public AgentTarget target;
         public int targetNum;

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -222,6 +221,21 @@ namespace Maison
                     break;
 
                 case AnimationState.Finished:
+                    break;
+
+                // 工事人：ハンマーを振り下ろした形と振り上げた形
+                case AnimationState.WorkDown:
+                    animation.AnimationId = 6;
+                    animation.Effect = SpriteEffects.None;
+                    animation.Rotation = 0;
+                    animation.Alpha = 1f;
+                    break;
+
+                case AnimationState.WorkUp:
+                    animation.AnimationId = 7;
+                    animation.Effect = SpriteEffects.None;
+                    animation.Rotation = 0;
+                    animation.Alpha = 1f;
                     break;
 
             }

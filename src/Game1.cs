@@ -308,7 +308,7 @@ namespace Maison
         public int kaguCenter = 100;
         public int kaguLength = 600;
 
-        public List<Maison.VocType> VocationList = new List<VocType>();
+        public List<VocType> VocationList = new List<VocType>();
 
         public int VocMaxRank = 1;
 

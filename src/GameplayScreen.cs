@@ -5,7 +5,6 @@ using System.Text;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -1112,7 +1111,7 @@ namespace Maison {
 			{
 				spriteBatch.Draw(viewTime, TimeData.Position, TimeData.AnimationPlace[2], Color.White);
 			}
-			else if (MyGameData.mansion.weather != WeatherState.Sunny)
+			else if (MyGameData.mansion.weather != Weather.Hare)
 			{
 				spriteBatch.Draw(viewTime,TimeData.Position,TimeData.AnimationPlace[1],Color.White);
 			}
@@ -1161,7 +1160,7 @@ namespace Maison {
 			{
 				for (int num = 0; num < Setting.MaxRoomPerFloor; num++)
 				{
-					if (MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].doorState == DoorState.Closed)
+					if (MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].doorState == DoorState.Close)
 					{
 						//扉
 						spriteBatch.Draw(doorTex, new Vector2(MansionDatas.Data[MyGameData.mansion.mansionType].RoomX[floor][num] - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.X / 2, MansionDatas.Data[MyGameData.mansion.mansionType].FloorPosition[floor].Y - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.Y), Color.White);
@@ -1185,7 +1184,7 @@ namespace Maison {
 			}
 
 			//魔王扉
-			if (MyGameData.mansion.maouRoom.doorState == DoorState.Closed && maouDoorTex!=null)
+			if (MyGameData.mansion.maouRoom.doorState == DoorState.Close && maouDoorTex!=null)
 			{
 				spriteBatch.Draw(maouDoorTex, new Vector2(MansionDatas.Data[MyGameData.mansion.mansionType].MaouRoomX - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.X / 2, MansionDatas.Data[MyGameData.mansion.mansionType].FloorPosition[MansionDatas.Data[MyGameData.mansion.mansionType].Floor].Y - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.Y), Color.White);
 			}
@@ -1310,7 +1309,7 @@ namespace Maison {
 			{
 				for (int num = 0; num < Setting.MaxRoomPerFloor; num++)
 				{
-					if (MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].roomAnim.State != RoomState.None)
+					if (MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].roomAnim.State != AnimationState.None)
 					{
 						//部屋の状態演出
 						spriteBatch.Draw(stateAnimTex, new Vector2(MansionDatas.Data[MyGameData.mansion.mansionType].RoomX[floor][num], MansionDatas.Data[MyGameData.mansion.mansionType].FloorPosition[floor].Y - 80f),

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DordaRa;
 using System.Xml.Serialization;
 
 namespace Maison

@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Media;
 
 namespace Maison

@@ -196,7 +196,7 @@ namespace Maison
         /// Only num[0] is checked: if it is unseen, every listed tutorial is marked seen and
         /// queued, even ones already shown. An empty array throws.
         /// </summary>
-        public void AddTutorial(int[] num)
+        public void AddTutorial(params int[] num)
         {
             if (MyProperty.TutorialPlay)
             {

@@ -74,7 +74,7 @@ namespace Maison
                 for (int i = 0; i < Language.MonsterVocation.Length; i++)
                 {
                     // 無職か、職があってたらOK
-                    if (Language.MonsterVocation[i].Type == eVocationType.None ||
+                    if (Language.MonsterVocation[i].Type == VocType.None ||
                         (AgentDatas.MonsterData[id].VocationList.Contains(Language.MonsterVocation[i].Type)
                             && AgentDatas.MonsterData[id].VocMinRank <= Language.MonsterVocation[i].Rank
                             && AgentDatas.MonsterData[id].VocMaxRank >= Language.MonsterVocation[i].Rank))

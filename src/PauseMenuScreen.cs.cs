@@ -52,7 +52,7 @@ namespace Maison
             MenuEntries.Add(resumeGameMenuEntry);
             // Save is offered only while the mansion is Playing. Otherwise the menu has one entry
             // fewer and the later entries move up one index.
-            if (Maison.MyGameData.mansion.mansionState == MansionState.Playing)
+            if (Maison.MyGameData.mansion.mansionState == MansionState.Normal)
             {
                 MenuEntries.Add(saveGameMenuEntry);
             }

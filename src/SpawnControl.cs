@@ -35,7 +35,7 @@ namespace Maison
             tick = defaultTickTime;
             longTick = defaultSpawnTime;
 
-            if (Maison.MyGameData.mansion.mansionState == MansionState.None)
+            if (Maison.MyGameData.mansion.mansionState == MansionState.Normal)
             {
                 tick = 0;
                 longTick = 0;
@@ -100,7 +100,7 @@ namespace Maison
                 }
                 else if (Maison.MyGameData.agents[0].State.move == AgentMove.InDoorWait)
                 {
-                    ChangeMansionState(MansionState.None);
+                    ChangeMansionState(MansionState.Normal);
 
                     if (Maison.MyGameData.maouData.StartTutorial != -1)
                     {
@@ -118,7 +118,7 @@ namespace Maison
                     Maison.MyGameData.maouData.AddTutorialScreen(1);
                 }
             }
-            else if (Maison.MyGameData.mansion.mansionState == MansionState.None)
+            else if (Maison.MyGameData.mansion.mansionState == MansionState.Normal)
             {
                 if (tick >= defaultTickTime)
                 {
@@ -185,7 +185,7 @@ namespace Maison
 
                             // The tutorial branches above may already have switched to EnemySpawn,
                             // so monsters only spawn if the state is still None.
-                            if (Maison.MyGameData.mansion.mansionState == MansionState.None)
+                            if (Maison.MyGameData.mansion.mansionState == MansionState.Normal)
                             {
                                 // Chance out of 10000 rises with mansionType: type 0 gives 4000
                                 // (40%), type 1 gives 6000 (60%), and type 3 or higher reaches
@@ -439,7 +439,7 @@ namespace Maison
                         else
                         {
                             Maison.MyGameData.maouData.CheckEventCanPlay(true);
-                            ChangeMansionState(MansionState.None);
+                            ChangeMansionState(MansionState.Normal);
                         }
                     }
                 }
@@ -468,7 +468,7 @@ namespace Maison
                         // removed during EnemySpawn lower the count without ending the raid.
                         if (Maison.TempData.enemycount == 0 && Maison.MyGameData.mansion.mansionState == MansionState.Fighting)
                         {
-                            ChangeMansionState(MansionState.None);
+                            ChangeMansionState(MansionState.Normal);
 
                             // It is a win only when every party member died; any hero who left
                             // alive makes it a loss.
@@ -631,7 +631,7 @@ namespace Maison
                 // with rooms return to them with an escape animation.
                 foreach (Agent agent in Maison.MyGameData.agents)
                 {
-                    if (agent.State.field == AgentField.Mansion)
+                    if (agent.State.field == AgentField.Field)
                     {
                         if (agent.State.move == AgentMove.Look || (agent.State.move == AgentMove.None && agent.State.target == AgentTarget.None))
                         {
@@ -691,7 +691,7 @@ namespace Maison
                     // Every agent's in-room activity is cancelled, including agents outside the
                     // mansion field.
                     agent.State.inRoomDoing.id = -1;
-                    if (agent.State.field == AgentField.Mansion)
+                    if (agent.State.field == AgentField.Field)
                     {
                         if ((agent.State.move == AgentMove.StairUp || agent.State.move == AgentMove.StairDown || agent.State.move == AgentMove.DoWait) && agent.State.roomNum >= 0)
                         {
@@ -721,7 +721,7 @@ namespace Maison
                 }
                 Maison.Sound.StopBGM();
             }
-            else if (newState == MansionState.None)
+            else if (newState == MansionState.Normal)
             {
                 // The cleanup only applies when coming back from Fighting; other ways into None
                 // skip it.

@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Media;
 
 namespace Maison
@@ -260,7 +259,7 @@ namespace Maison
         /// </summary>
         /// <param name="num">セーブデータ番号</param>
         /// <param name="renderTarget">スクリーンショット格納用レンダーターゲット</param>
-        public void SaveGameData(int num, RenderTarget2D renderTarget)
+        public void SaveGameData(int num, RenderTarget2D renderTarget = null)
         {
             // 状態初期化
             storageFlag = false;

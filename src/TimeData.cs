@@ -114,7 +114,7 @@ namespace Maison
 				float kumorivolume = point < 0f ? -point : -point /3f;
 
                 if (!MyGameData.mansion.weatherLock) {
-					if (MyGameData.mansion.weather == Weather.Sunny) {
+					if (MyGameData.mansion.weather == Weather.Hare) {
 
 						if (Setting.rand.NextDouble () < (TempData.KumoriRate+ kumorivolume )) {
 							MyGameData.mansion.weather = Weather.Kumori;
