@@ -30,9 +30,9 @@ namespace Maison {
             this.audio = new AudioEngine("Content/sound/MaisonSound.xgs");
             this.waveSE = new WaveBank(audio, "Content/sound/WaveSE.xwb");
             this.soundSE = new SoundBank(audio, "Content/sound/SoundSE.xsb");
-            // The BGM wave bank is opened with offset 0 and packet size 64, so it streams from
-            // disk rather than being loaded whole the way the SE bank is.
-            this.waveBGM = new WaveBank(audio, "Content/sound/WaveBGM.xwb", 0, 64);
+            // The BGM wave bank is loaded whole like the SE bank: MonoGame DesktopGL cannot play
+            // cues from a streaming wave bank (offset/packet-size form).
+            this.waveBGM = new WaveBank(audio, "Content/sound/WaveBGM.xwb");
             this.soundBGM = new SoundBank(audio, "Content/sound/SoundBGM.xsb");
 
             // The category names must match the ones in the XACT project, because volume changes
@@ -62,7 +62,7 @@ namespace Maison {
             playBGMType = type;
             this.categoryBGM.SetVolume(MyProperty.BGMVolume);
             // An unhandled type leaves cueBGM as it was, so the previous cue is played again.
-            if (BGMType.Normal == type) {
+            if (BGMType.GamePlay == type) {
                 #region:ノーマルBGM
                 //現在時刻で再生する音を変える
                 if (TimeData.Hour < 6 || TimeData.Hour >= 18) {
