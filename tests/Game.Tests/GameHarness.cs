@@ -1,0 +1,77 @@
+using System.Reflection;
+using Maison;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Maison.Tests
+{
+    [CollectionDefinition("game")]
+    public class GameCollection : ICollectionFixture<GameHarness> { }
+
+    /// <summary>
+    /// One game for the whole run, its storage in a temporary XDG_DATA_HOME. Frames are run by
+    /// hand and keys are handed to the topmost live screen as the screen manager would.
+    /// </summary>
+    public class GameHarness : IDisposable
+    {
+        public readonly string DataHome = Directory.CreateTempSubdirectory("maison-tests-").FullName;
+        public readonly global::Maison.Maison Game;
+        public readonly ScreenManager Screens;
+
+        public GameHarness()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
+            Game = new global::Maison.Maison();
+            Screens = Game.Components.OfType<ScreenManager>().Single();
+            Until(() => Top() is MainMenuScreen && Top().ScreenState == ScreenState.Active);
+        }
+
+        public void Frames(int n)
+        {
+            for (int i = 0; i < n; i++) Game.RunOneFrame();
+        }
+
+        public void Until(Func<bool> done, int max = 3000)
+        {
+            for (int i = 0; i < max && !done(); i++) Game.RunOneFrame();
+            Assert.True(done(), "timed out; screens: " + string.Join(",", Screens.GetScreens().Select(s => s.GetType().Name)));
+        }
+
+        public GameScreen Top() { return Screens.GetScreens().LastOrDefault(); }
+
+        /// <summary>A key newly pressed, seen by the topmost live screen only.</summary>
+        public void Press(params Keys[] keys)
+        {
+            foreach (Keys key in keys)
+            {
+                GameScreen top = Screens.GetScreens().Last(s => !s.IsExiting && (s.ScreenState == ScreenState.TransitionOn || s.ScreenState == ScreenState.Active));
+                var input = new InputState();
+                input.CurrentKeyboardStates[0] = new KeyboardState(key);
+                top.HandleInput(input);
+                Frames(2);
+            }
+        }
+
+        /// <summary>Back to the title screen alone (with its background), whatever is open.</summary>
+        public void BackToTitle()
+        {
+            foreach (GameScreen s in Screens.GetScreens()) Screens.RemoveScreen(s);
+            Screens.AddScreen(new BackgroundScreen(), PlayerIndex.One);
+            Screens.AddScreen(new MainMenuScreen(true), PlayerIndex.One);
+            Until(() => Top() is MainMenuScreen && Top().ScreenState == ScreenState.Active);
+        }
+
+        public static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        public void Dispose()
+        {
+            Game.Dispose();
+        }
+    }
+}
