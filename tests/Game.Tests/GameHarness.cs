@@ -52,6 +52,8 @@ namespace Maison.Tests
                 input.CurrentKeyboardStates[0] = new KeyboardState(key);
                 top.HandleInput(input);
                 Frames(2);
+                // A keyboard player: the pointer the menus warp around does not count as mouse use.
+                Maison.TempData.mouseUse = 0;
             }
         }
 
