@@ -1950,16 +1950,16 @@ namespace Maison
                 }
                 else if (state.target == AgentTarget.Room)
                 {
-                    // Agents waiting at a closed door enter as soon as it opens, so only one agent
-                    // uses a door at a time.
-                    if (MyGameData.mansion.rooms[state.targetNum].doorState == DoorState.Open)
+                    // A door is Open only while someone passes through it; agents waiting at it
+                    // enter once it is closed again, so only one agent uses a door at a time.
+                    if (MyGameData.mansion.rooms[state.targetNum].doorState != DoorState.Open)
                     {
                         changeState(ref state, AgentMove.DoorIn);
                     }
                 }
                 else if (state.target == AgentTarget.MaouRoom)
                 {
-                    if (MyGameData.mansion.maouRoom.doorState == DoorState.Open)
+                    if (MyGameData.mansion.maouRoom.doorState != DoorState.Open)
                     {
                         changeState(ref state, AgentMove.DoorIn);
                     }
@@ -1969,14 +1969,14 @@ namespace Maison
             {
                 if (state.target == AgentTarget.Room)
                 {
-                    if (MyGameData.mansion.rooms[state.targetNum].doorState == DoorState.Open)
+                    if (MyGameData.mansion.rooms[state.targetNum].doorState != DoorState.Open)
                     {
                         changeState(ref state, AgentMove.DoorOut);
                     }
                 }
                 else if (state.target == AgentTarget.MaouRoom)
                 {
-                    if (MyGameData.mansion.maouRoom.doorState == DoorState.Open)
+                    if (MyGameData.mansion.maouRoom.doorState != DoorState.Open)
                     {
                         changeState(ref state, AgentMove.DoorOut);
                     }
@@ -1990,7 +1990,7 @@ namespace Maison
                         {
                             if (state.finished)
                             {
-                                if (MyGameData.mansion.maouRoom.doorState == DoorState.Open)
+                                if (MyGameData.mansion.maouRoom.doorState != DoorState.Open)
                                 {
                                     changeState(ref state, AgentMove.DoorOut);
                                 }
@@ -2034,7 +2034,7 @@ namespace Maison
                                 }
                                 state.finished = true;
                                 state.target = AgentTarget.MaouRoom;
-                                if (MyGameData.mansion.maouRoom.doorState == DoorState.Open)
+                                if (MyGameData.mansion.maouRoom.doorState != DoorState.Open)
                                 {
                                     changeState(ref state, AgentMove.DoorOut);
                                 }
@@ -2045,7 +2045,7 @@ namespace Maison
                             if (!state.finished)
                             {
                                 state.target = AgentTarget.MaouRoom;
-                                if (MyGameData.mansion.maouRoom.doorState == DoorState.Open)
+                                if (MyGameData.mansion.maouRoom.doorState != DoorState.Open)
                                 {
                                     changeState(ref state, AgentMove.DoorOut);
                                 }
@@ -2083,7 +2083,7 @@ namespace Maison
                             if (!state.finished)
                             {
                                 state.target = AgentTarget.MaouRoom;
-                                if (MyGameData.mansion.maouRoom.doorState == DoorState.Open)
+                                if (MyGameData.mansion.maouRoom.doorState != DoorState.Open)
                                 {
                                     changeState(ref state, AgentMove.DoorOut);
                                 }
@@ -2147,7 +2147,7 @@ namespace Maison
                         if (!state.finished)
                         {
                             state.target = AgentTarget.Room;
-                            if (MyGameData.mansion.rooms[state.targetNum].doorState == DoorState.Open)
+                            if (MyGameData.mansion.rooms[state.targetNum].doorState != DoorState.Open)
                             {
                                 changeState(ref state, AgentMove.DoorOut);
                             }
@@ -2167,7 +2167,7 @@ namespace Maison
                         {
                             state.target = AgentTarget.Room;
                             state.targetNum = state.roomTNum;
-                            if (MyGameData.mansion.rooms[state.roomTNum].doorState == DoorState.Open)
+                            if (MyGameData.mansion.rooms[state.roomTNum].doorState != DoorState.Open)
                             {
                                 changeState(ref state, AgentMove.DoorOut);
                             }
@@ -2672,7 +2672,7 @@ namespace Maison
                     tagFlr = MansionDatas.Data[MyGameData.mansion.mansionType].RoomX[targetFloor][state.targetNum % Setting.MaxRoomPerFloor];
                     if (state.position.X == tagFlr && state.floor == targetFloor)
                     {
-                        if (MyGameData.mansion.rooms[state.targetNum].doorState == DoorState.Open)
+                        if (MyGameData.mansion.rooms[state.targetNum].doorState != DoorState.Open)
                         {
                             changeState(ref state, AgentMove.DoorIn);
                         }
@@ -2689,7 +2689,7 @@ namespace Maison
                     tagFlr = MansionDatas.Data[MyGameData.mansion.mansionType].MaouRoomX;
                     if (state.position.X == tagFlr && state.floor == targetFloor)
                     {
-                        if (MyGameData.mansion.maouRoom.doorState == DoorState.Open)
+                        if (MyGameData.mansion.maouRoom.doorState != DoorState.Open)
                         {
                             changeState(ref state, AgentMove.DoorIn);
                         }

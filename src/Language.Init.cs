@@ -57,7 +57,7 @@ namespace Maison
             Mes_eventDead = "の#が倒された…";
             Mes_eventBakushi = "の#が家具の爆発に巻き込まれた！";
             Mes_eventEndDay = "一日が終わった　家賃#Gを受け取った";
-            Mes_eventTainou = "（滞納#G）";
+            Mes_eventTainou = "（滞納#部屋）";
             Mes_eventGoOut = "の住人が出ていった";
             Mes_eventYonige = "の住人が夜逃げした！";
             Mes_eventIll = "の#が病気になった";

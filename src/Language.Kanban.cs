@@ -82,6 +82,9 @@ namespace Maison
             {
                 MyGameData.maouData.EventFlag[target] = 0;
             }
+
+            // 増築直後の勇者に逃げられても、新しい屋敷の依頼は張り出す
+            MyGameData.maouData.CheckEventCanPlay(true);
         }
 
         /// <summary>

@@ -943,9 +943,20 @@ namespace Maison
             return Language.Mes_Rank[rank].ToString();
         }
 
+        /// <summary>
+        /// 増築できるか。Mes_ZouchikuMesの番号：0完成済み、1工事中、2親玉を倒していない、3お金が足りない、4増築できる
+        /// </summary>
         private int CheckBuild()
         {
-            return 0;
+            if (MyGameData.mansion.mansionType >= Setting.MaxFloor - 1)
+                return 0;
+            if (TempData.koujiState != KoujiState.None)
+                return 1;
+            if (!MyGameData.maouData.BossKilled[MyGameData.mansion.mansionType])
+                return 2;
+            if (MyGameData.mansion.money < Setting.ZoutikuMoney[MyGameData.mansion.mansionType])
+                return 3;
+            return 4;
         }
     }
 }

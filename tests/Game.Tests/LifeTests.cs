@@ -1,0 +1,166 @@
+using System.Diagnostics;
+using Maison;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace Maison.Tests
+{
+    [Collection("game")]
+    public class LifeTests
+    {
+        readonly GameHarness h;
+        readonly ITestOutputHelper o;
+        public LifeTests(GameHarness h, ITestOutputHelper o) { this.h = h; this.o = o; h.BackToTitle(); }
+
+        void Shot(string name)
+        {
+            string dir = Environment.GetEnvironmentVariable("LIFE_SHOTS");   // screenshots only when asked for
+            if (dir == null) return;
+            var rt = (Microsoft.Xna.Framework.Graphics.RenderTarget2D)GameHarness.Field(h.Screens, "sceneTarget");
+            using var f = File.Create(Path.Combine(dir, name + ".png")); rt.SaveAsPng(f, rt.Width, rt.Height);
+        }
+
+        static string A0() { var a = Maison.MyGameData.agents.Count > 0 ? Maison.MyGameData.agents[0].State : null; return a == null ? "-" : a.move + "/" + a.target + "/" + a.targetNum + "/" + a.field + "/" + a.position + "/" + a.floor + "/" + a.finished; }
+        /// <summary>From the title: sets the three time options through the Options menu, then starts a new game.</summary>
+        void NewGame(bool tutorial, bool stopAll, bool stopEnemy)
+        {
+            h.Press(Keys.Down, Keys.Down, Keys.Enter);
+            h.Until(() => h.Top() is OptionsMenuScreen && h.Top().ScreenState == ScreenState.Active);
+            if (Maison.MyProperty.StopAtEnemy != stopEnemy) h.Press(Keys.Enter);
+            h.Press(Keys.Down);
+            if (Maison.MyProperty.StopAtAllEvent != stopAll) h.Press(Keys.Enter);
+            h.Press(Keys.Down);
+            if (Maison.MyProperty.TutorialPlay != tutorial) h.Press(Keys.Enter);
+            h.Press(Keys.Escape);
+            h.Until(() => h.Top() is MainMenuScreen && h.Top().ScreenState == ScreenState.Active);
+            h.Press(Keys.Up, Keys.Up, Keys.Enter);
+            h.Until(() => h.Top() is GameplayScreen);
+        }
+
+        static GameData G { get { return Maison.MyGameData; } }
+        CursorControl Cursor(GameScreen s) { return (CursorControl)GameHarness.Field(s, "cursorControl"); }
+        string CueName() { var c = GameHarness.Field(Maison.Sound, "cueBGM"); return (string)c.GetType().GetProperty("Name").GetValue(c); }
+
+        /// <summary>The player accepts every monster that stands at the notice board with a room picked.</summary>
+        void AcceptLookers(GameplayScreen g)
+        {
+            foreach (var a in G.agents.ToList())
+                if (a.State.type == 0 && a.State.move == AgentMove.Look && a.State.targetNum >= 0 && h.Top() == g) { Cursor(g).Target = a.State.serial; h.Press(Keys.Enter); }
+        }
+
+        [Fact]
+        public void OpeningLordAndFirstTenantArriveAndTimeRuns()
+        {
+            NewGame(false, false, false);
+            h.Until(() => G.mansion.mansionState == MansionState.Normal && G.agents.Count >= 2 && G.eventDatas.Count == 0, 1500);
+            Shot("opening");
+            foreach (string m in Language.Mes_Opening) Assert.Contains(G.eventLog, e => e.msg == m);
+            Assert.Equal(AgentField.In, G.agents[0].State.field);          // the lord went in through his door
+            Assert.True(G.maouData.MonsterSpawn[0]);                       // the first tenant came
+            int day = G.mansion.day; bool night = false, dayAgain = false;
+            h.Press(Keys.D3);
+            h.Until(() => { bool n = TimeData.Hour >= 18 || TimeData.Hour < 6; if (n && !night) { night = true; Assert.StartsWith("Night", CueName()); } if (night && !n) dayAgain = true; return G.mansion.day > day && dayAgain; }, 3000);
+            Assert.StartsWith("Day", CueName());
+            Assert.Contains(G.eventLog, e => e.msg.StartsWith(Language.Mes_eventEndDay.Split('#')[0]));
+            Shot("day2");
+        }
+
+        [Fact]
+        public void TenantsLiveUseFurnitureWorkAndPayRent()
+        {
+            NewGame(false, false, false);
+            var g = (GameplayScreen)h.Top();
+            h.Press(Keys.D3);
+            var seen = new HashSet<string>();
+            long rent = 0;
+            h.Until(() =>
+            {
+                AcceptLookers(g);
+                foreach (var a in G.agents) if (a.State.type == 0 && a.State.roomNum >= 0)
+                {
+                    if (a.State.inRoomDoing.id >= 0) { seen.Add("furniture"); if (!seen.Contains("shot")) { Cursor(g).Target = a.State.serial; seen.Add("shot"); } }
+                    if (a.State.doOut == AgentOutDoing.Work) seen.Add("work");
+                    if (a.State.doOut == AgentOutDoing.Shopping || a.State.doOut == AgentOutDoing.Play) seen.Add("outing");
+                }
+                rent = G.maouData.MoneyYatin;
+                return seen.Count >= 4 && rent > 0 && G.mansion.rooms.Count(r => r.families.Count > 0) >= 2;
+            }, 4000);
+            h.Frames(2); Shot("life");
+            // Arrears: a tenant room is emptied of money (set directly: waiting for a poor tenant takes days).
+            var room = G.mansion.rooms.First(r => r.families.Count > 0);
+            int day = G.mansion.day;
+            h.Until(() => { room.money = 0; return G.mansion.day > day; }, 3000);
+            Assert.True(room.money_tainou > 0 && room.tainouTime > 0);
+            Assert.Contains(G.eventLog, e => e.msg.Contains(Language.Mes_eventTainou.Replace("#", "1")));
+        }
+
+        // Unfinished: the buy and sell steps passed; the wait for a first tenant is at the mercy of random
+        // arrivals, and the evict step (Target 0 + Enter -> MessageBoxScreen) did not yet open its box.
+        [Fact(Skip = "unfinished: random tenant arrival; evict box not reached yet")]
+        public void RoomScreenBuySellAndEvict()
+        {
+            NewGame(false, true, true);
+            var g = (GameplayScreen)h.Top();
+            h.Press(Keys.D3);
+            h.Until(() => { AcceptLookers(g); return G.agents.Any(a => a.State.type == 0 && a.State.roomNum >= 0 && a.State.field == AgentField.In); }, 2000);
+            int n = Array.FindIndex(G.mansion.rooms, r => r.families.Count > 0);
+            Cursor(g).Target = n; h.Press(Keys.Enter);
+            h.Until(() => h.Top() is RoomScreen && h.Top().ScreenState == ScreenState.Active);
+            var rs = h.Top(); var rc = Cursor(rs);
+            Shot("room");
+            int slot = Array.FindIndex(G.mansion.rooms[n].furnitures, f => f % 100 == 0);
+            int money = G.mansion.money; float kati = G.mansion.rooms[n].kati;
+            int item = G.mansion.rooms[n].furnitures[slot] + 1;
+            rc.Target = 10 + slot; h.Press(Keys.Enter);                     // the slot's list opens
+            rc.Target = item; h.Press(Keys.Enter);                     // buy variant 1 of the empty slot
+            Assert.Equal(item, G.mansion.rooms[n].furnitures[slot]);
+            Assert.Equal(money - Language.furniture[Maison.TempData.furnitureDict[item]].Nedan, G.mansion.money);
+            Assert.True(G.mansion.rooms[n].kati > kati);
+            Shot("room_bought");
+            rc.Target = 10 + slot; h.Press(Keys.Enter); rc.Target = item; h.Press(Keys.Enter);   // the installed item again: sell
+            Assert.Equal(0, G.mansion.rooms[n].furnitures[slot] % 100);
+            Assert.Equal(money - Language.furniture[Maison.TempData.furnitureDict[item]].Nedan + Language.furniture[Maison.TempData.furnitureDict[item]].Nedan / 2, G.mansion.money);
+            if ((int)GameHarness.Field(rs, "selectState") != 0) h.Press(Keys.Escape);   // back to the room view
+            rc.Target = 0; h.Press(Keys.Enter);                              // the first tenant: evict
+            h.Until(() => h.Top() is MessageBoxScreen, 100);
+            Shot("evict");
+            h.Press(Keys.Enter); h.Frames(30);
+            Assert.Empty(G.mansion.rooms[n].families);
+        }
+
+        [Fact]
+        public void LordsRoomBooksRecordsAndLoveRank()
+        {
+            NewGame(false, true, true);
+            var g = (GameplayScreen)h.Top();
+            h.Until(() => G.mansion.mansionState == MansionState.Normal, 1500);
+            Cursor(g).Target = 99; h.Press(Keys.Enter);
+            h.Until(() => h.Top() is MaouRoomScreen && h.Top().ScreenState == ScreenState.Active);
+            var m = h.Top(); var mc = Cursor(m);
+            mc.Target = 1; h.Press(Keys.Enter); mc.Target = 200; h.Press(Keys.Enter);                 // picture book, first race, its first member
+            Assert.Equal(200, GameHarness.Field(m, "oldCursorSerial")); h.Frames(2); Shot("book_monster");
+            h.Press(Keys.Escape); mc.Target = 250; h.Press(Keys.Enter); Assert.Equal(250, GameHarness.Field(m, "oldCursorSerial")); h.Frames(2); Shot("book_hero");
+            h.Press(Keys.Escape, Keys.Escape); mc.Target = 2; h.Press(Keys.Enter); h.Frames(2); Shot("records");
+            Assert.Equal(3, GameHarness.Field(m, "selectState"));
+            h.Press(Keys.Escape, Keys.Escape); h.Frames(20);
+            Assert.True(h.Top() is GameplayScreen);
+        }
+
+        [Fact]
+        public void SpeedKeysAndStopAtEventOption()
+        {
+            NewGame(false, true, true);
+            h.Until(() => G.mansion.mansionState == MansionState.Normal, 1500);
+            double Run() { double t = G.mansion.now + G.mansion.day * Setting.TimeDay; h.Frames(20); return G.mansion.now + G.mansion.day * Setting.TimeDay - t; }
+            h.Press(Keys.D1); double slow = Run();
+            h.Press(Keys.D3); double fast = Run();
+            Assert.True(fast > slow * 4, slow + " " + fast);
+            EventControl.AddScreen("x", 1);                                 // an event stops time while the option is on
+            Assert.Equal(0, Maison.TempData.gameSpeed);
+            Maison.MyProperty.StopAtAllEvent = false; h.Press(Keys.D3);
+            EventControl.AddScreen("x", 1);
+            Assert.Equal(2, Maison.TempData.gameSpeed);
+        }
+    }
+}
