@@ -152,6 +152,7 @@ namespace Maison
             kanbanEvent[2] = newKanban("山賊の親分", "屋敷を奪おうと山賊の一味が攻めてくる。親分を倒せば屋敷を増築できる。", 1, 2000, kanban2_condition);
             kanbanEvent[2].MainQuest = true;
             kanbanEvent[2].BossType = 0;
+            kanbanEvent[2].GetKagu = 1702;
             kanbanEvent[2].Partys.Add(newParty("山賊の子分たち", kanban2_spawn1, eventCountUp, eventMiss, kanban2_time));
             kanbanEvent[2].Partys.Add(newParty("山賊の親分", kanban2_spawn2, kanban2_win, eventMiss, kanban2_time));
 
@@ -297,6 +298,7 @@ namespace Maison
             kanbanEvent[79].Partys.Add(newParty("精鋭の冒険者", RandomEliteSpawn, RandomEliteComplete, RandomEliteMiss, RandomEliteSpawnTime));
 
             kanbanEvent[80] = newKanban("取根子の挑戦", "取根子が仲間を連れて屋敷にやって来る。", 2, 3000, TorinekoCondition);
+            kanbanEvent[80].GetMonster = 3;
             kanbanEvent[80].Partys.Add(newParty("取根子", TorinekoSpawn, TorinekoComplete, TorinekoMiss, TorinekoSpawnTime));
 
             kanbanEvent[81] = newKanban("新米冒険者の修行", "新米の冒険者たちが修行にやって来る。", 1, 2000, RookieGroupCondition);

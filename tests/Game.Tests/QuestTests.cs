@@ -109,8 +109,10 @@ namespace Maison.Tests
             Raid(true);
             Assert.Equal(1, Maou.EventFlag[2]);
             int money = House.money;
+            Assert.Contains(1702, Maou.CannotBuyFurniture);
             Raid(true);
             Assert.Equal(-1, Maou.EventFlag[2]);
+            Assert.DoesNotContain(1702, Maou.CannotBuyFurniture);
             Assert.True(Maou.BossKilled[0]);
             Assert.Equal(money + Language.kanbanEvent[2].GetMoney, House.money);
             Assert.Equal(0, House.kanbanTarget);
