@@ -568,9 +568,10 @@ namespace Maison
 
                                 MyGameData.mansion.money -= nowNedan;
                                 MyGameData.mansion.rooms[roomNum].furnitures[oldCursorSerial - 10] = cursorControl.Target;
+                                MyGameData.mansion.rooms[roomNum].calkKati();
 
-                                // Moods are recomputed only after the slot holds the new item, so
-                                // calcMood sees the new furniture.
+                                // Moods are recomputed only after the slot holds the new item and
+                                // the room value is recalculated, so calcMood sees both.
                                 agentManzoku.Clear();
                                 for (int i = 0; i < MyGameData.mansion.rooms[roomNum].families.Count; i++)
                                 {
@@ -588,7 +589,6 @@ namespace Maison
                                 selectState = 0;
                                 // Return to the slot grid with the cursor on the slot just edited.
                                 cursorControl.Target = oldCursorSerial;
-                                MyGameData.mansion.rooms[roomNum].calkKati();
 
                                 TempData.CalkMonsterSpawn();
 

@@ -95,38 +95,50 @@ namespace Maison.Tests
             Assert.Contains(G.eventLog, e => e.msg.Contains(Language.Mes_eventTainou.Replace("#", "1")));
         }
 
-        // Unfinished: the buy and sell steps passed; the wait for a first tenant is at the mercy of random
-        // arrivals, and the evict step (Target 0 + Enter -> MessageBoxScreen) did not yet open its box.
-        [Fact(Skip = "unfinished: random tenant arrival; evict box not reached yet")]
+        [Fact]
         public void RoomScreenBuySellAndEvict()
         {
-            NewGame(false, true, true);
+            NewGame(false, false, false);
             var g = (GameplayScreen)h.Top();
+            h.Until(() => G.mansion.mansionState == MansionState.Normal, 1500);
+            Cursor(g).Target = 0; h.Press(Keys.Enter);                      // empty room 0: rent down to nothing, so the first tenant surely likes a room
+            h.Until(() => h.Top() is RoomScreen && h.Top().ScreenState == ScreenState.Active);
+            h.Press(Enumerable.Repeat(Keys.Q, 100).Append(Keys.Escape).ToArray());
+            Assert.Equal(0, G.mansion.rooms[0].yatin);
+            h.Until(() => h.Top() == g);
             h.Press(Keys.D3);
-            h.Until(() => { AcceptLookers(g); return G.agents.Any(a => a.State.type == 0 && a.State.roomNum >= 0 && a.State.field == AgentField.In); }, 2000);
+            h.Until(() => { AcceptLookers(g); return G.agents.Any(a => a.State.type == 0 && a.State.roomNum >= 0 && a.State.field == AgentField.In); }, 1000);
             int n = Array.FindIndex(G.mansion.rooms, r => r.families.Count > 0);
             Cursor(g).Target = n; h.Press(Keys.Enter);
             h.Until(() => h.Top() is RoomScreen && h.Top().ScreenState == ScreenState.Active);
-            var rs = h.Top(); var rc = Cursor(rs);
-            Shot("room");
-            int slot = Array.FindIndex(G.mansion.rooms[n].furnitures, f => f % 100 == 0);
-            int money = G.mansion.money; float kati = G.mansion.rooms[n].kati;
-            int item = G.mansion.rooms[n].furnitures[slot] + 1;
-            rc.Target = 10 + slot; h.Press(Keys.Enter);                     // the slot's list opens
-            rc.Target = item; h.Press(Keys.Enter);                     // buy variant 1 of the empty slot
-            Assert.Equal(item, G.mansion.rooms[n].furnitures[slot]);
-            Assert.Equal(money - Language.furniture[Maison.TempData.furnitureDict[item]].Nedan, G.mansion.money);
-            Assert.True(G.mansion.rooms[n].kati > kati);
-            Shot("room_bought");
-            rc.Target = 10 + slot; h.Press(Keys.Enter); rc.Target = item; h.Press(Keys.Enter);   // the installed item again: sell
-            Assert.Equal(0, G.mansion.rooms[n].furnitures[slot] % 100);
-            Assert.Equal(money - Language.furniture[Maison.TempData.furnitureDict[item]].Nedan + Language.furniture[Maison.TempData.furnitureDict[item]].Nedan / 2, G.mansion.money);
-            if ((int)GameHarness.Field(rs, "selectState") != 0) h.Press(Keys.Escape);   // back to the room view
+            var rs = h.Top(); var rc = Cursor(rs); var room = G.mansion.rooms[n];
+            var mood = (List<float>)GameHarness.Field(rs, "agentManzoku"); var t = AgentControl.getStateFromSerial(room.families[0]);
+            h.Press(Enumerable.Repeat(Keys.E, 75).ToArray());               // rent back up to where it was
+            h.Frames(2); Shot("room");
+            int slot = Array.FindIndex(room.furnitures, f => f % 100 == 0), item = room.furnitures[slot] + 1;
+            int money = G.mansion.money, price = Language.furniture[Maison.TempData.furnitureDict[item]].Nedan;
+            float kati = room.kati;
+            rc.Target = 10 + slot; h.Press(Keys.Enter);                      // the empty slot's list opens on variant 1
+            Assert.Equal(item, rc.Target);
+            h.Press(Keys.Enter);                                             // buy it
+            Assert.Equal(item, room.furnitures[slot]);
+            Assert.Equal(money - price, G.mansion.money);
+            Assert.True(room.kati > kati);
+            Assert.Equal(AgentControl.calcMood(ref t, n), mood[0]);         // the tenant's mood follows the new furniture and value
+            h.Press(Keys.Enter, Keys.Enter);                                 // the slot again, the installed item: sell
+            Assert.Equal(0, room.furnitures[slot] % 100);
+            Assert.Equal(money - price + price / 2, G.mansion.money);
+            Assert.Equal(kati, room.kati);
+            Assert.Equal(AgentControl.calcMood(ref t, n), mood[0]);
+            h.Press(Keys.Escape);                                            // the list stays open after a sale: back to the room
             rc.Target = 0; h.Press(Keys.Enter);                              // the first tenant: evict
-            h.Until(() => h.Top() is MessageBoxScreen, 100);
-            Shot("evict");
+            h.Until(() => h.Top() is MessageBoxScreen && h.Top().ScreenState == ScreenState.Active, 100);
+            h.Frames(2); Shot("evict");
             h.Press(Keys.Enter); h.Frames(30);
-            Assert.Empty(G.mansion.rooms[n].families);
+            Assert.Empty(room.families);
+            Assert.Equal(-1, t.roomNum);
+            Assert.True(h.Top() is RoomScreen);
+            h.Press(Keys.Escape); h.Frames(20);
         }
 
         [Fact]
