@@ -64,16 +64,16 @@ namespace Maison.Tests
             });
         }
 
-        /// <summary>One raid: until the party is in, then (optionally weakened) until the fight is over.</summary>
+        /// <summary>One raid: until the party is in, then (heroes arriving weakened, if asked) until the fight is over.</summary>
         void Raid(bool weak)
         {
             Run(() => House.mansionState == MansionState.EnemySpawn);
             Run(() => House.mansionState == MansionState.Fighting);
-            if (weak) foreach (Agent a in Maison.TempData.enemys) a.State.hitpoint = 1;
             var g = (GameplayScreen)h.Screens.GetScreens().First(s => s is GameplayScreen);
             // the tenants at home are sent out against the heroes, again every 20 frames
             for (int i = 0; House.mansionState == MansionState.Fighting && i < 300; i++)
             {
+                if (weak) foreach (Agent a in Maison.TempData.enemys) a.State.hitpoint = Math.Min(a.State.hitpoint, 1);
                 for (int r = 0; r < 4; r++) if (House.rooms[r].members.Count > 0 && h.Top() == g) Click(g, r);
                 int n = 0;
                 Run(() => House.mansionState != MansionState.Fighting || ++n > 20);
@@ -114,7 +114,8 @@ namespace Maison.Tests
             Assert.Equal(-1, Maou.EventFlag[2]);
             Assert.DoesNotContain(1702, Maou.CannotBuyFurniture);
             Assert.True(Maou.BossKilled[0]);
-            Assert.Equal(money + Language.kanbanEvent[2].GetMoney, House.money);
+            // the reward comes with the win (tenants' wages and rent may come in during the fight too)
+            Assert.True(House.money >= money + Language.kanbanEvent[2].GetMoney);
             Assert.Equal(0, House.kanbanTarget);
         }
 
