@@ -56,6 +56,8 @@ namespace Maison.Tests
         /// <summary>Monsters looking at the board are taken in (clicked) until n rooms have tenants.</summary>
         void Recruit(GameplayScreen g, int n)
         {
+            // rent set to nothing (directly) so that the lookers take rooms without waiting for a willing one
+            foreach (Room r in House.rooms) r.yatin = 0;
             Run(() =>
             {
                 foreach (Agent a in Maison.MyGameData.agents.ToList())
