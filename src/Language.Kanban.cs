@@ -154,32 +154,32 @@ namespace Maison
             kanbanEvent[2].BossType = 0;
             kanbanEvent[2].GetKagu = 1702;
             kanbanEvent[2].Partys.Add(newParty("山賊の子分たち", kanban2_spawn1, eventCountUp, eventMiss, kanban2_time));
-            kanbanEvent[2].Partys.Add(newParty("山賊の親分", kanban2_spawn2, kanban2_win, eventMiss, kanban2_time));
+            kanbanEvent[2].Partys.Add(newParty("山賊の親分", kanban2_spawn2, questComplete, eventMiss, kanban2_time));
 
             kanbanEvent[3] = newKanban("騎士団の遠征", "王国の騎士団が魔王討伐にやって来る。騎士団長を倒せば屋敷を増築できる。", 3, 6000, kanban3_condition);
             kanbanEvent[3].MainQuest = true;
             kanbanEvent[3].BossType = 1;
             kanbanEvent[3].Partys.Add(newParty("騎士団の斥候", kanban3_spawn1, eventCountUp, eventMiss, kanban3_timeA));
-            kanbanEvent[3].Partys.Add(newParty("騎士団長", kanban3_spawn2, kanban3_win, eventMiss, kanban3_timeA));
+            kanbanEvent[3].Partys.Add(newParty("騎士団長", kanban3_spawn2, questComplete, eventMiss, kanban3_timeA));
 
-            kanbanEvent[26] = newKanban("謎の依頼", "誰が何人来るのかわからない、あやしい依頼。", 3, 5000, kanban26_conditionA);
+            kanbanEvent[26] = newKanban("謎の依頼", "誰が何人来るのかわからない、あやしい依頼。", 3, 5000, openFromType1);
             kanbanEvent[26].Partys.Add(newParty("謎の一行", kanban26_spawn1, eventCountUp, eventMiss, kanban26_timeA));
             kanbanEvent[26].Partys.Add(newParty("謎の二人組", kanban26_spawn2, eventCountUp, eventMiss, kanban26_timeA));
-            kanbanEvent[26].Partys.Add(newParty("謎の剣士", kanban26_spawn3, kanban26_win, eventMiss, kanban26_timeA));
+            kanbanEvent[26].Partys.Add(newParty("謎の剣士", kanban26_spawn3, questComplete, eventMiss, kanban26_timeA));
 
-            kanbanEvent[30] = newKanban("海竜信者の偵察", "海竜をあがめる信者たちが屋敷の様子を探りに来る。", 2, 4000, kanban30_condition);
-            kanbanEvent[30].Partys.Add(newParty("海竜の信者", kanban30_spawn, kanban30_win, eventMiss, kanban30_time));
+            kanbanEvent[30] = newKanban("海竜信者の偵察", "海竜をあがめる信者たちが屋敷の様子を探りに来る。", 2, 4000, openFromType1);
+            kanbanEvent[30].Partys.Add(newParty("海竜の信者", kanban30_spawn, questComplete, eventMiss, kanban30_time));
 
-            kanbanEvent[43] = newKanban("異端審問官", "異端を探す審問官が屋敷に目をつけた。", 3, 5000, kanban43_condition);
-            kanbanEvent[43].Partys.Add(newParty("異端審問官", kanban43_spawn, kanban43_win, eventMiss, kanban43_time));
+            kanbanEvent[43] = newKanban("異端審問官", "異端を探す審問官が屋敷に目をつけた。", 3, 5000, openFromType1);
+            kanbanEvent[43].Partys.Add(newParty("異端審問官", kanban43_spawn, questComplete, eventMiss, kanban43_time));
 
-            kanbanEvent[44] = newKanban("熊殺し", "熊殺しと呼ばれる武闘家が、腕試しに屋敷へ来る。", 3, 5000, kanban44_condition);
-            kanbanEvent[44].Partys.Add(newParty("熊殺しのボンゴレ", kanban44_spawn, kanban44_win, eventMiss, kanban44_time));
+            kanbanEvent[44] = newKanban("熊殺し", "熊殺しと呼ばれる武闘家が、腕試しに屋敷へ来る。", 3, 5000, openFromType1);
+            kanbanEvent[44].Partys.Add(newParty("熊殺しのボンゴレ", kanban44_spawn, questComplete, eventMiss, kanban44_time));
 
             kanbanEvent[49] = newKanban("屍術師の影", "死者をあやつる屍術師たちが、屋敷の近くに現れた。", 4, 8000, kanban49_condition);
             kanbanEvent[49].MainQuest = true;
             kanbanEvent[49].Partys.Add(newParty("屍術師の弟子たち", kanban49_spawn1, eventCountUp, eventMiss, kanban49_time));
-            kanbanEvent[49].Partys.Add(newParty("屍術師ソナタ", kanban49_spawn2, kanban49_win, eventMiss, kanban49_time));
+            kanbanEvent[49].Partys.Add(newParty("屍術師ソナタ", kanban49_spawn2, questComplete, eventMiss, kanban49_time));
 
             // 2～51の残りは張り出されない依頼
             for (int i = 2; i < 52; i++)
@@ -518,10 +518,6 @@ namespace Maison
         /// <summary>
         /// 山賊の親分戦闘報酬
         /// </summary>
-        static void kanban2_win()
-        {
-            eventComplete(-1);
-        }
         static double kanban2_time()
         {
             return Setting.spawnTime(3, 4);
@@ -561,10 +557,6 @@ namespace Maison
         /// <summary>
         /// 騎士団長戦闘報酬
         /// </summary>
-        static void kanban3_win()
-        {
-            eventComplete(-1);
-        }
         static double kanban3_timeA()
         {
             return Setting.spawnTime(3, 4);
@@ -575,9 +567,9 @@ namespace Maison
         #region 前提になる依頼（26,30,43,44,49）と52
 
         /// <summary>
-        /// 謎の依頼加入条件
+        /// 謎の依頼・海竜信者の偵察・異端審問官・熊殺しの加入条件。屋敷を一度増築したら
         /// </summary>
-        static int kanban26_conditionA(int num)
+        static int openFromType1(int num)
         {
             if (MyGameData.mansion.mansionType >= 1 && eventConditionCheck(num))
             {
@@ -585,6 +577,15 @@ namespace Maison
             }
             return 0;
         }
+
+        /// <summary>
+        /// 新しく書いた依頼の最後の部隊に勝った
+        /// </summary>
+        static void questComplete()
+        {
+            eventComplete(-1);
+        }
+
         static void kanban26_spawn1()
         {
             TempData.SetHero(13, 20 + Setting.rand.Next(10));
@@ -601,26 +602,11 @@ namespace Maison
             TempData.SetHero(9, 45, "謎の剣士");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        static void kanban26_win()
-        {
-            eventComplete(-1);
-        }
         static double kanban26_timeA()
         {
             return Setting.spawnTime(2, 6);
         }
 
-        /// <summary>
-        /// 海竜信者の偵察加入条件
-        /// </summary>
-        static int kanban30_condition(int num)
-        {
-            if (MyGameData.mansion.mansionType >= 1 && eventConditionCheck(num))
-            {
-                return 1;
-            }
-            return 0;
-        }
         static void kanban30_spawn()
         {
             TempData.SetHero(8, 20 + Setting.rand.Next(10), "信者ジゼル");
@@ -628,26 +614,11 @@ namespace Maison
             TempData.SetHero(10, 15 + Setting.rand.Next(5), "信者カレン");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        static void kanban30_win()
-        {
-            eventComplete(-1);
-        }
         static double kanban30_time()
         {
             return Setting.spawnTime(4, 4);
         }
 
-        /// <summary>
-        /// 異端審問官加入条件
-        /// </summary>
-        static int kanban43_condition(int num)
-        {
-            if (MyGameData.mansion.mansionType >= 1 && eventConditionCheck(num))
-            {
-                return 1;
-            }
-            return 0;
-        }
         static void kanban43_spawn()
         {
             TempData.SetHero(10, 25 + Setting.rand.Next(10), "審問官アン");
@@ -655,34 +626,15 @@ namespace Maison
             TempData.SetHero(10, 25 + Setting.rand.Next(10), "審問官メアリ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        static void kanban43_win()
-        {
-            eventComplete(-1);
-        }
         static double kanban43_time()
         {
             return Setting.spawnTime(4, 4);
         }
 
-        /// <summary>
-        /// 熊殺し加入条件
-        /// </summary>
-        static int kanban44_condition(int num)
-        {
-            if (MyGameData.mansion.mansionType >= 1 && eventConditionCheck(num))
-            {
-                return 1;
-            }
-            return 0;
-        }
         static void kanban44_spawn()
         {
             TempData.SetHero(9, 50, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
-        }
-        static void kanban44_win()
-        {
-            eventComplete(-1);
         }
         static double kanban44_time()
         {
@@ -712,10 +664,6 @@ namespace Maison
             TempData.SetHero(10, 50, "屍術師ソナタ");
             TempData.SetHero(8, 30 + Setting.rand.Next(10), "死せるメヌエット");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
-        }
-        static void kanban49_win()
-        {
-            eventComplete(-1);
         }
         static double kanban49_time()
         {
