@@ -66,6 +66,13 @@ namespace Maison.Tests
             Until(() => Top() is MainMenuScreen && Top().ScreenState == ScreenState.Active);
         }
 
+        /// <summary>A menu screen's entries and its cursor (both protected in MenuScreen).</summary>
+        public static System.Collections.IList Entries(GameScreen s)
+        {
+            return (System.Collections.IList)typeof(MenuScreen).GetProperty("MenuEntries", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(s);
+        }
+        public static readonly PropertyInfo Selected = typeof(MenuScreen).GetProperty("SelectedEntry", BindingFlags.NonPublic | BindingFlags.Instance);
+
         public static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);

@@ -1,8 +1,6 @@
-using System.Diagnostics;
 using Maison;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Maison.Tests
 {
@@ -10,8 +8,7 @@ namespace Maison.Tests
     public class LifeTests
     {
         readonly GameHarness h;
-        readonly ITestOutputHelper o;
-        public LifeTests(GameHarness h, ITestOutputHelper o) { this.h = h; this.o = o; h.BackToTitle(); }
+        public LifeTests(GameHarness h) { this.h = h; h.BackToTitle(); }
 
         void Shot(string name)
         {
@@ -21,7 +18,6 @@ namespace Maison.Tests
             using var f = File.Create(Path.Combine(dir, name + ".png")); rt.SaveAsPng(f, rt.Width, rt.Height);
         }
 
-        static string A0() { var a = Maison.MyGameData.agents.Count > 0 ? Maison.MyGameData.agents[0].State : null; return a == null ? "-" : a.move + "/" + a.target + "/" + a.targetNum + "/" + a.field + "/" + a.position + "/" + a.floor + "/" + a.finished; }
         /// <summary>From the title: sets the three time options through the Options menu, then starts a new game.</summary>
         void NewGame(bool tutorial, bool stopAll, bool stopEnemy)
         {

@@ -13,8 +13,6 @@ namespace Maison.Tests
 
         static GameData G { get { return Maison.MyGameData; } }
         string Dir { get { return Path.Combine(h.DataHome, Setting.ContainerName); } }
-        static System.Collections.IList Entries(GameScreen s) { return (System.Collections.IList)typeof(MenuScreen).GetProperty("MenuEntries", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(s); }
-        static void Select(GameScreen s, int n) { typeof(MenuScreen).GetProperty("SelectedEntry", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(s, n); }
         void Active<T>() { h.Until(() => h.Top() is T && h.Top().ScreenState == ScreenState.Active); }
 
         /// <summary>From the title, a new game played until the opening is over.</summary>
@@ -43,7 +41,7 @@ namespace Maison.Tests
         GameScreen Slots()
         {
             Active<SaveLoadMenuScreen>();
-            h.Until(() => Entries(h.Top()).Count >= Setting.ContainerNum + 1);
+            h.Until(() => GameHarness.Entries(h.Top()).Count >= Setting.ContainerNum + 1);
             return h.Top();
         }
 
@@ -51,9 +49,9 @@ namespace Maison.Tests
         void SaveInto(int n)
         {
             var s = Slots();
-            Select(s, n); h.Press(Keys.Enter);
+            GameHarness.Selected.SetValue(s, n); h.Press(Keys.Enter);
             h.Until(() => h.Top() is MessageBoxScreen && ((MessageBoxScreen)h.Top()).CancelEnable == false && Maison.MyStorageControl.fileDate[n] > DateTime.MinValue && h.Top().ScreenState == ScreenState.Active);
-            Assert.Equal(Maison.MyStorageControl.fileDate[n].ToString("s").Replace("T", " ").Replace("-", "/"), ((MenuEntry)Entries(s)[n]).Text);
+            Assert.Equal(Maison.MyStorageControl.fileDate[n].ToString("s").Replace("T", " ").Replace("-", "/"), ((MenuEntry)GameHarness.Entries(s)[n]).Text);
             h.Press(Keys.Enter);
         }
 
@@ -63,7 +61,7 @@ namespace Maison.Tests
             var g = NewGame(false);
             h.Press(Keys.Escape);
             Active<PauseMenuScreen>();
-            Assert.Equal(6, Entries(h.Top()).Count);                       // resume, save, load, options, controls, quit
+            Assert.Equal(6, GameHarness.Entries(h.Top()).Count);                       // resume, save, load, options, controls, quit
            
             h.Press(Keys.Escape);                                           // resume
             h.Until(() => h.Top() == g && g.IsActive);
@@ -77,12 +75,12 @@ namespace Maison.Tests
             Active<PauseMenuScreen>();
             h.Press(Keys.Down, Keys.Enter);
             Active<TutorialScreen>();
-            Assert.Equal(Language.TutorialMenuMes.Length + 1, Entries(h.Top()).Count);
+            Assert.Equal(Language.TutorialMenuMes.Length + 1, GameHarness.Entries(h.Top()).Count);
             h.Press(Keys.Enter);                                            // first page
             Assert.True((bool)GameHarness.Field(h.Top(), "onDetail"));
            
             h.Press(Keys.Escape);                                           // back to the page list
-            Assert.Equal(Language.TutorialMenuMes.Length + 1, Entries(h.Top()).Count);
+            Assert.Equal(Language.TutorialMenuMes.Length + 1, GameHarness.Entries(h.Top()).Count);
             h.Press(Keys.Escape);
             Active<PauseMenuScreen>();
             h.Press(Keys.Down, Keys.Enter);                                 // quit: asks first
@@ -138,9 +136,9 @@ namespace Maison.Tests
             h.Press(Keys.Escape); Active<PauseMenuScreen>();
             h.Press(Keys.Down, Keys.Down, Keys.Enter);
             var s = Slots();
-            Select(s, 7); h.Press(Keys.Enter);                              // an empty slot: nothing happens
+            GameHarness.Selected.SetValue(s, 7); h.Press(Keys.Enter);                              // an empty slot: nothing happens
             Assert.Same(s, h.Top()); Assert.Equal(1, G.mansion.money);
-            Select(s, 5); h.Press(Keys.Enter);
+            GameHarness.Selected.SetValue(s, 5); h.Press(Keys.Enter);
             h.Until(() => h.Screens.GetScreens().Any(x => x is GameplayScreen && x != g));
             Assert.Equal(now, G.mansion.now);                               // not yet played on
             Active<GameplayScreen>();
@@ -151,7 +149,7 @@ namespace Maison.Tests
             h.BackToTitle();
             G.mansion.money = 1;
             h.Press(Keys.Down, Keys.Enter);
-            s = Slots(); Select(s, 5); h.Press(Keys.Enter);
+            s = Slots(); GameHarness.Selected.SetValue(s, 5); h.Press(Keys.Enter);
             Active<GameplayScreen>();
             Assert.Equal(4321, G.mansion.money);
         }

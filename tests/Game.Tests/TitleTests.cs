@@ -14,16 +14,14 @@ namespace Maison.Tests
         readonly GameHarness h;
         public TitleTests(GameHarness h) { this.h = h; h.BackToTitle(); }
 
-        static readonly PropertyInfo Entries = typeof(MenuScreen).GetProperty("MenuEntries", BindingFlags.NonPublic | BindingFlags.Instance);
-        static readonly PropertyInfo Selected = typeof(MenuScreen).GetProperty("SelectedEntry", BindingFlags.NonPublic | BindingFlags.Instance);
 
         /// <summary>Moves the menu cursor with Down to entry i and presses Enter.</summary>
         void Choose(int i)
         {
             var menu = (MenuScreen)h.Top();
-            for (int n = 0; (int)Selected.GetValue(menu) != i; n++)
+            for (int n = 0; (int)GameHarness.Selected.GetValue(menu) != i; n++)
             {
-                Assert.True(n < 20, "menu cursor stuck at " + Selected.GetValue(menu));
+                Assert.True(n < 20, "menu cursor stuck at " + GameHarness.Selected.GetValue(menu));
                 h.Press(Keys.Down);
             }
             h.Press(Keys.Enter);
@@ -39,7 +37,7 @@ namespace Maison.Tests
         public void StartShowsTitleWithFiveEntriesAndTitleMusic()
         {
             Assert.IsType<MainMenuScreen>(h.Top());
-            Assert.Equal(5, ((System.Collections.IList)Entries.GetValue(h.Top())).Count);
+            Assert.Equal(5, GameHarness.Entries(h.Top()).Count);
             Assert.True(Maison.MyStorageControl.storageDevice.IsConnected);
             Assert.Equal(BGMType.Title, GameHarness.Field(Maison.Sound, "playBGMType"));
         }
@@ -87,7 +85,7 @@ namespace Maison.Tests
             Maison.MyProperty = new PropertyData();
             foreach (GameScreen s in h.Screens.GetScreens()) h.Screens.RemoveScreen(s);
             h.Screens.AddScreen(new MainMenuScreen(false), Microsoft.Xna.Framework.PlayerIndex.One);
-            h.Until(() => ((System.Collections.IList)Entries.GetValue(h.Top())).Count == 5);
+            h.Until(() => GameHarness.Entries(h.Top()).Count == 5);
             Assert.Equal(!enemy, Maison.MyProperty.StopAtEnemy);
             Assert.Equal(!tutorial, Maison.MyProperty.TutorialPlay);
             Assert.Equal(mode, Maison.MyProperty.ScreenType);
