@@ -1198,16 +1198,16 @@ namespace Maison {
 			
 			//仲間
 			foreach(Agent agent in MyGameData.agents){
-				// House monsters are drawn when outside, or when dead inside; heroes only when
-				// outside; types 2 and above are effects drawn from the effect sheet.
-				if (agent.State.type == 0 && (agent.State.field==AgentField.Out || (agent.State.field == AgentField.In && agent.State.move==AgentMove.Dead)))
+				// House monsters are drawn when in the mansion (Field), or when dead inside a room;
+				// heroes only in the mansion; types 2 and above are effects drawn from the effect sheet.
+				if (agent.State.type == 0 && (agent.State.field==AgentField.Field || (agent.State.field == AgentField.In && agent.State.move==AgentMove.Dead)))
 				{
 					//魔王
 					float sizeNow = agent.State.isChild ? Setting.ChildSize : 1;
 
 					spriteBatch.Draw(ScreenManager.monsterTex[agent.State.id, agent.State.sex], agent.State.position, AgentDatas.MonsterData[agent.State.id].AnimationPlace[(int)agent.State.anim.AnimationId], (agent.State.vocation == 108 ? Color.Black : Color.White) * agent.State.anim.Alpha, agent.State.anim.Rotation, AgentDatas.MonsterData[agent.State.id].Center, sizeNow, agent.State.anim.Effect,0);
 				}
-				else if (agent.State.type ==1 && agent.State.field == AgentField.Out)
+				else if (agent.State.type ==1 && agent.State.field == AgentField.Field)
 				{
 					spriteBatch.Draw(ScreenManager.heroTex[agent.State.id], new Rectangle((int)(agent.State.position.X - AgentDatas.HeroData[agent.State.id].Center.X), (int)(agent.State.position.Y - AgentDatas.HeroData[agent.State.id].Center.Y), (int)AgentDatas.HeroData[agent.State.id].Size.X, (int)AgentDatas.HeroData[agent.State.id].Size.Y), AgentDatas.HeroData[agent.State.id].AnimationPlace[(int)agent.State.anim.AnimationId], Color.White * agent.State.anim.Alpha, agent.State.anim.Rotation, Vector2.Zero, agent.State.anim.Effect,0);
 				}
@@ -1216,7 +1216,7 @@ namespace Maison {
 					spriteBatch.Draw(effectAnimTex, new Vector2(agent.State.position.X + AgentDatas.EffectData[agent.State.id].Center.X*agent.State.dir, agent.State.position.Y + AgentDatas.EffectData[agent.State.id].Center.Y), AgentDatas.EffectData[agent.State.id].AnimationPlace[0], Color.White * agent.State.anim.Alpha, agent.State.anim.Rotation, new Vector2(AgentDatas.EffectData[agent.State.id].AnimationPlace[0].Width / 2, AgentDatas.EffectData[agent.State.id].AnimationPlace[0].Height / 2), agent.State.anim.Size, agent.State.anim.Effect, 0);
 				}
 
-				if (agent.State.type <= 1 && agent.State.field == AgentField.Out && agent.State.move != AgentMove.Dead)
+				if (agent.State.type <= 1 && agent.State.field == AgentField.Field && agent.State.move != AgentMove.Dead)
 				{
 					if (agent.State.move == AgentMove.Attack || agent.State.bartick>0)
 					{
@@ -1283,7 +1283,7 @@ namespace Maison {
 			//状態変化演出
 			foreach (Agent agent in MyGameData.agents)
 			{
-				if (agent.State.type == 0 && (agent.State.field == AgentField.Out))
+				if (agent.State.type == 0 && (agent.State.field == AgentField.Field))
 				{
 					//魔王
 					spriteBatch.Draw(stateAnimTex, new Vector2(agent.State.position.X + AgentDatas.MonsterData[agent.State.id].StateAnimCenter.X,
@@ -1293,7 +1293,7 @@ namespace Maison {
 						agent.State.stateAnim.Rotation,
 						new Vector2(StateAnimData.AnimPlace[(int)agent.State.stateAnim.AnimationId].Width / 2, StateAnimData.AnimPlace[(int)agent.State.stateAnim.AnimationId].Height), agent.State.stateAnim.Size, SpriteEffects.None, 0);
 				}
-				else if (agent.State.type == 1 && agent.State.field == AgentField.Out)
+				else if (agent.State.type == 1 && agent.State.field == AgentField.Field)
 				{
 					//今のところないかも
 					spriteBatch.Draw(stateAnimTex, new Vector2(agent.State.position.X + AgentDatas.HeroData[agent.State.id].StateAnimCenter.X,
