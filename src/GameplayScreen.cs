@@ -297,7 +297,7 @@ namespace Maison {
 					if (TempData.koujiState == KoujiState.Finish)
 					{
 						//アイテム変更処理
-						for (int i = 0; i < Setting.MaxRoomPerFloor * MyGameData.mansion.mansionType; i++)
+						for (int i = 0; i < Setting.MaxRoomPerFloor * (MyGameData.mansion.mansionType + 1); i++)
 						{
 							for (int j = 0; j < Setting.FurnitureCanBuy; j++)
 							{

@@ -183,13 +183,13 @@ namespace Maison
         static float jewi_Shiawase(AgentState state) { return ((1f - state.atr_playful) * 0.6f + (1f - state.atr_active) * 0.4f); }
 
         /// <summary>
-        /// The status text switches to rejoicing when the weather is Khn, which is the same state
+        /// The status text switches to rejoicing when the weather is Hare, which is the same state
         /// that makes lilHare return 0.
         /// </summary>
         static string dtxHare(AgentState state) { return MyGameData.mansion.weather == Weather.Hare ? "天気になって喜んでます" : "晴れるようにお祈り中です"; }
         static float lilHare(AgentState state) {
             // A resident qualifies if it either likes sun (Wea_Taiyo above 1) or dislikes rain
-            // (Wea_Rain below 1). Attraction drops to 0 once the weather is already Khn, so it
+            // (Wea_Rain below 1). Attraction drops to 0 once the weather is already Hare, so it
             // only prays while the sky is not yet clear.
             if (AgentDatas.MonsterData[state.id].Wea_Taiyo > 1f || AgentDatas.MonsterData[state.id].Wea_Rain < 1f) {
                 if (MyGameData.mansion.weather != Weather.Hare) {

@@ -190,7 +190,7 @@ namespace Maison
                 }
             }
 
-            kanbanEvent[52] = newKanban("詐欺師一味", "口のうまい詐欺師の一味が、屋敷の金を狙ってくる。", 4, 7000, kanban52_condition);
+            kanbanEvent[52] = newKanban("詐欺師一味", "口のうまい詐欺師の一味が、屋敷の金を狙ってくる。", 4, 7000, openFromType1);
             kanbanEvent[52].Partys.Add(newParty("オレオレ一味", deb, dec, ded, dee));
             kanbanEvent[52].Partys.Add(newParty("魔喰の波", def, deg, deh, dei));
             kanbanEvent[52].Partys.Add(newParty("鬼千代一家", dej, dek, del, dem));
@@ -515,9 +515,6 @@ namespace Maison
             TempData.SetHero(4, 10 + Setting.rand.Next(5), "子分のロク");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        /// <summary>
-        /// 山賊の親分戦闘報酬
-        /// </summary>
         static double kanban2_time()
         {
             return Setting.spawnTime(3, 4);
@@ -554,9 +551,6 @@ namespace Maison
             TempData.SetHero(3, 35 + Setting.rand.Next(10), "騎士ベルナール");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        /// <summary>
-        /// 騎士団長戦闘報酬
-        /// </summary>
         static double kanban3_timeA()
         {
             return Setting.spawnTime(3, 4);
@@ -567,7 +561,7 @@ namespace Maison
         #region 前提になる依頼（26,30,43,44,49）と52
 
         /// <summary>
-        /// 謎の依頼・海竜信者の偵察・異端審問官・熊殺しの加入条件。屋敷を一度増築したら
+        /// 謎の依頼・海竜信者の偵察・異端審問官・熊殺し・詐欺師一味の加入条件。屋敷を一度増築したら
         /// </summary>
         static int openFromType1(int num)
         {
@@ -668,18 +662,6 @@ namespace Maison
         static double kanban49_time()
         {
             return Setting.spawnTime(3, 4);
-        }
-
-        /// <summary>
-        /// 詐欺師一味加入条件
-        /// </summary>
-        static int kanban52_condition(int num)
-        {
-            if (MyGameData.mansion.mansionType >= 1 && eventConditionCheck(num))
-            {
-                return 1;
-            }
-            return 0;
         }
 
         /// <summary>

@@ -50,7 +50,7 @@ namespace Maison
 
             // Add entries to the menu.
             MenuEntries.Add(resumeGameMenuEntry);
-            // Save is offered only while the mansion is Playing. Otherwise the menu has one entry
+            // Save is offered only while the mansion is Normal. Otherwise the menu has one entry
             // fewer and the later entries move up one index.
             if (Maison.MyGameData.mansion.mansionState == MansionState.Normal)
             {

@@ -239,7 +239,8 @@ namespace Maison
 
             foreach (GameScreen screen in screens)
             {
-                if (screen.ScreenState == ScreenState.Hidden)
+                // 撮影待ちのゲーム画面は、上の画面に隠れた後でも一度描いて撮る
+                if (screen.ScreenState == ScreenState.Hidden && !(ShouldCapture && screen is GameplayScreen))
                     continue;
 
                 // 画面側が描画先を外していたら付け直す

@@ -184,7 +184,7 @@ namespace Maison
                             }
 
                             // The tutorial branches above may already have switched to EnemySpawn,
-                            // so monsters only spawn if the state is still None.
+                            // so monsters only spawn if the state is still Normal.
                             if (Maison.MyGameData.mansion.mansionState == MansionState.Normal)
                             {
                                 // Chance out of 10000 rises with mansionType: type 0 gives 4000
@@ -723,7 +723,7 @@ namespace Maison
             }
             else if (newState == MansionState.Normal)
             {
-                // The cleanup only applies when coming back from Fighting; other ways into None
+                // The cleanup only applies when coming back from Fighting; other ways into Normal
                 // skip it.
                 if (Maison.MyGameData.mansion.mansionState == MansionState.Fighting)
                 {

@@ -4,11 +4,10 @@ using System;
 using System.Threading.Tasks;
 namespace Microsoft.Web.WebView2.Core {
    public class CoreWebView2Environment {
-      public string BrowserExecutableFolder { get; }
       public string UserDataFolder { get; }
       public string AdditionalBrowserArguments { get; }
       internal CoreWebView2Environment(string browserExecutableFolder, string userDataFolder, CoreWebView2EnvironmentOptions options) {
-         BrowserExecutableFolder = browserExecutableFolder; UserDataFolder = userDataFolder; AdditionalBrowserArguments = options?.AdditionalBrowserArguments; }
+         UserDataFolder = userDataFolder; AdditionalBrowserArguments = options?.AdditionalBrowserArguments; }
       public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder = null, string userDataFolder = null, CoreWebView2EnvironmentOptions options = null) =>
          Task.FromResult(new CoreWebView2Environment(browserExecutableFolder, userDataFolder, options));
    }

@@ -10,14 +10,6 @@ namespace Maison.Tests
         readonly GameHarness h;
         public LifeTests(GameHarness h) { this.h = h; h.BackToTitle(); }
 
-        void Shot(string name)
-        {
-            string dir = Environment.GetEnvironmentVariable("LIFE_SHOTS");   // screenshots only when asked for
-            if (dir == null) return;
-            var rt = (Microsoft.Xna.Framework.Graphics.RenderTarget2D)GameHarness.Field(h.Screens, "sceneTarget");
-            using var f = File.Create(Path.Combine(dir, name + ".png")); rt.SaveAsPng(f, rt.Width, rt.Height);
-        }
-
         /// <summary>From the title: sets the three time options through the Options menu, then starts a new game.</summary>
         void NewGame(bool tutorial, bool stopAll, bool stopEnemy)
         {
@@ -50,7 +42,6 @@ namespace Maison.Tests
         {
             NewGame(false, false, false);
             h.Until(() => G.mansion.mansionState == MansionState.Normal && G.agents.Count >= 2 && G.eventDatas.Count == 0, 1500);
-            Shot("opening");
             foreach (string m in Language.Mes_Opening) Assert.Contains(G.eventLog, e => e.msg == m);
             Assert.Equal(AgentField.In, G.agents[0].State.field);          // the lord went in through his door
             Assert.True(G.maouData.MonsterSpawn[0]);                       // the first tenant came
@@ -59,7 +50,6 @@ namespace Maison.Tests
             h.Until(() => { bool n = TimeData.Hour >= 18 || TimeData.Hour < 6; if (n && !night) { night = true; Assert.StartsWith("Night", CueName()); } if (night && !n) dayAgain = true; return G.mansion.day > day && dayAgain; }, 3000);
             Assert.StartsWith("Day", CueName());
             Assert.Contains(G.eventLog, e => e.msg.StartsWith(Language.Mes_eventEndDay.Split('#')[0]));
-            Shot("day2");
         }
 
         [Fact]
@@ -75,14 +65,13 @@ namespace Maison.Tests
                 AcceptLookers(g);
                 foreach (var a in G.agents) if (a.State.type == 0 && a.State.roomNum >= 0)
                 {
-                    if (a.State.inRoomDoing.id >= 0) { seen.Add("furniture"); if (!seen.Contains("shot")) { Cursor(g).Target = a.State.serial; seen.Add("shot"); } }
+                    if (a.State.inRoomDoing.id >= 0) seen.Add("furniture");
                     if (a.State.doOut == AgentOutDoing.Work) seen.Add("work");
                     if (a.State.doOut == AgentOutDoing.Shopping || a.State.doOut == AgentOutDoing.Play) seen.Add("outing");
                 }
                 rent = G.maouData.MoneyYatin;
-                return seen.Count >= 4 && rent > 0 && G.mansion.rooms.Count(r => r.families.Count > 0) >= 2;
+                return seen.Count >= 3 && rent > 0 && G.mansion.rooms.Count(r => r.families.Count > 0) >= 2;
             }, 4000);
-            h.Frames(2); Shot("life");
             // Arrears: a tenant room is emptied of money (set directly: waiting for a poor tenant takes days).
             var room = G.mansion.rooms.First(r => r.families.Count > 0);
             int day = G.mansion.day;
@@ -110,7 +99,6 @@ namespace Maison.Tests
             var rs = h.Top(); var rc = Cursor(rs); var room = G.mansion.rooms[n];
             var mood = (List<float>)GameHarness.Field(rs, "agentManzoku"); var t = AgentControl.getStateFromSerial(room.families[0]);
             h.Press(Enumerable.Repeat(Keys.E, 75).ToArray());               // rent back up to where it was
-            h.Frames(2); Shot("room");
             int slot = Array.FindIndex(room.furnitures, f => f % 100 == 0), item = room.furnitures[slot] + 1;
             int money = G.mansion.money, price = Language.furniture[Maison.TempData.furnitureDict[item]].Nedan;
             float kati = room.kati;
@@ -129,7 +117,6 @@ namespace Maison.Tests
             h.Press(Keys.Escape);                                            // the list stays open after a sale: back to the room
             rc.Target = 0; h.Press(Keys.Enter);                              // the first tenant: evict
             h.Until(() => h.Top() is MessageBoxScreen && h.Top().ScreenState == ScreenState.Active, 100);
-            h.Frames(2); Shot("evict");
             h.Press(Keys.Enter); h.Frames(30);
             Assert.Empty(room.families);
             Assert.Equal(-1, t.roomNum);
@@ -138,7 +125,7 @@ namespace Maison.Tests
         }
 
         [Fact]
-        public void LordsRoomBooksRecordsAndLoveRank()
+        public void LordsRoomBooksAndRecords()
         {
             NewGame(false, true, true);
             var g = (GameplayScreen)h.Top();
@@ -147,9 +134,9 @@ namespace Maison.Tests
             h.Until(() => h.Top() is MaouRoomScreen && h.Top().ScreenState == ScreenState.Active);
             var m = h.Top(); var mc = Cursor(m);
             mc.Target = 1; h.Press(Keys.Enter); mc.Target = 200; h.Press(Keys.Enter);                 // picture book, first race, its first member
-            Assert.Equal(200, GameHarness.Field(m, "oldCursorSerial")); h.Frames(2); Shot("book_monster");
-            h.Press(Keys.Escape); mc.Target = 250; h.Press(Keys.Enter); Assert.Equal(250, GameHarness.Field(m, "oldCursorSerial")); h.Frames(2); Shot("book_hero");
-            h.Press(Keys.Escape, Keys.Escape); mc.Target = 2; h.Press(Keys.Enter); h.Frames(2); Shot("records");
+            Assert.Equal(200, GameHarness.Field(m, "oldCursorSerial"));
+            h.Press(Keys.Escape); mc.Target = 250; h.Press(Keys.Enter); Assert.Equal(250, GameHarness.Field(m, "oldCursorSerial"));
+            h.Press(Keys.Escape, Keys.Escape); mc.Target = 2; h.Press(Keys.Enter);
             Assert.Equal(3, GameHarness.Field(m, "selectState"));
             h.Press(Keys.Escape, Keys.Escape); h.Frames(20);
             Assert.True(h.Top() is GameplayScreen);

@@ -102,8 +102,9 @@ namespace Maison.Tests
             var g = NewGame();
             TakeQuest(g, 2);
             // wave 1 against a mansion without tenants: the heroes rob the demon lord and leave
+            int before = House.money;
             Raid(false);
-            Assert.Equal(0, Maou.EventFlag[2]);
+            Assert.True(House.money < before);
             Assert.Contains(Language.kanbanEvent[2].Partys[0].Name + Language.EnemyGone, Maison.MyGameData.eventDatas.Select(e => e.msg));
             Assert.Single(Directory.GetFiles(Path.Combine(h.DataHome, Setting.ContainerName), "S12_*"));
             // with tenants (heroes set to 1 hit point so the result is sure) both waves are won
@@ -129,11 +130,12 @@ namespace Maison.Tests
             var room = Assert.IsType<MaouRoomScreen>(h.Top());
             h.Press(Keys.Enter);
             Assert.Equal(1, (int)GameHarness.Field(room, "selectState"));
-            // boss of type 0 not beaten: the build key does nothing
+            // boss of type 0 not beaten: with the money at hand the build key does nothing all the same
+            House.money = Setting.ZoutikuMoney[0] + 100;
             h.Press(Keys.Enter);
             Assert.Equal(KoujiState.None, Maison.TempData.koujiState);
             Maou.BossKilled[0] = true;      // set directly: the boss quest is played in the raid test
-            House.money = Setting.ZoutikuMoney[0] + 100;
+            House.rooms[0].furnitures[9] = 1702;   // the boss's reward in a folder slot, upgraded by the building
             h.Press(Keys.Enter);
             h.Until(() => h.Top() is GameplayScreen && h.Top().IsActive);
             Assert.Equal(100, House.money);
@@ -141,6 +143,7 @@ namespace Maison.Tests
             Run(() => Maison.TempData.koujiState == KoujiState.None);
             Assert.Equal(1, House.mansionType);
             Assert.Equal(102, House.rooms[Setting.MaxRoomPerFloor].furnitures[0]);
+            Assert.Equal(1705, House.rooms[0].furnitures[9]);
             // the first building brings the hero's party at once
             Assert.Equal(MansionState.EnemySpawn, House.mansionState);
             Assert.Equal(1, Maou.EventFlag[0]);

@@ -27,13 +27,14 @@ namespace Maison.Tests
         }
 
         /// <summary>
-        /// A key seen by the top screen in the manager's update, then the frame drawn, as the game does: the screens a
-        /// menu adds cover the mansion only from the next update, so the mansion is drawn (and captured) once more.
+        /// A key seen by the top screen, then updates with no draw between them, as on a slow machine: the save
+        /// screens hide the mansion before it is drawn again, and the capture must be taken all the same.
         /// </summary>
-        void PressThenDraw(Keys k)
+        void PressThenUpdates(Keys k)
         {
             var input = new InputState(); input.CurrentKeyboardStates[0] = new KeyboardState(k);
-            h.Top().HandleInput(input); h.Screens.Draw(new Microsoft.Xna.Framework.GameTime());
+            h.Top().HandleInput(input);
+            for (int i = 0; i < 3; i++) h.Screens.Update(new Microsoft.Xna.Framework.GameTime());
             h.Frames(2);
         }
 
@@ -100,7 +101,7 @@ namespace Maison.Tests
             var g = NewGame(false);
             h.Press(Keys.Escape);
             Active<PauseMenuScreen>();
-            h.Press(Keys.Down); PressThenDraw(Keys.Enter);
+            h.Press(Keys.Down); PressThenUpdates(Keys.Enter);
             Slots();
             SaveInto(0);
             Active<PauseMenuScreen>();
@@ -116,7 +117,7 @@ namespace Maison.Tests
 
             ((CursorControl)GameHarness.Field(g, "cursorControl")).Target = 99; h.Press(Keys.Enter);
             Active<MaouRoomScreen>();
-            ((CursorControl)GameHarness.Field(h.Top(), "cursorControl")).Target = 3; PressThenDraw(Keys.Enter);
+            ((CursorControl)GameHarness.Field(h.Top(), "cursorControl")).Target = 3; PressThenUpdates(Keys.Enter);
             SaveInto(1);
             Active<MaouRoomScreen>();
             var tex1 = Maison.MyStorageControl.GetScreenShot(1, h.Game.GraphicsDevice); tex1.GetData(px);

@@ -38,7 +38,7 @@ namespace Maison.Tests
         {
             Assert.IsType<MainMenuScreen>(h.Top());
             Assert.Equal(5, GameHarness.Entries(h.Top()).Count);
-            Assert.True(Maison.MyStorageControl.storageDevice.IsConnected);
+            Assert.True(Maison.MyStorageControl.storageFlag);               // the storage was chosen and its slots read
             Assert.Equal(BGMType.Title, GameHarness.Field(Maison.Sound, "playBGMType"));
         }
 
