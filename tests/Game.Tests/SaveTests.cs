@@ -166,8 +166,9 @@ namespace Maison.Tests
             Active<GameplayScreen>();
             var g = (GameplayScreen)h.Top();
             h.Until(() => G.maouData.StartTutorial == 1, 600);
-            Assert.Contains(G.eventDatas.Concat(G.eventLog), e => e.msg == Language.Tutorial[0]);
             double now = G.mansion.now; h.Frames(10); Assert.Equal(now, G.mansion.now);   // held until the tenant is pointed at
+            Assert.True(Language.Mes_Opening.All(m => G.eventLog.Any(e => e.msg == m)));  // the whole opening was shown before,
+            Assert.Equal(Language.Tutorial[0], Maison.TempData.nowEvent);                 // then the step's instruction
             ((CursorControl)GameHarness.Field(g, "cursorControl")).Target = G.maouData.tempSerial;
             h.Until(() => G.maouData.StartTutorial == 2, 100);
             Assert.Contains(G.eventDatas.Concat(G.eventLog), e => e.msg == Language.Tutorial[1]);
