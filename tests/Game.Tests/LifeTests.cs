@@ -46,6 +46,7 @@ namespace Maison.Tests
             Assert.Equal(AgentField.In, G.agents[0].State.field);          // the lord went in through his door
             Assert.True(G.maouData.MonsterSpawn[0]);                       // the first tenant came
             int day = G.mansion.day; bool night = false, dayAgain = false;
+            G.mansion.enemyLast = Setting.TimeDay;                           // set directly: the first raid would come at dawn, with its own music
             h.Press(Keys.D3);
             h.Until(() => { bool n = TimeData.Hour >= 18 || TimeData.Hour < 6; if (n && !night) { night = true; Assert.StartsWith("Night", CueName()); } if (night && !n) dayAgain = true; return G.mansion.day > day && dayAgain; }, 3000);
             Assert.StartsWith("Day", CueName());
@@ -145,12 +146,14 @@ namespace Maison.Tests
         [Fact]
         public void SpeedKeysAndStopAtEventOption()
         {
-            NewGame(false, true, true);
+            NewGame(false, false, true);                                    // no stop at the messages that come while speeds are measured
             h.Until(() => G.mansion.mansionState == MansionState.Normal, 1500);
-            double Run() { double t = G.mansion.now + G.mansion.day * Setting.TimeDay; h.Frames(20); return G.mansion.now + G.mansion.day * Setting.TimeDay - t; }
+            // game time per real millisecond, as frames take longer on a loaded machine
+            double Run() { var clock = System.Diagnostics.Stopwatch.StartNew(); double t = G.mansion.now + G.mansion.day * Setting.TimeDay; h.Frames(20); return (G.mansion.now + G.mansion.day * Setting.TimeDay - t) / clock.Elapsed.TotalMilliseconds; }
             h.Press(Keys.D1); double slow = Run();
             h.Press(Keys.D3); double fast = Run();
             Assert.True(fast > slow * 4, slow + " " + fast);
+            Maison.MyProperty.StopAtAllEvent = true;
             EventControl.AddScreen("x", 1);                                 // an event stops time while the option is on
             Assert.Equal(0, Maison.TempData.gameSpeed);
             Maison.MyProperty.StopAtAllEvent = false; h.Press(Keys.D3);
