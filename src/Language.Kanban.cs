@@ -510,9 +510,9 @@ namespace Maison
         /// </summary>
         static void kanban2_spawn2()
         {
-            TempData.SetHero(1, 10 + Setting.rand.Next(5), "子分のサブ");
-            TempData.SetHero(16, 15, "山賊の親分");
-            TempData.SetHero(4, 10 + Setting.rand.Next(5), "子分のロク");
+            TempData.SetHero(1, 5 + Setting.rand.Next(5), "子分のサブ");
+            TempData.SetHero(16, 0, "山賊の親分");
+            TempData.SetHero(4, 5 + Setting.rand.Next(5), "子分のロク");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
         /// <summary>
@@ -539,19 +539,19 @@ namespace Maison
         /// </summary>
         static void kanban3_spawn1()
         {
-            TempData.SetHero(3, 25 + Setting.rand.Next(10), "斥候ルイ");
-            TempData.SetHero(5, 25 + Setting.rand.Next(10), "斥候アンリ");
-            TempData.SetHero(3, 25 + Setting.rand.Next(10), "斥候シャルル");
+            TempData.SetHero(3, 10 + Setting.rand.Next(5), "斥候ルイ");
+            TempData.SetHero(5, 10 + Setting.rand.Next(5), "斥候アンリ");
+            TempData.SetHero(3, 10 + Setting.rand.Next(5), "斥候シャルル");
         }
         /// <summary>
         /// 騎士団長加入
         /// </summary>
         static void kanban3_spawn2()
         {
-            TempData.SetHero(3, 35 + Setting.rand.Next(10), "騎士ロラン");
-            TempData.SetHero(17, 40, "騎士団長");
-            TempData.SetHero(10, 30 + Setting.rand.Next(10), "従軍僧オリヴィエ");
-            TempData.SetHero(3, 35 + Setting.rand.Next(10), "騎士ベルナール");
+            TempData.SetHero(3, 10 + Setting.rand.Next(5), "騎士ロラン");
+            TempData.SetHero(17, 0, "騎士団長");
+            TempData.SetHero(10, 5 + Setting.rand.Next(5), "従軍僧オリヴィエ");
+            TempData.SetHero(3, 10 + Setting.rand.Next(5), "騎士ベルナール");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
         /// <summary>
