@@ -78,7 +78,7 @@ namespace Maison.Tests
             int day = G.mansion.day;
             h.Until(() => { room.money = 0; return G.mansion.day > day; }, 3000);
             Assert.True(room.money_tainou > 0 && room.tainouTime > 0);
-            Assert.Contains(G.eventLog, e => e.msg.Contains(Language.Mes_eventTainou.Replace("#", "1")));
+            Assert.Contains(G.eventDatas.Concat(G.eventLog), e => e.msg.Contains(Language.Mes_eventTainou.Replace("#", "1")));   // the day's report, shown or still queued
         }
 
         [Fact]
