@@ -78,7 +78,9 @@ namespace Maison.Tests
             int day = G.mansion.day;
             h.Until(() => { room.money = 0; return G.mansion.day > day; }, 3000);
             Assert.True(room.money_tainou > 0 && room.tainouTime > 0);
-            Assert.Contains(G.eventDatas.Concat(G.eventLog), e => e.msg.Contains(Language.Mes_eventTainou.Replace("#", "1")));   // the day's report, shown or still queued
+            // the day's report (shown or still queued) counts the rooms in arrears, a robbed one too
+            string arrears = Language.Mes_eventTainou.Replace("#", G.mansion.rooms.Count(r => r.money_tainou > 0).ToString());
+            Assert.Contains(G.eventDatas.Concat(G.eventLog), e => e.msg.Contains(arrears));
         }
 
         [Fact]
