@@ -555,7 +555,7 @@ namespace Maison
             // 16 大親分
             new HeroData {
                 AgentTag = "hero\\oyabun",
-                HitPoint = 250, AttackPower = 25, Defence = 0.25f, DefenceFar = 0.2f, Speed = 1.0f, AttackTick = 1100,
+                HitPoint = 250, AttackPower = 20, Defence = 0.25f, DefenceFar = 0.2f, Speed = 1.0f, AttackTick = 1100,
                 HitSize = 64, HitAwaySize = 48, AttackId = (byte)AnimeType.Furadanco,
                 Hero_HPAddPerLevel = 8, Hero_AttackAddPerLevel = 1.5f, Hero_DefenceAddPerLevel = 0.004f, Hero_DefenceFarAddPerLevel = 0.004f,
                 VocMinRank = 40, moneyLine = 400, Spawn = () => false },
