@@ -72,11 +72,11 @@ namespace Maison.Tests
             Run(() => House.mansionState == MansionState.EnemySpawn);
             Run(() => House.mansionState == MansionState.Fighting);
             var g = (GameplayScreen)h.Screens.GetScreens().First(s => s is GameplayScreen);
-            // the tenants at home are sent out against the heroes, again every 20 frames
+            // the tenants at home are sent out against the heroes, again every 20 frames (once the fight is over the select key would open the room)
             for (int i = 0; House.mansionState == MansionState.Fighting && i < 300; i++)
             {
                 if (weak) foreach (Agent a in Maison.TempData.enemys) a.State.hitpoint = Math.Min(a.State.hitpoint, 1);
-                for (int r = 0; r < 4; r++) if (House.rooms[r].members.Count > 0 && h.Top() == g) Click(g, r);
+                for (int r = 0; r < 4; r++) if (House.rooms[r].members.Count > 0 && h.Top() == g && House.mansionState == MansionState.Fighting) Click(g, r);
                 int n = 0;
                 Run(() => House.mansionState != MansionState.Fighting || ++n > 20);
             }
