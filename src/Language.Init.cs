@@ -27,17 +27,17 @@ namespace Maison
             EnemySpawn = "が攻めてきた！";
             EnemyKilled = "を撃退した！　#Gを手に入れた";
             EnemyBossKilled = "強敵を打ち破った！";
-            EnemyFreewillGet = "自由意志モードが選べるようになりました！\nオプションで切り替えられます";
+            EnemyFreewillGet = "自由意志モードが選べます！オプションで切り替えよう";
             EnemyYushaKilled = "勇者を撃退した！";
             EnemyYushaSpawn = new string[]
             {
                 "ついに勇者が現れた！",
-                "勇者は魔王様を狙っています！\n魔物たちで魔王の部屋を守りましょう！",
+                "勇者は魔王様を狙っています！魔物で魔王の部屋を守ろう",
                 "勇者が魔王の部屋にたどり着いてしまった…"
             };
             EnemyLoversInMaouRoom = new string[]
             {
-                "二人は魔王様に祝福されて旅立った\nお礼に15000Gを受け取った！",
+                "二人は魔王様に祝福され旅立った　お礼に15000G！",
                 "二人は魔王の部屋で愛を誓い、帰っていった"
             };
             EnemyGetKagu = "家具「#」が買えるようになった！";
