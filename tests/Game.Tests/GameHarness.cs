@@ -29,14 +29,33 @@ namespace Maison.Tests
             Until(() => Top() is MainMenuScreen && Top().ScreenState == ScreenState.Active);
         }
 
+        static readonly FieldInfo Accumulated = typeof(Game).GetField("_accumulatedElapsedTime", BindingFlags.NonPublic | BindingFlags.Instance);
+        static readonly FieldInfo PreviousTicks = typeof(Game).GetField("_previousTicks", BindingFlags.NonPublic | BindingFlags.Instance);
+        static readonly FieldInfo Timer = typeof(Game).GetField("_gameTimer", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        /// <summary>
+        /// One frame of three fixed-step updates and a draw, however long the machine takes: the game's clock
+        /// is stopped and handed three steps, so together with a seeded Setting.rand every run is the same.
+        /// </summary>
+        void Frame()
+        {
+            if (Timer.GetValue(Game) is System.Diagnostics.Stopwatch timer)
+            {
+                timer.Stop();
+                PreviousTicks.SetValue(Game, timer.Elapsed.Ticks);
+                Accumulated.SetValue(Game, Game.TargetElapsedTime * 3);
+            }
+            Game.RunOneFrame();
+        }
+
         public void Frames(int n)
         {
-            for (int i = 0; i < n; i++) Game.RunOneFrame();
+            for (int i = 0; i < n; i++) Frame();
         }
 
         public void Until(Func<bool> done, int max = 3000)
         {
-            for (int i = 0; i < max && !done(); i++) Game.RunOneFrame();
+            for (int i = 0; i < max && !done(); i++) Frame();
             Assert.True(done(), "timed out; screens: " + string.Join(",", Screens.GetScreens().Select(s => s.GetType().Name)));
         }
 
@@ -64,7 +83,11 @@ namespace Maison.Tests
             Screens.AddScreen(new BackgroundScreen(), PlayerIndex.One);
             Screens.AddScreen(new MainMenuScreen(true), PlayerIndex.One);
             Until(() => Top() is MainMenuScreen && Top().ScreenState == ScreenState.Active);
+            Setting.rand = new Random(Seed);
         }
+
+        /// <summary>The seed every test starts from (MAISON_SEED to try others).</summary>
+        static readonly int Seed = int.TryParse(Environment.GetEnvironmentVariable("MAISON_SEED"), out int s) ? s : 1;
 
         /// <summary>A menu screen's entries and its cursor (both protected in MenuScreen).</summary>
         public static System.Collections.IList Entries(GameScreen s)

@@ -150,8 +150,8 @@ namespace Maison.Tests
         {
             NewGame(false, false, true);                                    // no stop at the messages that come while speeds are measured
             h.Until(() => G.mansion.mansionState == MansionState.Normal, 1500);
-            // game time per real millisecond, as frames take longer on a loaded machine
-            double Run() { var clock = System.Diagnostics.Stopwatch.StartNew(); double t = G.mansion.now + G.mansion.day * Setting.TimeDay; h.Frames(20); return (G.mansion.now + G.mansion.day * Setting.TimeDay - t) / clock.Elapsed.TotalMilliseconds; }
+            // game time over 20 frames (each of the same updates, however long the machine takes)
+            double Run() { double t = G.mansion.now + G.mansion.day * Setting.TimeDay; h.Frames(20); return G.mansion.now + G.mansion.day * Setting.TimeDay - t; }
             h.Press(Keys.D1); double slow = Run();
             h.Press(Keys.D3); double fast = Run();
             Assert.True(fast > slow * 4, slow + " " + fast);

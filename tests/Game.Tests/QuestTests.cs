@@ -56,10 +56,12 @@ namespace Maison.Tests
         /// <summary>Monsters looking at the board are taken in (clicked) until n rooms have tenants.</summary>
         void Recruit(GameplayScreen g, int n)
         {
-            // rent set to nothing (directly) so that the lookers take rooms without waiting for a willing one
+            // rent set to nothing (directly) so that the lookers take rooms without waiting for a willing one;
+            // the next raid held off (directly) meanwhile, so that no wave comes before the test's own
             foreach (Room r in House.rooms) r.yatin = 0;
             Run(() =>
             {
+                House.enemyLast = Setting.TimeDay;
                 foreach (Agent a in Maison.MyGameData.agents.ToList())
                     if (a.State.type == 0 && a.State.move == AgentMove.Look && a.State.targetNum >= 0 && h.Top() == g) Click(g, a.State.serial);
                 return House.rooms.Count(r => r.families.Count > 0) >= n;
@@ -69,7 +71,14 @@ namespace Maison.Tests
         /// <summary>One raid: until the party is in, then (heroes arriving weakened, if asked) until the fight is over.</summary>
         void Raid(bool weak)
         {
-            Run(() => House.mansionState == MansionState.EnemySpawn);
+            // a wave to be won is called in (directly) when every tenant is at home and well, as one out at work
+            // or ill in bed cannot be sent, and held off until then
+            Run(() =>
+            {
+                if (weak) House.enemyLast = House.rooms.SelectMany(r => r.families).Select(AgentControl.getStateFromSerial)
+                    .All(t => t.field == AgentField.In && t.doRoom != AgentRoomDoing.Sick && t.doRoom != AgentRoomDoing.Goout) ? 0 : Setting.TimeHour;
+                return House.mansionState == MansionState.EnemySpawn;
+            });
             Run(() => House.mansionState == MansionState.Fighting);
             var g = (GameplayScreen)h.Screens.GetScreens().First(s => s is GameplayScreen);
             // the tenants at home are sent out against the heroes, again every 20 frames (once the fight is over the select key would open the room)
@@ -107,7 +116,7 @@ namespace Maison.Tests
             Assert.True(House.money < before);
             Assert.Contains(Language.kanbanEvent[2].Partys[0].Name + Language.EnemyGone, Maison.MyGameData.eventDatas.Select(e => e.msg));
             Assert.Single(Directory.GetFiles(Path.Combine(h.DataHome, Setting.ContainerName), "S12_*"));
-            // with tenants (heroes set to 1 hit point so the result is sure) both waves are won
+            // with tenants (each wave called in while all are at home and well, its heroes at 1 hit point) both waves are won
             Recruit(g, 3);
             Raid(true);
             Assert.Equal(1, Maou.EventFlag[2]);
