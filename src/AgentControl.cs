@@ -1257,16 +1257,16 @@ namespace Maison
                                                 tAgentData.State.hitpoint -= tdamage;
                                             }
                                             // AttackId 11 heals the agent the effect was aimed at
-                                            // by half the damage, but only while that agent still
-                                            // has HP, and never above its max.
+                                            // by half the damage, but only while that agent is
+                                            // still in the list with HP, and never above its max.
                                             if (tMonData.AttackId == 11)
                                             {
                                                 AgentState tatkstate = getStateFromSerial(state.targetNum);
-                                                if (tatkstate.hitpoint > 0)
+                                                if (tatkstate != null && tatkstate.hitpoint > 0)
                                                 {
                                                     tatkstate.hitpoint += tdamage * 0.5f;
                                                 }
-                                                if (tatkstate.hitpoint > tatkstate.hitpoint_max)
+                                                if (tatkstate != null && tatkstate.hitpoint > tatkstate.hitpoint_max)
                                                 {
                                                     tatkstate.hitpoint = tatkstate.hitpoint_max;
                                                 }
@@ -2133,7 +2133,7 @@ namespace Maison
                         {
                             // Activities whose useType lies beyond the UseDoing list are dropped
                             // rather than run.
-                            if (Language.furniture[state.inRoomDoing.id].UseDoing.Count < state.inRoomDoing.useType)
+                            if (Language.furniture[state.inRoomDoing.id].UseDoing.Count <= state.inRoomDoing.useType)
                             {
                                 state.inRoomDoing.id = -1;
                             }
@@ -2302,6 +2302,9 @@ namespace Maison
                                             selectedRoom = i;
                                             break;
                                         }
+                                        // The partner found here is not taken into a room that
+                                        // cannot be joined, so the next room starts with none.
+                                        Serial = -1;
                                     }
                                 }
                             }

@@ -153,8 +153,7 @@ namespace Maison
         /// </summary>
         static void kanban5_1()
         {
-            // These counters live outside the fifteen passes, so a hero counted in an earlier
-            // pass's candidate list still counts in later passes even when it was never drawn.
+            // These counters live outside the fifteen passes and count the heroes drawn so far.
             int i_count = 0;
             int m_count = 0;
             int z_count = 0;
@@ -168,9 +167,8 @@ namespace Maison
                 {
                     if (AgentDatas.HeroData[i].Spawn() == true && MyGameData.maouData.HeroSpawn[i] == true)
                     {
-                        // Once p_count reaches 7, heroes with AttackFar set are left out of the
-                        // candidate list. The count rises each time such a hero is added as a
-                        // candidate, not each time one is drawn.
+                        // Once 7 heroes with AttackFar set are drawn, they are left out of the
+                        // candidate list.
                         if (p_count < 7 || AgentDatas.HeroData[i].AttackFar == false)//遠隔魔物７以上だったら、遠隔攻撃魔物以外から抽出
                         {
                             // Index 12 is never added to the candidate list, so the i == 12 branch
@@ -178,32 +176,13 @@ namespace Maison
                             if (i != 12)//鉄の塊でないなら
                             {
                                 // Index 11 can enter the candidate list only while m_count is 0.
-                                // Once it has been listed once, it is excluded from every later
-                                // pass.
+                                // Once it has been drawn, it is excluded from every later pass.
                                 if (m_count < 1 || i != 11)//悪魔が既に１以上なら、次に悪魔を呼び込まない可能性あり
                                 {
                                     // Index 10 follows the same rule as index 11, using z_count.
                                     if (z_count < 1 || i != 10)//１０才未満児が既に１以上なら、次に１０才未満児を呼び込まない可能性あり
                                     {
                                         HeroIdKouho.Add(i);//抽選候補に入れる
-                                        if (AgentDatas.HeroData[i].AttackFar == true)
-                                        {
-                                            p_count++;
-                                        }
-                                        // Only one of 12, 11 or 10 can match, so the else-if chain
-                                        // counts each index at most once per listing.
-                                        if (i == 12)
-                                        {
-                                            i_count++;
-                                        }
-                                        else if (i == 11)
-                                        {
-                                            m_count++;
-                                        }
-                                        else if (i == 10)
-                                        {
-                                            z_count++;
-                                        }
                                     }
                                 }
                             }
@@ -217,6 +196,24 @@ namespace Maison
                     HeroIdKouho.Add(0);
                 }
                 int kouhoIndex = Setting.rand.Next(HeroIdKouho.Count);
+                // The drawn hero is counted, so the limits above apply to intruders drawn.
+                // Only one of 12, 11 or 10 can match, so the else-if chain counts each at most once.
+                if (AgentDatas.HeroData[HeroIdKouho[kouhoIndex]].AttackFar == true)
+                {
+                    p_count++;
+                }
+                if (HeroIdKouho[kouhoIndex] == 12)
+                {
+                    i_count++;
+                }
+                else if (HeroIdKouho[kouhoIndex] == 11)
+                {
+                    m_count++;
+                }
+                else if (HeroIdKouho[kouhoIndex] == 10)
+                {
+                    z_count++;
+                }
                 // The level here is 0 to 19, because Random.Next(20) excludes 20. The third
                 // argument is true here, while other calls pass a name string.
                 TempData.SetHero((byte)HeroIdKouho[kouhoIndex], Setting.rand.Next(20), true);

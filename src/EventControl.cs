@@ -32,8 +32,9 @@ namespace Maison
                 Maison.TempData.gameSpeed = 0;
             }
 
-            // Type 99 and up wait in queue order. Other types replace the current head and clear
-            // nowEvent, so the next Update shows them at once.
+            // Type 99 and up wait in queue order. Other types replace the head being shown (a head
+            // not shown yet waits behind them) and clear nowEvent, so the next Update shows them at
+            // once.
             if (type >= 99)
             {
                 //ステージが変わるイベントはスタック
@@ -42,12 +43,12 @@ namespace Maison
             else
             {
                 //キャンセル
-                Maison.TempData.nowEvent = "";
-
-                if (Maison.MyGameData.eventDatas.Count > 0)
+                if (Maison.MyGameData.eventDatas.Count > 0 && Maison.TempData.nowEvent != "")
                 {
                     Maison.MyGameData.eventDatas.RemoveAt(0);
                 }
+
+                Maison.TempData.nowEvent = "";
 
                 Maison.MyGameData.eventDatas.Insert(0, (EventScreen)eventScreen);
             }

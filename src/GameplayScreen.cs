@@ -549,6 +549,12 @@ namespace Maison {
 							}
 						}
 					}
+					else if (traced && traceTarget > 100 && AgentControl.getStateFromSerial(traceTarget) == null)
+					{
+						// Left of the mansion nothing is picked, but a trace on an agent that is gone still
+						// ends, as Draw looks the target up.
+						traced = false;
+					}
 				}
 
 				cursorControl.Update(deltaTime);
@@ -1336,7 +1342,7 @@ namespace Maison {
 					{
 						// getStateFromSerial is expected to return a state for as long as the
 						// trace is active, because Update clears traced once the target leaves the
-						// point list.
+						// point list, or once it is gone while the mouse is left of the mansion.
 						spriteBatch.Draw(ScreenManager.cursorTex, AgentControl.getStateFromSerial(traceTarget).position - Setting.CursorCenter, Color.White);
 					}
 					else if (traceTarget >= 0 && traceTarget < 100)

@@ -26,9 +26,9 @@ namespace Maison {
                 if (State.level <= AgentDatas.HeroData[(int)id].VocMinRank) {
                     State.level = 0;
                 } else {
-                    // The level above VocMinRank is rescaled with integer division. For VocMinRank
-                    // 20, the factor 100/80 is 1, and for 60, the factor 100/40 is 2.
-                    State.level = (State.level - AgentDatas.HeroData[(int)id].VocMinRank) * (100 / (100 - AgentDatas.HeroData[(int)id].VocMinRank));
+                    // The level above VocMinRank is rescaled to 0..100. For VocMinRank 20, level 60
+                    // gives 40 * 100 / 80 = 50.
+                    State.level = (State.level - AgentDatas.HeroData[(int)id].VocMinRank) * 100 / (100 - AgentDatas.HeroData[(int)id].VocMinRank);
                 }
             } else {
                 State.level = setLevel;

@@ -377,8 +377,8 @@ namespace Maison
             return "氷冷泉で体を清めてます";
         }
         /// <summary>
-        /// Only tenants with Atr_Hot below 0.4 get a duration. seiCb has no such gate, so warmer
-        /// tenants can still want this item and get 0. For example, clean 0.5 and active 0.5 give
+        /// The use of 氷冷泉 (403): only tenants with Atr_Hot below 0.4 get a duration, the same
+        /// gate as its mood, bathCb. For example, clean 0.5 and active 0.5 give
         /// 600 * (0.3 + 0.2) = 300.
         /// </summary>
         private static float seiUseCb(AgentState state)
@@ -402,9 +402,8 @@ namespace Maison
         }
 
         /// <summary>
-        /// The desire is nonzero only for tenants with Atr_Hot below 0.4. bathUseCb gives a nonzero
-        /// duration only for Atr_Hot of 0.4 or more, so these two gates are opposite and must be
-        /// changed together deliberately.
+        /// The mood of 氷冷泉 (403), nonzero only for tenants with Atr_Hot below 0.4, as its use,
+        /// seiUseCb.
         /// </summary>
         private static float bathCb(AgentState state)
         {
@@ -415,8 +414,8 @@ namespace Maison
             return "お風呂に入ってます";
         }
         /// <summary>
-        /// The duration is gated on Atr_Hot &gt;= 0.4, the reverse of bathCb. A tenant below 0.4
-        /// gets 0 here.
+        /// The use of お風呂 (404): the duration is gated on Atr_Hot &gt;= 0.4, as its mood,
+        /// jacuziCb. A tenant below 0.4 gets 0 here.
         /// </summary>
         private static float bathUseCb(AgentState state)
         {

@@ -555,7 +555,7 @@ namespace Maison
                     if (AgentDatas.HeroData[heroIndex].Spawn() && MyGameData.maouData.HeroSpawn[heroIndex])
                     {
                         // Ranged heroes stop being added once rangedCount passes 2, so at most
-                        // three ranged entries are admitted. Melee heroes are never limited by
+                        // three ranged members are picked. Melee heroes are never limited by
                         // this test.
                         if (rangedCount <= 2 || !AgentDatas.HeroData[heroIndex].AttackFar)
                         {
@@ -568,26 +568,6 @@ namespace Maison
                                     if (type10Count < 1 || heroIndex != 10)
                                     {
                                         candidates.Add(heroIndex);
-                                        // These counters rise when a hero is added to the
-                                        // candidate list, not when it is picked. After member 1
-                                        // adds index 12, later members no longer see it, even if
-                                        // member 1 picked a different hero.
-                                        if (AgentDatas.HeroData[heroIndex].AttackFar)
-                                        {
-                                            rangedCount++;
-                                        }
-                                        if (heroIndex == 12)
-                                        {
-                                            pirateCount++;
-                                        }
-                                        else if (heroIndex == 11)
-                                        {
-                                            type11Count++;
-                                        }
-                                        else if (heroIndex == 10)
-                                        {
-                                            type10Count++;
-                                        }
                                     }
                                 }
                             }
@@ -601,6 +581,24 @@ namespace Maison
                     candidates.Add(0);
                 }
                 int pick = Setting.rand.Next(candidates.Count);
+                // These counters rise when a hero is picked, so a hero only listed as a
+                // candidate is still open to the later members.
+                if (AgentDatas.HeroData[candidates[pick]].AttackFar)
+                {
+                    rangedCount++;
+                }
+                if (candidates[pick] == 12)
+                {
+                    pirateCount++;
+                }
+                else if (candidates[pick] == 11)
+                {
+                    type11Count++;
+                }
+                else if (candidates[pick] == 10)
+                {
+                    type10Count++;
+                }
                 // Every member comes in at level 15. The third argument selects the SetHero
                 // overload that takes a bool instead of a name.
                 TempData.SetHero((byte)candidates[pick], 15, true);

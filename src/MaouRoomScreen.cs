@@ -209,6 +209,7 @@ namespace Maison
         public override void UnloadContent()
         {
             content.Unload();
+            tempTex.Dispose();
         }
 
         /// <summary>

@@ -170,9 +170,12 @@ namespace Maison
                 if (CancelEnable)
                 {
                     // Each label starts just after its button glyph's measured width and is drawn
-                    // at 0.75 scale.
-                    spriteBatch.DrawString(ScreenManager.ButtonFont, "A", new Vector2(GatePos.X + 64, GatePos.Y + 140), Color.White);
-                    spriteBatch.DrawString(ScreenManager.Font, Language.Mes_controlOK, new Vector2(GatePos.X + 64 + ScreenManager.ButtonFont.MeasureString("A").X, GatePos.Y + 140), gateColor, 0, Vector2.Zero, 0.75f, SpriteEffects.None, 0);
+                    // at 0.75 scale. The OK prompt is left out when accept is off.
+                    if (AcceptEnable)
+                    {
+                        spriteBatch.DrawString(ScreenManager.ButtonFont, "A", new Vector2(GatePos.X + 64, GatePos.Y + 140), Color.White);
+                        spriteBatch.DrawString(ScreenManager.Font, Language.Mes_controlOK, new Vector2(GatePos.X + 64 + ScreenManager.ButtonFont.MeasureString("A").X, GatePos.Y + 140), gateColor, 0, Vector2.Zero, 0.75f, SpriteEffects.None, 0);
+                    }
 
                     spriteBatch.DrawString(ScreenManager.ButtonFont, "B", new Vector2(GatePos.X + 164, GatePos.Y + 140), Color.White);
                     spriteBatch.DrawString(ScreenManager.Font, Language.Mes_controlNG, new Vector2(GatePos.X + 164 + ScreenManager.ButtonFont.MeasureString("B").X, GatePos.Y + 140), gateColor, 0, Vector2.Zero, 0.75f, SpriteEffects.None, 0);

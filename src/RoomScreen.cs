@@ -176,8 +176,10 @@ namespace Maison
 
             desTex = content.Load<Texture2D>("window\\sel_des");
             fukidashiTex = content.Load<Texture2D>("inroom\\room_fukidashi");
-            // 1x1 white pixel, stretched and tinted to draw bars and frames.
-            tempTex = new Texture2D(ScreenManager.GraphicsDevice, 1, 1);
+            // 1x1 white pixel, stretched and tinted to draw bars and frames; made once, as
+            // LoadContent runs again for each room.
+            if (tempTex == null)
+                tempTex = new Texture2D(ScreenManager.GraphicsDevice, 1, 1);
             tempTex.SetData(new Color[] { Color.White });
 
             plusTex = content.Load<Texture2D>("winmenu\\plus");
@@ -197,6 +199,7 @@ namespace Maison
         public override void UnloadContent()
         {
             content.Unload();
+            tempTex.Dispose();
         }
 
         public override void Update(GameTime gameTime, bool otherScreenHasFocus,

@@ -206,8 +206,7 @@ namespace Maison
         /// </summary>
         void SaveData(object sender, PlayerIndexEventArgs e)
         {
-            // Only pauses the BGM here. It resumes after a successful save, when the saved dialog
-            // opens.
+            // Only pauses the BGM here. It resumes when the save is over, as the saving box closes.
             Maison.Sound.PauseBGM();
 
             onSaveMessageBox = new MessageBoxScreen(Language.OnSaveDialogue);
@@ -239,6 +238,12 @@ namespace Maison
                 onSaveMessageBox.ExitScreen(false);
 
                 ScreenManager.AddScreen(savedMessageBox, ControllingPlayer);
+                Maison.Sound.ResumeBGM();
+            }
+            else
+            {
+                // A failed save closes the saving box too, back to the slots, and the music goes on.
+                onSaveMessageBox.ExitScreen(false);
                 Maison.Sound.ResumeBGM();
             }
         }

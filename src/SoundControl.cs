@@ -103,11 +103,11 @@ namespace Maison {
         /// </summary>
         public void ResumeBGM() {
             if (playBGMType != BGMType.Stop) {
-                // If the cue finished or was never paused, a new cue of the stored type is started
-                // instead.
+                // If the cue finished, a new cue of the stored type is started instead; one that
+                // is still playing goes on.
                 if (cueBGM.IsPaused) {
                     cueBGM.Resume();
-                } else {
+                } else if (cueBGM.IsStopped) {
                     PlayBGM(playBGMType);
                 }
             }
@@ -117,8 +117,8 @@ namespace Maison {
         /// BGMを終了します。
         /// </summary>
         public void StopBGM() {
-            // When nothing has been played yet, cueBGM is null and this call throws.
-            cueBGM.Stop(AudioStopOptions.AsAuthored);
+            // When nothing has been played yet, cueBGM is null and there is nothing to stop.
+            if (cueBGM != null) cueBGM.Stop(AudioStopOptions.AsAuthored);
             playBGMType = BGMType.Stop;
         }
         #endregion
@@ -130,11 +130,10 @@ namespace Maison {
         /// <param name="seName">再生するSEの名前</param>
         public void PlaySE(string seName) {
             categorySE.SetVolume(MyProperty.SEVolume);
-            // After RemoveAt, the next element shifts to index i and is not checked in this pass,
-            // so some stopped cues can remain until a later call.
+            // After RemoveAt, the next element shifts to index i, so i steps back to check it too.
             for (int i = 0; i < cueSE.Count; i++) {
                 if (cueSE[i].IsStopped) {
-                    cueSE.RemoveAt(i);
+                    cueSE.RemoveAt(i--);
                 }
             }
             // The list is capped at 32 cues, and the oldest one is stopped at once to make room.

@@ -571,9 +571,8 @@ namespace Maison
                     }
                     else if (Maison.MyGameData.eventDatas.Count == 0)
                     {
-                        // TutorialFlag[30] is checked first, so the later else-if on the same flag
-                        // can never be reached.
-                        if (!Maison.MyGameData.maouData.TutorialFlag[30])
+                        // One fight tutorial a fight, in order: 32, then 18 and 19, 28 and 30.
+                        if (!Maison.MyGameData.maouData.TutorialFlag[32])
                         {
                             Maison.MyGameData.maouData.AddTutorial(32);
                         }

@@ -157,15 +157,28 @@ namespace Maison
                 StorageContainer container = storageDevice.EndOpenContainer(result1);
                 result1.AsyncWaitHandle.Close();
 
-                if (container.FileExists(Setting.PropertyDataName))
+                try
                 {
-                    var serializer = new System.Xml.Serialization.XmlSerializer(typeof(PropertyData));
-                    Stream stream = container.OpenFile(Setting.PropertyDataName, FileMode.OpenOrCreate, FileAccess.Read);
-                    var loadData = (PropertyData)serializer.Deserialize(stream);
-                    Maison.MyProperty = loadData;
-                    stream.Close();
+                    if (container.FileExists(Setting.PropertyDataName))
+                    {
+                        var serializer = new System.Xml.Serialization.XmlSerializer(typeof(PropertyData));
+                        Stream stream = container.OpenFile(Setting.PropertyDataName, FileMode.OpenOrCreate, FileAccess.Read);
+                        try
+                        {
+                            var loadData = (PropertyData)serializer.Deserialize(stream);
+                            Maison.MyProperty = loadData;
+                        }
+                        finally
+                        {
+                            // A malformed file still releases the stream and the container.
+                            stream.Close();
+                        }
+                    }
                 }
-                container.Dispose();
+                finally
+                {
+                    container.Dispose();
+                }
             }
         }
 
@@ -211,44 +224,51 @@ namespace Maison
                 StorageContainer container = storageDevice.EndOpenContainer(result1);
                 result1.AsyncWaitHandle.Close();
 
-                // Only the first file matching the slot is loaded; saving deletes the old file
-                // first, so each slot holds one.
-                string[] names = container.GetFileNames("S" + num.ToString("00") + "_*");
-                if (names.Length > 0)
+                try
                 {
-                    var serializer = new System.Xml.Serialization.XmlSerializer(typeof(GameData));
-                    Stream stream = container.OpenFile(names[0], FileMode.OpenOrCreate, FileAccess.Read);
-
-                    SymmetricAlgorithm Algorithm = new RijndaelManaged();
-                    
-                    // The key and IV must match the ones used in SaveGameData, or the stream fails
-                    // to decrypt.
-                    using (var dec = Algorithm.CreateDecryptor(Setting.SaKey, Setting.SaIV))
-                    using (var cs = new CryptoStream(stream, dec, CryptoStreamMode.Read))
+                    // Only the first file matching the slot is loaded; saving deletes the old file
+                    // first, so each slot holds one.
+                    string[] names = container.GetFileNames("S" + num.ToString("00") + "_*");
+                    if (names.Length > 0)
                     {
-                        var loadData = (GameData)serializer.Deserialize(cs);
-                        // Each block is copied into the global game data one by one instead of
-                        // replacing the whole object.
-                        Maison.MyGameData.mansion = loadData.mansion;                       // 各データブロックをグローバル変数に展開
-                        Maison.MyGameData.maouData = loadData.maouData;
-                        Maison.MyGameData.agents = loadData.agents;
-                        Maison.MyGameData.addAgents = loadData.addAgents;
-                        Maison.MyGameData.eventLog = loadData.eventLog;
-                        Maison.MyGameData.eventDatas = loadData.eventDatas;
-                        Maison.MyGameData.InGameErasedMonster = loadData.InGameErasedMonster;
+                        var serializer = new System.Xml.Serialization.XmlSerializer(typeof(GameData));
+                        Stream stream = container.OpenFile(names[0], FileMode.OpenOrCreate, FileAccess.Read);
 
-                        Maison.TempData.viewMoney = loadData.mansion.money;
+                        SymmetricAlgorithm Algorithm = new RijndaelManaged();
+                    
+                        // The key and IV must match the ones used in SaveGameData, or the stream fails
+                        // to decrypt.
+                        using (var dec = Algorithm.CreateDecryptor(Setting.SaKey, Setting.SaIV))
+                        using (var cs = new CryptoStream(stream, dec, CryptoStreamMode.Read))
+                        {
+                            var loadData = (GameData)serializer.Deserialize(cs);
+                            // Each block is copied into the global game data one by one instead of
+                            // replacing the whole object.
+                            Maison.MyGameData.mansion = loadData.mansion;                       // 各データブロックをグローバル変数に展開
+                            Maison.MyGameData.maouData = loadData.maouData;
+                            Maison.MyGameData.agents = loadData.agents;
+                            Maison.MyGameData.addAgents = loadData.addAgents;
+                            Maison.MyGameData.eventLog = loadData.eventLog;
+                            Maison.MyGameData.eventDatas = loadData.eventDatas;
+                            Maison.MyGameData.InGameErasedMonster = loadData.InGameErasedMonster;
+
+                            Maison.TempData.viewMoney = loadData.mansion.money;
+                        }
+                        // Temporary state is cleared and rebuilt only after the new mansion is in
+                        // place, because the spawn count reads from it.
+                        Maison.TempData.ClearData();
+                        Maison.TempData.CalkMonsterSpawn();
+                        stream.Close();
+                        // Runs after the stream is closed, as a final check on the loaded demon-lord
+                        // data.
+                        Maison.MyGameData.maouData.CheckLoadedData();
                     }
-                    // Temporary state is cleared and rebuilt only after the new mansion is in
-                    // place, because the spawn count reads from it.
-                    Maison.TempData.ClearData();
-                    Maison.TempData.CalkMonsterSpawn();
-                    stream.Close();
-                    // Runs after the stream is closed, as a final check on the loaded demon-lord
-                    // data.
-                    Maison.MyGameData.maouData.CheckLoadedData();
                 }
-                container.Dispose();
+                finally
+                {
+                    // A save that fails to decrypt or read still releases the container.
+                    container.Dispose();
+                }
                 // Refreshes the slot dates, which also sets storageFlag true again.
                 GetFileDates();
             }

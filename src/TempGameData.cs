@@ -439,11 +439,12 @@ namespace Maison
             //天候更新
             for (int i = 0; i < rains.Count; i++)
             {
-                // Rain falls 20 px per call and is dropped once below 960.
+                // Rain falls 20 px per call and is dropped once below 960; i steps back so the
+                // drop that moves into its place falls too.
                 rains[i] = new Vector2(rains[i].X, rains[i].Y + 20);
                 if (rains[i].Y > 960)
                 {
-                    rains.RemoveAt(i);
+                    rains.RemoveAt(i--);
                 }
             }
             

@@ -53,17 +53,17 @@ namespace Maison
                 float c = 1;
                 float d = 1;
 
-                // Red climbs from 0 to 1 as a goes from 0.5 to 0.7, and goes negative below 0.5.
+                // Red climbs from 0 to 1 as a goes from 0.3 to 0.5, and goes negative below 0.3.
                 // Color clamps each channel, so red is then 0.
-                if (a < 0.7) {
-                    c = (float)((a - 0.5) * 5);
+                if (a < 0.5) {
+                    c = (float)((a - 0.3) * 5);
                 }
 
-                // Green lags red and climbs from 0 to 1 as a goes from 0.3 to 0.5, so dawn and
+                // Green lags red and climbs from 0 to 1 as a goes from 0.5 to 0.7, so dawn and
                 // dusk come out blue-purple. Blue only dims with kumori, by up to half at kumori
                 // 1.
-                if (a < 0.5) {
-                    d = (float)((a - 0.3) * 5);
+                if (a < 0.7) {
+                    d = (float)((a - 0.5) * 5);
                 }
 
                 return new Color (c, d, 1.0f - MyGameData.mansion.kumori*0.5f,1.0f);

@@ -51,6 +51,14 @@ namespace Maison.Tests
             h.Until(() => { bool n = TimeData.Hour >= 18 || TimeData.Hour < 6; if (n && !night) { night = true; Assert.StartsWith("Night", CueName()); } if (night && !n) dayAgain = true; return G.mansion.day > day && dayAgain; }, 3000);
             Assert.StartsWith("Day", CueName());
             Assert.Contains(G.eventLog, e => e.msg.StartsWith(Language.Mes_eventEndDay.Split('#')[0]));
+            // a traced agent that is gone while the mouse rests left of the mansion: the trace ends (set directly)
+            var g = (GameplayScreen)h.Top();
+            typeof(GameplayScreen).GetField("traced", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(g, true);
+            typeof(GameplayScreen).GetField("traceTarget", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(g, int.MaxValue);
+            Maison.TempData.mouseUse = Setting.MouseUseDelay; Setting.SetMousePosition(0, 300);
+            h.Frames(3);
+            Assert.Equal(0, Setting.GetMouseState().X);
+            Assert.False((bool)GameHarness.Field(g, "traced"));
         }
 
         [Fact]
@@ -81,6 +89,28 @@ namespace Maison.Tests
             // the day's report (shown or still queued) counts the rooms in arrears, a robbed one too
             string arrears = Language.Mes_eventTainou.Replace("#", G.mansion.rooms.Count(r => r.money_tainou > 0).ToString());
             Assert.Contains(G.eventDatas.Concat(G.eventLog), e => e.msg.Contains(arrears));
+        }
+
+        [Fact]
+        public void ANewcomerFallsInLoveOnlyWithSomeoneInTheRoomItJoins()
+        {
+            NewGame(false, false, false);
+            h.Until(() => G.mansion.mansionState == MansionState.Normal && G.maouData.StartTutorial == -1, 1500);
+            G.mansion.enemyLast = Setting.TimeDay; G.mansion.day = Math.Max(G.mansion.day, 1);
+            // a species not yet in the mansion, in two empty rooms (set directly): in the first a single of the
+            // other sex and a love letter, but also one with a lover; in the second only one of the newcomer's sex
+            byte id = (byte)Enumerable.Range(0, AgentDatas.MonsterData.Length).First(i => !G.agents.Any(a => a.State.type == 0 && a.State.id == i));
+            int[] empty = Enumerable.Range(0, Setting.MaxRoomPerFloor).Where(r => G.mansion.rooms[r].families.Count == 0).ToArray();
+            MonsterAgent Tenant(byte sex, int room) { var a = new MonsterAgent(id, sex); a.State.roomNum = room; a.State.field = AgentField.In; G.agents.Add(a); G.mansion.rooms[room].SetSerial(a.State.serial, true); return a; }
+            var single = Tenant(1, empty[0]); Tenant(0, empty[0]).State.lover = single.State.serial + 1000; Tenant(0, empty[1]);
+            G.mansion.rooms[empty[0]].furnitures[9] = 1702;
+            var newcomer = new MonsterAgent(id, 0);
+            newcomer.State.field = AgentField.Field; newcomer.State.move = AgentMove.Look; newcomer.State.targetNum = -1; newcomer.State.tick = 3000;
+            var cursor = Cursor(h.Top());
+            newcomer.Update(16, ref cursor);
+            Assert.Equal(-1, single.State.lover);
+            Assert.Equal(-1, newcomer.State.lover);
+            Assert.DoesNotContain(newcomer.State.serial, G.mansion.rooms[empty[1]].families);
         }
 
         [Fact]

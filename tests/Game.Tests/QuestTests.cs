@@ -129,6 +129,9 @@ namespace Maison.Tests
             // the reward comes with the win (tenants' wages and rent may come in during the fight too)
             Assert.True(House.money >= money + Language.kanbanEvent[2].GetMoney);
             Assert.Equal(0, House.kanbanTarget);
+            // a hero levelled from the raid's level: the part above its vocation's minimum rank stretched to 0..100
+            Maison.TempData.enemyLevel = 60; Maison.TempData.enemyRandLevel = 1;
+            Assert.Equal(50, new HeroAgent((byte)Array.FindIndex(AgentDatas.HeroData, d => d.VocMinRank == 20), 0, true).State.level);
         }
 
         [Fact]

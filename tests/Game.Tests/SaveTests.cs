@@ -112,6 +112,16 @@ namespace Maison.Tests
             var tex = Maison.MyStorageControl.GetScreenShot(0, h.Game.GraphicsDevice);
             var px = new Microsoft.Xna.Framework.Color[tex.Width * tex.Height]; tex.GetData(px);
             Assert.True(px.Distinct().Count() > 5);                        // a picture of the mansion, not one colour
+            // the storage is lost as the save begins: the saving box closes, back to the slots, and the music goes on
+            GameHarness.Selected.SetValue(h.Top(), 1); PressThenUpdates(Keys.Enter);
+            var s = Slots(); GameHarness.Selected.SetValue(s, 2);
+            var enter = new InputState(); enter.CurrentKeyboardStates[0] = new KeyboardState(Keys.Enter);
+            s.HandleInput(enter); Maison.MyStorageControl.storageDevice = null;
+            h.Until(() => h.Top() == s && s.IsActive && !h.Screens.GetScreens().Any(x => x is MessageBoxScreen), 200);
+            Assert.False(((Microsoft.Xna.Framework.Audio.Cue)GameHarness.Field(Maison.Sound, "cueBGM")).IsPaused);
+            Assert.Empty(Directory.GetFiles(Dir, "S02_*"));
+            h.Press(Keys.Escape);
+            Active<PauseMenuScreen>();
             h.Press(Keys.Escape);
             h.Until(() => h.Top() == g && g.IsActive);
 

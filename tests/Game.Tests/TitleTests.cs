@@ -40,6 +40,7 @@ namespace Maison.Tests
             Assert.Equal(5, GameHarness.Entries(h.Top()).Count);
             Assert.True(Maison.MyStorageControl.storageFlag);               // the storage was chosen and its slots read
             Assert.Equal(BGMType.Title, GameHarness.Field(Maison.Sound, "playBGMType"));
+            new SoundControl().StopBGM();                                   // stopping before any music was played does nothing
         }
 
         [Fact]
