@@ -1,4 +1,4 @@
-// One test per job of the desktop program (src/Maison.2.cs) on the WebView2 stand-in, settings in a temporary folder.
+// One test per job of the desktop program (desktop/Maison.cs) on the WebView2 stand-in, settings in a temporary folder.
 using System;
 using System.ComponentModel;
 using System.IO;
