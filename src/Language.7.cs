@@ -9,11 +9,11 @@ namespace Maison
     {
         #region その言語イベント呼び出し
 
-        //deb番台関数は直接呼ばれるラッパー
+        //ここの関数は看板の部隊（InitKanban）から呼ばれるラッパー
 
         //基本的にwxyzはそのそれぞれは、生成、達成条件、失敗条件、その5で固定。
 
-        private static void deb()
+        private static void ScamGangSpawn()
         {
             // rand.Next(10) gives 0 to 9, so this level falls in 20 to 29. The same pattern sets
             // the 40s and 60s bands below.
@@ -23,40 +23,40 @@ namespace Maison
             // Next(5) narrows the spread: 40 to 44.
             TempData.SetHero(7, 40 + Setting.rand.Next(5), "銀行員の白木");
         }
-        private static void dec()
+        private static void ScamGangSuccess()
         {
             eventCountUp();
         }
-        private static void ded()
+        private static void ScamGangMiss()
         {
             eventMiss();
         }
-        private static double dee()
+        private static double ScamGangSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
 
         //いずれも魔喰の波
-        private static void def()
+        private static void DemonEaterWaveSpawn()
         {
             // With no base the level is 0 to 4, and the second hero is 20 to 24.
             TempData.SetHero(12, Setting.rand.Next(5), "レディン");
             TempData.SetHero(12, 20 + Setting.rand.Next(5), "ウルージ");
         }
-        private static void deg()
+        private static void DemonEaterWaveSuccess()
         {
             eventCountUp();
         }
-        private static void deh()
+        private static void DemonEaterWaveMiss()
         {
             eventMiss();
         }
-        private static double dei()
+        private static double DemonEaterWaveSpawnTime()
         {
             return Setting.spawnTime(5f, 3f);
         }
 
-        private static void dej()
+        private static void OnichiyoFamilySpawn()
         {
             TempData.SetHero(0, 20 + Setting.rand.Next(5), "煮左衛門");
             TempData.SetHero(4, 70 + Setting.rand.Next(10), "因果之助");
@@ -67,19 +67,19 @@ namespace Maison
             // eventComplete(-1) instead of eventCountUp.
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dek()
+        private static void OnichiyoFamilyComplete()
         {
             eventComplete(-1);
         }
-        private static void del()
+        private static void OnichiyoFamilyMiss()
         {
             eventMiss();
         }
-        private static double dem()
+        private static double OnichiyoFamilySpawnTime()
         {
             return Setting.spawnTime(7f, 3f);
         }
-        private static int den(int num)
+        private static int HereticForestCondition(int num)
         {
             if (eventConditionCheck(num))
             {
@@ -103,7 +103,7 @@ namespace Maison
 
         //ここからアタックチョイス
         //「異端が潜む森」
-        private static void deo()
+        private static void HereticForestSpawn()
         {
             // No name argument, so these heroes use the overload without one.
             TempData.SetHero(4, 20 + Setting.rand.Next(10));
@@ -111,42 +111,42 @@ namespace Maison
             TempData.SetHero(2, 70 + Setting.rand.Next(10));
             TempData.SetHero(3, 40 + Setting.rand.Next(10));
         }
-        private static void dep()
+        private static void HereticForestSuccess()
         {
             eventCountUp();
         }
-        private static void deq()
+        private static void HereticForestMiss()
         {
             eventMiss();
         }
-        private static double der()
+        private static double HereticForestSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
 
 
         //「禁書の守護者達」
-        private static void des()
+        private static void BookGuardiansSpawn()
         {
             TempData.SetHero(8, 40 + Setting.rand.Next(10));
             TempData.SetHero(8, 40 + Setting.rand.Next(10));
         }
-        private static void det()
+        private static void BookGuardiansSuccess()
         {
             eventCountUp();
         }
-        private static void deu()
+        private static void BookGuardiansMiss()
         {
             eventMiss();
         }
-        private static double dev()
+        private static double BookGuardiansSpawnTime()
         {
             return Setting.spawnTime(8f, 2f);
         }
 
 
         //「異端の神殿」
-        private static void dew()
+        private static void HereticTempleSpawn()
         {
             // Four class 15 heroes in the bands 0-9, 20-29, 40-49 and 20-29, plus one class 11
             // hero at 30-34.
@@ -158,19 +158,19 @@ namespace Maison
 
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dex()
+        private static void HereticTempleComplete()
         {
             eventComplete(-1);
         }
-        private static void dey()
+        private static void HereticTempleMiss()
         {
             eventMiss();
         }
-        private static double dez()
+        private static double HereticTempleSpawnTime()
         {
             return Setting.spawnTime(6f, 4f);
         }
-        private static int dfa(int num)
+        private static int BearSlayerAgainCondition(int num)
         {
             if (eventConditionCheck(num))
             {
@@ -178,7 +178,7 @@ namespace Maison
                 // quest-order test is reached.
                 if (MyGameData.maouData.EventFlag[49] == -1 && MyGameData.maouData.EventFlag[44] == -1 && MyGameData.mansion.mansionType >= 2)
                 {
-                    // Same spacing rule as den: with Count 6, quest 44 must sit at index 3 or
+                    // Same spacing rule as HereticForestCondition: with Count 6, quest 44 must sit at index 3 or
                     // lower, unless flag 58 is still -1.
                     if (MyGameData.maouData.ClearedQuest.IndexOf(44) <= MyGameData.maouData.ClearedQuest.Count - 3 || MyGameData.maouData.EventFlag[58] == -1)
                     {
@@ -191,25 +191,25 @@ namespace Maison
 
 
         //「熊殺し、再び」
-        private static void dfb()
+        private static void BearSlayerAgainSpawn()
         {
             // A fixed level of 99 with no random part.
             TempData.SetHero(9, 99, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dfc()
+        private static void BearSlayerAgainComplete()
         {
             eventComplete(-1);
         }
-        private static void dfd()
+        private static void BearSlayerAgainMiss()
         {
             eventMiss();
         }
-        private static double dfe()
+        private static double BearSlayerAgainSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
-        private static int dff(int num)
+        private static int SeaDragonAltarCondition(int num)
         {
             if (eventConditionCheck(num))
             {
@@ -228,47 +228,47 @@ namespace Maison
 
 
         //「海竜の祭壇」
-        private static void dfg()
+        private static void SeaDragonAltarSpawn()
         {
             TempData.SetHero(8, Setting.rand.Next(10), "信者ジゼル");
             TempData.SetHero(6, 40 + Setting.rand.Next(5), "信者ベルト");
             TempData.SetHero(3, 40 + Setting.rand.Next(10), "信者アラン");
         }
-        private static void dfh()
+        private static void SeaDragonAltarSuccess()
         {
             eventCountUp();
         }
-        private static void dfi()
+        private static void SeaDragonAltarMiss()
         {
             eventMiss();
         }
-        private static double dfj()
+        private static double SeaDragonAltarSpawnTime()
         {
             return Setting.spawnTime(1f, 4f);
         }
         //「召還の儀式」
-        private static void dfk()
+        private static void SummoningRiteSpawn()
         {
             TempData.SetHero(8, 20 + Setting.rand.Next(10), "信者ポルカ");
             TempData.SetHero(11, 40 + Setting.rand.Next(5), "信者ミゼット");
             TempData.SetHero(5, 40 + Setting.rand.Next(10), "信者フォリア");
             TempData.SetHero(5, 40 + Setting.rand.Next(10), "信者サラ");
         }
-        private static void dfl()
+        private static void SummoningRiteSuccess()
         {
             eventCountUp();
         }
-        private static void dfm()
+        private static void SummoningRiteMiss()
         {
             eventMiss();
         }
-        private static double dfn()
+        private static double SummoningRiteSpawnTime()
         {
             // Both arguments are 0, unlike every other timing in this file.
             return Setting.spawnTime(0f, 0f);
         }
         //「海竜の神殿」
-        private static void dfo()
+        private static void SeaDragonTempleSpawn()
         {
             TempData.SetHero(3, 60 + Setting.rand.Next(10), "信者ヴォルテ");
             TempData.SetHero(3, 40 + Setting.rand.Next(10), "信者ジグ");
@@ -276,15 +276,15 @@ namespace Maison
             TempData.SetHero(10, 20 + Setting.rand.Next(5), "信者カレン");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dfp()
+        private static void SeaDragonTempleComplete()
         {
             eventComplete(-1);
         }
-        private static void dfq()
+        private static void SeaDragonTempleMiss()
         {
             eventMiss();
         }
-        private static double dfr()
+        private static double SeaDragonTempleSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }

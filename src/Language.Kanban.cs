@@ -191,22 +191,22 @@ namespace Maison
             }
 
             kanbanEvent[52] = newKanban("詐欺師一味", "口のうまい詐欺師の一味が、屋敷の金を狙ってくる。", 4, 7000, openFromType1);
-            kanbanEvent[52].Partys.Add(newParty("オレオレ一味", deb, dec, ded, dee));
-            kanbanEvent[52].Partys.Add(newParty("魔喰の波", def, deg, deh, dei));
-            kanbanEvent[52].Partys.Add(newParty("鬼千代一家", dej, dek, del, dem));
+            kanbanEvent[52].Partys.Add(newParty("オレオレ一味", ScamGangSpawn, ScamGangSuccess, ScamGangMiss, ScamGangSpawnTime));
+            kanbanEvent[52].Partys.Add(newParty("魔喰の波", DemonEaterWaveSpawn, DemonEaterWaveSuccess, DemonEaterWaveMiss, DemonEaterWaveSpawnTime));
+            kanbanEvent[52].Partys.Add(newParty("鬼千代一家", OnichiyoFamilySpawn, OnichiyoFamilyComplete, OnichiyoFamilyMiss, OnichiyoFamilySpawnTime));
 
-            kanbanEvent[53] = newKanban("異端が潜む森", "森に潜む異端の者たちが、禁書を守って屋敷に攻めてくる。", 5, 10000, den);
-            kanbanEvent[53].Partys.Add(newParty("異端が潜む森", deo, dep, deq, der));
-            kanbanEvent[53].Partys.Add(newParty("禁書の守護者達", des, det, deu, dev));
-            kanbanEvent[53].Partys.Add(newParty("異端の神殿", dew, dex, dey, dez));
+            kanbanEvent[53] = newKanban("異端が潜む森", "森に潜む異端の者たちが、禁書を守って屋敷に攻めてくる。", 5, 10000, HereticForestCondition);
+            kanbanEvent[53].Partys.Add(newParty("異端が潜む森", HereticForestSpawn, HereticForestSuccess, HereticForestMiss, HereticForestSpawnTime));
+            kanbanEvent[53].Partys.Add(newParty("禁書の守護者達", BookGuardiansSpawn, BookGuardiansSuccess, BookGuardiansMiss, BookGuardiansSpawnTime));
+            kanbanEvent[53].Partys.Add(newParty("異端の神殿", HereticTempleSpawn, HereticTempleComplete, HereticTempleMiss, HereticTempleSpawnTime));
 
-            kanbanEvent[54] = newKanban("熊殺し、再び", "あの熊殺しが、さらに強くなって戻ってきた。", 6, 12000, dfa);
-            kanbanEvent[54].Partys.Add(newParty("熊殺しのボンゴレ", dfb, dfc, dfd, dfe));
+            kanbanEvent[54] = newKanban("熊殺し、再び", "あの熊殺しが、さらに強くなって戻ってきた。", 6, 12000, BearSlayerAgainCondition);
+            kanbanEvent[54].Partys.Add(newParty("熊殺しのボンゴレ", BearSlayerAgainSpawn, BearSlayerAgainComplete, BearSlayerAgainMiss, BearSlayerAgainSpawnTime));
 
-            kanbanEvent[55] = newKanban("海竜の祭壇", "海竜の信者たちが、屋敷で召還の儀式を始めようとしている。", 5, 12000, dff);
-            kanbanEvent[55].Partys.Add(newParty("海竜の祭壇", dfg, dfh, dfi, dfj));
-            kanbanEvent[55].Partys.Add(newParty("召還の儀式", dfk, dfl, dfm, dfn));
-            kanbanEvent[55].Partys.Add(newParty("海竜の神殿", dfo, dfp, dfq, dfr));
+            kanbanEvent[55] = newKanban("海竜の祭壇", "海竜の信者たちが、屋敷で召還の儀式を始めようとしている。", 5, 12000, SeaDragonAltarCondition);
+            kanbanEvent[55].Partys.Add(newParty("海竜の祭壇", SeaDragonAltarSpawn, SeaDragonAltarSuccess, SeaDragonAltarMiss, SeaDragonAltarSpawnTime));
+            kanbanEvent[55].Partys.Add(newParty("召還の儀式", SummoningRiteSpawn, SummoningRiteSuccess, SummoningRiteMiss, SummoningRiteSpawnTime));
+            kanbanEvent[55].Partys.Add(newParty("海竜の神殿", SeaDragonTempleSpawn, SeaDragonTempleComplete, SeaDragonTempleMiss, SeaDragonTempleSpawnTime));
 
             kanbanEvent[56] = newKanban("海竜の行進", "海竜の信者たちの行進。", 5, 10000, dfs);
             kanbanEvent[56].Partys.Add(newParty("海竜の行進", dft, dfu, dfv, dfw));
