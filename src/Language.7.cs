@@ -291,34 +291,34 @@ namespace Maison
         /// <summary>
         /// Always 0, so this check never lets the event appear.
         /// </summary>
-        private static int dfs(int num)
+        private static int SeaDragonMarchCondition(int num)
         {
             return 0;
         }
 
 
         //「海竜の行進」
-        private static void dft()
+        private static void SeaDragonMarchSpawn()
         {
             TempData.SetHero(1, 35, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dfu()
+        private static void SeaDragonMarchComplete()
         {
             eventComplete(-1);
         }
-        private static void dfv()
+        private static void SeaDragonMarchMiss()
         {
             eventMiss();
         }
-        private static double dfw()
+        private static double SeaDragonMarchSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
         /// <summary>
-        /// Always 0, like dfs.
+        /// Always 0, like SeaDragonMarchCondition.
         /// </summary>
-        private static int dfx(int num)
+        private static int BeyondTempleCondition(int num)
         {
             return 0;
         }
@@ -327,24 +327,24 @@ namespace Maison
 
 
         //「海竜の神殿、其の先」
-        private static void dfy()
+        private static void BeyondTempleSpawn()
         {
             TempData.SetHero(1, 35, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dfz()
+        private static void BeyondTempleComplete()
         {
             eventComplete(-1);
         }
-        private static void dga()
+        private static void BeyondTempleMiss()
         {
             eventMiss();
         }
-        private static double dgb()
+        private static double BeyondTempleSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
-        private static int dgc(int num)
+        private static int DeadHeroRaidCondition(int num)
         {
             // All four checks must hold. mansionType must be exactly 2, so a higher rank also
             // returns 0.
@@ -359,7 +359,7 @@ namespace Maison
 
         //「死せる勇者の襲撃」
         //16
-        private static void dgd()
+        private static void DeadHeroesSpawn()
         {
             TempData.SetHero(8, 20 + Setting.rand.Next(10), "死せるジョゼ");
             TempData.SetHero(10, 20 + Setting.rand.Next(10), "屍術師アリア");
@@ -367,44 +367,44 @@ namespace Maison
             TempData.SetHero(10, 20 + Setting.rand.Next(10), "屍術師オペラ");
             TempData.SetHero(8, 20 + Setting.rand.Next(10), "死せるベルガ");
         }
-        private static void dge()
+        private static void DeadHeroesSuccess()
         {
             eventCountUp();
         }
-        private static void dgf()
+        private static void DeadHeroesMiss()
         {
             eventMiss();
         }
 
-        private static double dgg()
+        private static double DeadHeroesSpawnTime()
         {
             return Setting.spawnTime(1f, 4f);
         }
 
         //17
-        private static void dgh()
+        private static void NecromancerMaidSpawn()
         {
             TempData.SetHero(10, 30 + Setting.rand.Next(10), "屍術師ラルゴ");
             // The middle hero has a fixed level of 80, while the two around it get 30 to 39.
             TempData.SetHero(17, 80, "侍女デイジー");
             TempData.SetHero(10, 30 + Setting.rand.Next(10), "屍術師レント");
         }
-        private static void dgi()
+        private static void NecromancerMaidSuccess()
         {
             eventCountUp();
         }
-        private static void dgj()
+        private static void NecromancerMaidMiss()
         {
             eventMiss();
         }
-        private static double dgk()
+        private static double NecromancerMaidSpawnTime()
         {
             return Setting.spawnTime(5f, 4f);
         }
 
 
         //18
-        private static void dgl()
+        private static void PrincessLilySpawn()
         {
             // Both levels are fixed and no random part is added.
             TempData.SetHero(18, 60, "王女リリィ");
@@ -412,16 +412,16 @@ namespace Maison
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
 
-        private static void dgm()
+        private static void PrincessLilyComplete()
         {
             eventComplete(-1);
         }
-        private static void dgn()
+        private static void PrincessLilyMiss()
         {
             eventMiss();
         }
 
-        private static double dgo()
+        private static double PrincessLilySpawnTime()
         {
             return Setting.spawnTime(6f, 4f);
         }
@@ -429,7 +429,7 @@ namespace Maison
 
         //「エキストラチャレンジ１」
         //「ダンジョンイベント」と呼ぶ
-        private static int dgp(int num)
+        private static int ExtraChallengeCondition(int num)
         {
             // Below rank 3 the result is 1 or 0. At rank 3 and up it returns -1, which differs
             // from the 0 that other checks return.
@@ -445,7 +445,7 @@ namespace Maison
             }
             return -1;
         }
-        private static void dgq()
+        private static void ExtraChallenge1Spawn()
         {
             // k, h, i and p are declared outside the three draws, so their limits hold across the
             // whole party and not per draw.
@@ -513,16 +513,16 @@ namespace Maison
             }
         }
 
-        private static void dgr()
+        private static void ExtraChallenge1Success()
         {
             eventCountUp();
         }
-        private static void dgs()
+        private static void ExtraChallenge1Miss()
         {
             eventMiss();
         }
 
-        private static double dgt()
+        private static double ExtraChallenge1SpawnTime()
         {
             return Setting.spawnTime(1f, 4f);
         }
@@ -530,7 +530,7 @@ namespace Maison
 
 
         //「エキストラチャレンジ２」
-        private static void dgu()
+        private static void ExtraChallenge2Spawn()
         {
 
             List<int> l = new List<int>();
@@ -552,17 +552,17 @@ namespace Maison
             TempData.SetHero((byte)l[temp], 40, true);
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dgv()
+        private static void ExtraChallenge2Complete()
         {
             // Unlike the other completion handlers here, which pass -1, this one passes 0 to
             // eventComplete.
             eventComplete(0);
         }
-        private static void dgw()
+        private static void ExtraChallenge2Miss()
         {
             eventMiss();
         }
-        private static double dgx()
+        private static double ExtraChallenge2SpawnTime()
         {
             return Setting.spawnTime(5f, 8f);
         }
@@ -570,7 +570,7 @@ namespace Maison
 
 
         //「終のセレクトチャレンジ」
-        private static int dgy(int num)
+        private static int FinalSelectCondition(int num)
         {
             // Passes only at mansionType exactly 3 and when eventConditionCheck agrees.
             if (eventConditionCheck(num) && MyGameData.mansion.mansionType == 3)
@@ -579,24 +579,24 @@ namespace Maison
             }
             return 0;
         }
-        private static void dgz()
+        private static void FinalSelectSpawn()
         {
-            // Five identical class 20 heroes at level 99. dhd and dhh use the same roster.
+            // Five identical class 20 heroes at level 99. KingsTriumphSpawn and FinalSelectEasySpawn use the same roster.
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
         }
-        private static void dha()
+        private static void FinalSelectSuccess()
         {
             eventCountUp();
         }
-        private static void dhb()
+        private static void FinalSelectMiss()
         {
             eventMiss();
         }
-        private static double dhc()
+        private static double FinalSelectSpawnTime()
         {
             return Setting.spawnTime(1f, 2f);
         }
@@ -604,7 +604,7 @@ namespace Maison
 
 
         //「王の凱旋」
-        private static void dhd()
+        private static void KingsTriumphSpawn()
         {
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
@@ -612,15 +612,15 @@ namespace Maison
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
         }
-        private static void dhe()
+        private static void KingsTriumphSuccess()
         {
             eventCountUp();
         }
-        private static void dhf()
+        private static void KingsTriumphMiss()
         {
             eventMiss();
         }
-        private static double dhg()
+        private static double KingsTriumphSpawnTime()
         {
             return Setting.spawnTime(6f, 4f);
         }
@@ -629,7 +629,7 @@ namespace Maison
 
 
         //「終のセレクトチャレンジ（激甘）」
-        private static void dhh()
+        private static void FinalSelectEasySpawn()
         {
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
@@ -638,15 +638,15 @@ namespace Maison
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dhi()
+        private static void FinalSelectEasyComplete()
         {
             eventComplete(-1);
         }
-        private static void dhj()
+        private static void FinalSelectEasyMiss()
         {
             eventMiss();
         }
-        private static double dhk()
+        private static double FinalSelectEasySpawnTime()
         {
             return Setting.spawnTime(6f, 4f);
         }
@@ -655,7 +655,7 @@ namespace Maison
         //「黄金郷の勇者」
         private static int dhl(int num)
         {
-            // Same gate as dgy: rank exactly 3.
+            // Same gate as FinalSelectCondition: rank exactly 3.
             if (eventConditionCheck(num) && MyGameData.mansion.mansionType == 3)
             {
                 return 1;

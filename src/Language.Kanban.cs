@@ -208,27 +208,27 @@ namespace Maison
             kanbanEvent[55].Partys.Add(newParty("召還の儀式", SummoningRiteSpawn, SummoningRiteSuccess, SummoningRiteMiss, SummoningRiteSpawnTime));
             kanbanEvent[55].Partys.Add(newParty("海竜の神殿", SeaDragonTempleSpawn, SeaDragonTempleComplete, SeaDragonTempleMiss, SeaDragonTempleSpawnTime));
 
-            kanbanEvent[56] = newKanban("海竜の行進", "海竜の信者たちの行進。", 5, 10000, dfs);
-            kanbanEvent[56].Partys.Add(newParty("海竜の行進", dft, dfu, dfv, dfw));
+            kanbanEvent[56] = newKanban("海竜の行進", "海竜の信者たちの行進。", 5, 10000, SeaDragonMarchCondition);
+            kanbanEvent[56].Partys.Add(newParty("海竜の行進", SeaDragonMarchSpawn, SeaDragonMarchComplete, SeaDragonMarchMiss, SeaDragonMarchSpawnTime));
 
-            kanbanEvent[57] = newKanban("海竜の神殿、其の先", "海竜の神殿の、さらに奥から来る者たち。", 6, 12000, dfx);
-            kanbanEvent[57].Partys.Add(newParty("海竜の神殿、其の先", dfy, dfz, dga, dgb));
+            kanbanEvent[57] = newKanban("海竜の神殿、其の先", "海竜の神殿の、さらに奥から来る者たち。", 6, 12000, BeyondTempleCondition);
+            kanbanEvent[57].Partys.Add(newParty("海竜の神殿、其の先", BeyondTempleSpawn, BeyondTempleComplete, BeyondTempleMiss, BeyondTempleSpawnTime));
 
-            kanbanEvent[58] = newKanban("死せる勇者の襲撃", "屍術師によみがえらされた勇者たちが攻めてくる。王女リリィを倒せば屋敷を増築できる。", 6, 20000, dgc);
+            kanbanEvent[58] = newKanban("死せる勇者の襲撃", "屍術師によみがえらされた勇者たちが攻めてくる。王女リリィを倒せば屋敷を増築できる。", 6, 20000, DeadHeroRaidCondition);
             kanbanEvent[58].MainQuest = true;
             kanbanEvent[58].BossType = 2;
-            kanbanEvent[58].Partys.Add(newParty("死せる勇者たち", dgd, dge, dgf, dgg));
-            kanbanEvent[58].Partys.Add(newParty("屍術師と侍女", dgh, dgi, dgj, dgk));
-            kanbanEvent[58].Partys.Add(newParty("王女リリィ", dgl, dgm, dgn, dgo));
+            kanbanEvent[58].Partys.Add(newParty("死せる勇者たち", DeadHeroesSpawn, DeadHeroesSuccess, DeadHeroesMiss, DeadHeroesSpawnTime));
+            kanbanEvent[58].Partys.Add(newParty("屍術師と侍女", NecromancerMaidSpawn, NecromancerMaidSuccess, NecromancerMaidMiss, NecromancerMaidSpawnTime));
+            kanbanEvent[58].Partys.Add(newParty("王女リリィ", PrincessLilySpawn, PrincessLilyComplete, PrincessLilyMiss, PrincessLilySpawnTime));
 
-            kanbanEvent[59] = newKanban("エキストラチャレンジ", "次々とやって来る冒険者たちを迎え撃つ。何度でも受けられる。", 5, 6000, dgp);
-            kanbanEvent[59].Partys.Add(newParty("エキストラチャレンジ１", dgq, dgr, dgs, dgt));
-            kanbanEvent[59].Partys.Add(newParty("エキストラチャレンジ２", dgu, dgv, dgw, dgx));
+            kanbanEvent[59] = newKanban("エキストラチャレンジ", "次々とやって来る冒険者たちを迎え撃つ。何度でも受けられる。", 5, 6000, ExtraChallengeCondition);
+            kanbanEvent[59].Partys.Add(newParty("エキストラチャレンジ１", ExtraChallenge1Spawn, ExtraChallenge1Success, ExtraChallenge1Miss, ExtraChallenge1SpawnTime));
+            kanbanEvent[59].Partys.Add(newParty("エキストラチャレンジ２", ExtraChallenge2Spawn, ExtraChallenge2Complete, ExtraChallenge2Miss, ExtraChallenge2SpawnTime));
 
-            kanbanEvent[60] = newKanban("終のセレクトチャレンジ", "最強の者たちが集まる最後の挑戦。", 7, 30000, dgy);
-            kanbanEvent[60].Partys.Add(newParty("終のセレクトチャレンジ", dgz, dha, dhb, dhc));
-            kanbanEvent[60].Partys.Add(newParty("王の凱旋", dhd, dhe, dhf, dhg));
-            kanbanEvent[60].Partys.Add(newParty("終のセレクトチャレンジ（激甘）", dhh, dhi, dhj, dhk));
+            kanbanEvent[60] = newKanban("終のセレクトチャレンジ", "最強の者たちが集まる最後の挑戦。", 7, 30000, FinalSelectCondition);
+            kanbanEvent[60].Partys.Add(newParty("終のセレクトチャレンジ", FinalSelectSpawn, FinalSelectSuccess, FinalSelectMiss, FinalSelectSpawnTime));
+            kanbanEvent[60].Partys.Add(newParty("王の凱旋", KingsTriumphSpawn, KingsTriumphSuccess, KingsTriumphMiss, KingsTriumphSpawnTime));
+            kanbanEvent[60].Partys.Add(newParty("終のセレクトチャレンジ（激甘）", FinalSelectEasySpawn, FinalSelectEasyComplete, FinalSelectEasyMiss, FinalSelectEasySpawnTime));
 
             kanbanEvent[61] = newKanban("黄金郷の勇者", "黄金郷から来た勇者と、その守護者たち。", 7, 30000, dhl);
             kanbanEvent[61].Partys.Add(newParty("黄金郷の勇者", dhm, dhn, dho, dhp));
