@@ -653,7 +653,7 @@ namespace Maison
 
 
         //「黄金郷の勇者」
-        private static int dhl(int num)
+        private static int ElDoradoHeroesCondition(int num)
         {
             // Same gate as FinalSelectCondition: rank exactly 3.
             if (eventConditionCheck(num) && MyGameData.mansion.mansionType == 3)
@@ -662,48 +662,48 @@ namespace Maison
             }
             return 0;
         }
-        private static void dhm()
+        private static void ElDoradoHeroesSpawn()
         {
             TempData.SetHero(0, 99);
             TempData.SetHero(5, 99);
             TempData.SetHero(0, 99);
         }
-        private static void dhn()
+        private static void ElDoradoHeroesSuccess()
         {
             eventCountUp();
         }
-        private static void dho()
+        private static void ElDoradoHeroesMiss()
         {
             eventMiss();
         }
-        private static double dhp()
+        private static double ElDoradoHeroesSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
 
 
         //「黄金郷の守護者」
-        private static void dhq()
+        private static void ElDoradoGuardsSpawn()
         {
             TempData.SetHero(7, 99, "ハザマ");
             TempData.SetHero(6, 99, "ヒノコ");
         }
-        private static void dhr()
+        private static void ElDoradoGuardsSuccess()
         {
             eventCountUp();
         }
-        private static void dhs()
+        private static void ElDoradoGuardsMiss()
         {
             eventMiss();
         }
-        private static double dht()
+        private static double ElDoradoGuardsSpawnTime()
         {
             return Setting.spawnTime(3f, 3f);
         }
 
 
         //「王女の用心棒」
-        private static void dhu()
+        private static void PrincessGuardsSpawn()
         {
             TempData.SetHero(3, 99, "キョウスケ");
             TempData.SetHero(2, 99, "ヒカル");
@@ -711,20 +711,20 @@ namespace Maison
 
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dhv()
+        private static void PrincessGuardsComplete()
         {
             eventComplete(-1);
         }
-        private static void dhw()
+        private static void PrincessGuardsMiss()
         {
             eventMiss();
         }
-        private static double dhx()
+        private static double PrincessGuardsSpawnTime()
         {
             return Setting.spawnTime(3f, 3f);
         }
 
-        private static int dhy(int num)
+        private static int WitchFanClubCondition(int num)
         {
             if (eventConditionCheck(num))
             {
@@ -744,7 +744,7 @@ namespace Maison
         }
 
         //「魔女っ子の守る会」
-        private static void dhz()
+        private static void WitchFanClubSpawn()
         {
             TempData.SetHero(4, 99, "守る会の先鋒");
             // Next(20) gives 80 to 99, so a level of 99 is reachable but never exceeded.
@@ -754,15 +754,15 @@ namespace Maison
             TempData.SetHero(1, 80 + Setting.rand.Next(20), "守る会の３番");
             TempData.SetHero(1, 80 + Setting.rand.Next(20), "守る会の４番");
         }
-        private static void dia()
+        private static void WitchFanClubSuccess()
         {
             eventCountUp();
         }
-        private static void dib()
+        private static void WitchFanClubMiss()
         {
             eventMiss();
         }
-        private static double dic()
+        private static double WitchFanClubSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
@@ -771,7 +771,7 @@ namespace Maison
 
 
         //「伏龍王の影と縛り」
-        private static void did()
+        private static void HiddenDragonSpawn()
         {
             TempData.SetHero(9, 95, "ドラゴン拳");
             TempData.SetHero(9, 88, "スネーク拳");
@@ -779,15 +779,15 @@ namespace Maison
             TempData.SetHero(9, 80, "クレーン拳");
             TempData.SetHero(9, 99, "レオパルド拳");
         }
-        private static void die()
+        private static void HiddenDragonSuccess()
         {
             eventCountUp();
         }
-        private static void dif()
+        private static void HiddenDragonMiss()
         {
             eventMiss();
         }
-        private static double dig()
+        private static double HiddenDragonSpawnTime()
         {
             return Setting.spawnTime(3f, 3f);
         }
@@ -796,20 +796,20 @@ namespace Maison
 
         //「麗しの牢獄」
 
-        private static void dih()
+        private static void BeautifulPrisonSpawn()
         {
             TempData.SetHero(14, 99, "ルクレツィア");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dii()
+        private static void BeautifulPrisonComplete()
         {
             eventComplete(-1);
         }
-        private static void dij()
+        private static void BeautifulPrisonMiss()
         {
             eventMiss();
         }
-        private static double dik()
+        private static double BeautifulPrisonSpawnTime()
         {
             return Setting.spawnTime(3f, 3f);
         }
@@ -818,31 +818,31 @@ namespace Maison
 
 
         //「第一兵団の進撃」
-        private static int dil(int num)
+        private static int FirstLegionCondition(int num)
         {
             return 0;
         }
-        private static void dim()
+        private static void FirstLegionSpawn()
         {
             TempData.SetHero(1, 35, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void din()
+        private static void FirstLegionComplete()
         {
             eventComplete(-1);
         }
-        private static void dio()
+        private static void FirstLegionMiss()
         {
             eventMiss();
         }
-        private static double dip()
+        private static double FirstLegionSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
 
 
         //終=
-        private static int diq(int num)
+        private static int ElopingPairCondition(int num)
         {
             // Needs flag 26 at -1 and mansionType exactly 3.
             if (eventConditionCheck(num) && MyGameData.maouData.EventFlag[26] == -1)
@@ -854,17 +854,17 @@ namespace Maison
             }
             return 0;
         }
-        private static void dis()
+        private static void ElopingPairSpawn()
         {
             TempData.SetHero(14, 75, "エリーゼ");
             TempData.SetHero(13, 75, "シャオロン");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dit()
+        private static void ElopingPairComplete()
         {
             eventComplete(-1);
         }
-        private static void diu()
+        private static void ElopingPairMiss()
         {
             // On failure, if enemyDead is 0 the event still counts as complete. Only a nonzero
             // enemyDead reaches eventMiss.
@@ -877,13 +877,13 @@ namespace Maison
                 eventMiss();
             }
         }
-        private static double div()
+        private static double ElopingPairSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
 
         //守る会の歌3
-        private static int diw(int num)
+        private static int RichRockCondition(int num)
         {
             // Requires rank 3 or more and flag 53 at -1. Unlike the other spacing checks, the
             // fallback here is flag 69 rather than 58.
@@ -900,23 +900,23 @@ namespace Maison
         }
 
         //リッチロック終
-        private static void dix()
+        private static void RichRockSpawn()
         {
             TempData.SetHero(3, 70 + Setting.rand.Next(5));
             TempData.SetHero(5, 70 + Setting.rand.Next(5));
             TempData.SetHero(8, 50 + Setting.rand.Next(5));
             TempData.SetHero(6, 70 + Setting.rand.Next(5));
         }
-        private static void diy()
+        private static void RichRockSuccess()
         {
             eventCountUp();
         }
-        private static void diz()
+        private static void RichRockMiss()
         {
             eventMiss();
         }
 
-        private static double dja()
+        private static double RichRockSpawnTime()
         {
             return Setting.spawnTime(1f, 2f);
         }
@@ -924,7 +924,7 @@ namespace Maison
 
 
         //ロックナイツ終
-        private static void djb()
+        private static void RockKnightsSpawn()
         {
             TempData.SetHero(12, 50 + Setting.rand.Next(5));
             TempData.SetHero(4, 70 + Setting.rand.Next(5));
@@ -933,22 +933,22 @@ namespace Maison
             // Next(15) gives a wider band of 40 to 54.
             TempData.SetHero(11, 40 + Setting.rand.Next(15));
         }
-        private static void djc()
+        private static void RockKnightsSuccess()
         {
             eventCountUp();
         }
-        private static void djd()
+        private static void RockKnightsMiss()
         {
             eventMiss();
         }
 
-        private static double dje()
+        private static double RockKnightsSpawnTime()
         {
             return Setting.spawnTime(3f, 6f);
         }
 
         //サバーのハンター終
-        private static void djf()
+        private static void SaberHuntersSpawn()
         {
             // Class 13 heroes step through 20-24, 40-44 and 60-64, with class 9 at 60-69 between
             // them.
@@ -959,22 +959,22 @@ namespace Maison
             TempData.SetHero(13, 60 + Setting.rand.Next(5));
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void djg()
+        private static void SaberHuntersComplete()
         {
             eventComplete(-1);
         }
-        private static void djh()
+        private static void SaberHuntersMiss()
         {
             eventMiss();
         }
 
-        private static double dji()
+        private static double SaberHuntersSpawnTime()
         {
             return Setting.spawnTime(7f, 4f);
         }
 
         //絶望の百合終
-        private static int djj(int num)
+        private static int DespairLilyCondition(int num)
         {
             if (eventConditionCheck(num))
             {
@@ -993,21 +993,21 @@ namespace Maison
             }
             return 0;
         }
-        private static void djk()
+        private static void DespairLilySpawn()
         {
             // A single level 99 hero. The reward is still taken from the chosen kanban event.
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void djl()
+        private static void DespairLilyComplete()
         {
             eventComplete(-1);
         }
-        private static void djm()
+        private static void DespairLilyMiss()
         {
             eventMiss();
         }
-        private static double djn()
+        private static double DespairLilySpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }

@@ -230,29 +230,29 @@ namespace Maison
             kanbanEvent[60].Partys.Add(newParty("王の凱旋", KingsTriumphSpawn, KingsTriumphSuccess, KingsTriumphMiss, KingsTriumphSpawnTime));
             kanbanEvent[60].Partys.Add(newParty("終のセレクトチャレンジ（激甘）", FinalSelectEasySpawn, FinalSelectEasyComplete, FinalSelectEasyMiss, FinalSelectEasySpawnTime));
 
-            kanbanEvent[61] = newKanban("黄金郷の勇者", "黄金郷から来た勇者と、その守護者たち。", 7, 30000, dhl);
-            kanbanEvent[61].Partys.Add(newParty("黄金郷の勇者", dhm, dhn, dho, dhp));
-            kanbanEvent[61].Partys.Add(newParty("黄金郷の守護者", dhq, dhr, dhs, dht));
-            kanbanEvent[61].Partys.Add(newParty("王女の用心棒", dhu, dhv, dhw, dhx));
+            kanbanEvent[61] = newKanban("黄金郷の勇者", "黄金郷から来た勇者と、その守護者たち。", 7, 30000, ElDoradoHeroesCondition);
+            kanbanEvent[61].Partys.Add(newParty("黄金郷の勇者", ElDoradoHeroesSpawn, ElDoradoHeroesSuccess, ElDoradoHeroesMiss, ElDoradoHeroesSpawnTime));
+            kanbanEvent[61].Partys.Add(newParty("黄金郷の守護者", ElDoradoGuardsSpawn, ElDoradoGuardsSuccess, ElDoradoGuardsMiss, ElDoradoGuardsSpawnTime));
+            kanbanEvent[61].Partys.Add(newParty("王女の用心棒", PrincessGuardsSpawn, PrincessGuardsComplete, PrincessGuardsMiss, PrincessGuardsSpawnTime));
 
-            kanbanEvent[62] = newKanban("魔女っ子の守る会", "魔女っ子を守る会の面々が、屋敷に乗り込んでくる。", 7, 30000, dhy);
-            kanbanEvent[62].Partys.Add(newParty("魔女っ子の守る会", dhz, dia, dib, dic));
-            kanbanEvent[62].Partys.Add(newParty("伏龍王の影と縛り", did, die, dif, dig));
-            kanbanEvent[62].Partys.Add(newParty("麗しの牢獄", dih, dii, dij, dik));
+            kanbanEvent[62] = newKanban("魔女っ子の守る会", "魔女っ子を守る会の面々が、屋敷に乗り込んでくる。", 7, 30000, WitchFanClubCondition);
+            kanbanEvent[62].Partys.Add(newParty("魔女っ子の守る会", WitchFanClubSpawn, WitchFanClubSuccess, WitchFanClubMiss, WitchFanClubSpawnTime));
+            kanbanEvent[62].Partys.Add(newParty("伏龍王の影と縛り", HiddenDragonSpawn, HiddenDragonSuccess, HiddenDragonMiss, HiddenDragonSpawnTime));
+            kanbanEvent[62].Partys.Add(newParty("麗しの牢獄", BeautifulPrisonSpawn, BeautifulPrisonComplete, BeautifulPrisonMiss, BeautifulPrisonSpawnTime));
 
-            kanbanEvent[63] = newKanban("第一兵団の進撃", "王国の第一兵団が進撃してくる。", 6, 15000, dil);
-            kanbanEvent[63].Partys.Add(newParty("第一兵団", dim, din, dio, dip));
+            kanbanEvent[63] = newKanban("第一兵団の進撃", "王国の第一兵団が進撃してくる。", 6, 15000, FirstLegionCondition);
+            kanbanEvent[63].Partys.Add(newParty("第一兵団", FirstLegionSpawn, FirstLegionComplete, FirstLegionMiss, FirstLegionSpawnTime));
 
-            kanbanEvent[64] = newKanban("駆け落ちの二人", "駆け落ちした二人が、魔王の部屋を目指してやって来る。", 5, 15000, diq);
-            kanbanEvent[64].Partys.Add(newParty("エリーゼとシャオロン", dis, dit, diu, div));
+            kanbanEvent[64] = newKanban("駆け落ちの二人", "駆け落ちした二人が、魔王の部屋を目指してやって来る。", 5, 15000, ElopingPairCondition);
+            kanbanEvent[64].Partys.Add(newParty("エリーゼとシャオロン", ElopingPairSpawn, ElopingPairComplete, ElopingPairMiss, ElopingPairSpawnTime));
 
-            kanbanEvent[65] = newKanban("リッチロック", "腕利きのロックナイツとハンターたちが押し寄せる。", 7, 30000, diw);
-            kanbanEvent[65].Partys.Add(newParty("リッチロック", dix, diy, diz, dja));
-            kanbanEvent[65].Partys.Add(newParty("ロックナイツ", djb, djc, djd, dje));
-            kanbanEvent[65].Partys.Add(newParty("サバーのハンター", djf, djg, djh, dji));
+            kanbanEvent[65] = newKanban("リッチロック", "腕利きのロックナイツとハンターたちが押し寄せる。", 7, 30000, RichRockCondition);
+            kanbanEvent[65].Partys.Add(newParty("リッチロック", RichRockSpawn, RichRockSuccess, RichRockMiss, RichRockSpawnTime));
+            kanbanEvent[65].Partys.Add(newParty("ロックナイツ", RockKnightsSpawn, RockKnightsSuccess, RockKnightsMiss, RockKnightsSpawnTime));
+            kanbanEvent[65].Partys.Add(newParty("サバーのハンター", SaberHuntersSpawn, SaberHuntersComplete, SaberHuntersMiss, SaberHuntersSpawnTime));
 
-            kanbanEvent[66] = newKanban("絶望の百合", "最強の者たちが、最後の戦いを挑んでくる。", 7, 30000, djj);
-            kanbanEvent[66].Partys.Add(newParty("絶望の百合", djk, djl, djm, djn));
+            kanbanEvent[66] = newKanban("絶望の百合", "最強の者たちが、最後の戦いを挑んでくる。", 7, 30000, DespairLilyCondition);
+            kanbanEvent[66].Partys.Add(newParty("絶望の百合", DespairLilySpawn, DespairLilyComplete, DespairLilyMiss, DespairLilySpawnTime));
 
             kanbanEvent[67] = newKanban("ドン＝釜飯一家", "夜になると、ドン＝釜飯の一家がやって来る。", 7, 25000, DonGangCondition);
             kanbanEvent[67].CanSpawn = DonGangIsNight;
