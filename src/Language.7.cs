@@ -9,11 +9,11 @@ namespace Maison
     {
         #region その言語イベント呼び出し
 
-        //deb番台関数は直接呼ばれるラッパー
+        //ここの関数は看板の部隊（InitKanban）から呼ばれるラッパー
 
         //基本的にwxyzはそのそれぞれは、生成、達成条件、失敗条件、その5で固定。
 
-        private static void deb()
+        private static void ScamGangSpawn()
         {
             // rand.Next(10) gives 0 to 9, so this level falls in 20 to 29. The same pattern sets
             // the 40s and 60s bands below.
@@ -23,40 +23,40 @@ namespace Maison
             // Next(5) narrows the spread: 40 to 44.
             TempData.SetHero(7, 40 + Setting.rand.Next(5), "銀行員の白木");
         }
-        private static void dec()
+        private static void ScamGangSuccess()
         {
             eventCountUp();
         }
-        private static void ded()
+        private static void ScamGangMiss()
         {
             eventMiss();
         }
-        private static double dee()
+        private static double ScamGangSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
 
         //いずれも魔喰の波
-        private static void def()
+        private static void DemonEaterWaveSpawn()
         {
             // With no base the level is 0 to 4, and the second hero is 20 to 24.
             TempData.SetHero(12, Setting.rand.Next(5), "レディン");
             TempData.SetHero(12, 20 + Setting.rand.Next(5), "ウルージ");
         }
-        private static void deg()
+        private static void DemonEaterWaveSuccess()
         {
             eventCountUp();
         }
-        private static void deh()
+        private static void DemonEaterWaveMiss()
         {
             eventMiss();
         }
-        private static double dei()
+        private static double DemonEaterWaveSpawnTime()
         {
             return Setting.spawnTime(5f, 3f);
         }
 
-        private static void dej()
+        private static void OnichiyoFamilySpawn()
         {
             TempData.SetHero(0, 20 + Setting.rand.Next(5), "煮左衛門");
             TempData.SetHero(4, 70 + Setting.rand.Next(10), "因果之助");
@@ -67,19 +67,19 @@ namespace Maison
             // eventComplete(-1) instead of eventCountUp.
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dek()
+        private static void OnichiyoFamilyComplete()
         {
             eventComplete(-1);
         }
-        private static void del()
+        private static void OnichiyoFamilyMiss()
         {
             eventMiss();
         }
-        private static double dem()
+        private static double OnichiyoFamilySpawnTime()
         {
             return Setting.spawnTime(7f, 3f);
         }
-        private static int den(int num)
+        private static int HereticForestCondition(int num)
         {
             if (eventConditionCheck(num))
             {
@@ -103,7 +103,7 @@ namespace Maison
 
         //ここからアタックチョイス
         //「異端が潜む森」
-        private static void deo()
+        private static void HereticForestSpawn()
         {
             // No name argument, so these heroes use the overload without one.
             TempData.SetHero(4, 20 + Setting.rand.Next(10));
@@ -111,42 +111,42 @@ namespace Maison
             TempData.SetHero(2, 70 + Setting.rand.Next(10));
             TempData.SetHero(3, 40 + Setting.rand.Next(10));
         }
-        private static void dep()
+        private static void HereticForestSuccess()
         {
             eventCountUp();
         }
-        private static void deq()
+        private static void HereticForestMiss()
         {
             eventMiss();
         }
-        private static double der()
+        private static double HereticForestSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
 
 
         //「禁書の守護者達」
-        private static void des()
+        private static void BookGuardiansSpawn()
         {
             TempData.SetHero(8, 40 + Setting.rand.Next(10));
             TempData.SetHero(8, 40 + Setting.rand.Next(10));
         }
-        private static void det()
+        private static void BookGuardiansSuccess()
         {
             eventCountUp();
         }
-        private static void deu()
+        private static void BookGuardiansMiss()
         {
             eventMiss();
         }
-        private static double dev()
+        private static double BookGuardiansSpawnTime()
         {
             return Setting.spawnTime(8f, 2f);
         }
 
 
         //「異端の神殿」
-        private static void dew()
+        private static void HereticTempleSpawn()
         {
             // Four class 15 heroes in the bands 0-9, 20-29, 40-49 and 20-29, plus one class 11
             // hero at 30-34.
@@ -158,19 +158,19 @@ namespace Maison
 
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dex()
+        private static void HereticTempleComplete()
         {
             eventComplete(-1);
         }
-        private static void dey()
+        private static void HereticTempleMiss()
         {
             eventMiss();
         }
-        private static double dez()
+        private static double HereticTempleSpawnTime()
         {
             return Setting.spawnTime(6f, 4f);
         }
-        private static int dfa(int num)
+        private static int BearSlayerAgainCondition(int num)
         {
             if (eventConditionCheck(num))
             {
@@ -178,7 +178,7 @@ namespace Maison
                 // quest-order test is reached.
                 if (MyGameData.maouData.EventFlag[49] == -1 && MyGameData.maouData.EventFlag[44] == -1 && MyGameData.mansion.mansionType >= 2)
                 {
-                    // Same spacing rule as den: with Count 6, quest 44 must sit at index 3 or
+                    // Same spacing rule as HereticForestCondition: with Count 6, quest 44 must sit at index 3 or
                     // lower, unless flag 58 is still -1.
                     if (MyGameData.maouData.ClearedQuest.IndexOf(44) <= MyGameData.maouData.ClearedQuest.Count - 3 || MyGameData.maouData.EventFlag[58] == -1)
                     {
@@ -191,25 +191,25 @@ namespace Maison
 
 
         //「熊殺し、再び」
-        private static void dfb()
+        private static void BearSlayerAgainSpawn()
         {
             // A fixed level of 99 with no random part.
             TempData.SetHero(9, 99, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dfc()
+        private static void BearSlayerAgainComplete()
         {
             eventComplete(-1);
         }
-        private static void dfd()
+        private static void BearSlayerAgainMiss()
         {
             eventMiss();
         }
-        private static double dfe()
+        private static double BearSlayerAgainSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
-        private static int dff(int num)
+        private static int SeaDragonAltarCondition(int num)
         {
             if (eventConditionCheck(num))
             {
@@ -228,47 +228,47 @@ namespace Maison
 
 
         //「海竜の祭壇」
-        private static void dfg()
+        private static void SeaDragonAltarSpawn()
         {
             TempData.SetHero(8, Setting.rand.Next(10), "信者ジゼル");
             TempData.SetHero(6, 40 + Setting.rand.Next(5), "信者ベルト");
             TempData.SetHero(3, 40 + Setting.rand.Next(10), "信者アラン");
         }
-        private static void dfh()
+        private static void SeaDragonAltarSuccess()
         {
             eventCountUp();
         }
-        private static void dfi()
+        private static void SeaDragonAltarMiss()
         {
             eventMiss();
         }
-        private static double dfj()
+        private static double SeaDragonAltarSpawnTime()
         {
             return Setting.spawnTime(1f, 4f);
         }
         //「召還の儀式」
-        private static void dfk()
+        private static void SummoningRiteSpawn()
         {
             TempData.SetHero(8, 20 + Setting.rand.Next(10), "信者ポルカ");
             TempData.SetHero(11, 40 + Setting.rand.Next(5), "信者ミゼット");
             TempData.SetHero(5, 40 + Setting.rand.Next(10), "信者フォリア");
             TempData.SetHero(5, 40 + Setting.rand.Next(10), "信者サラ");
         }
-        private static void dfl()
+        private static void SummoningRiteSuccess()
         {
             eventCountUp();
         }
-        private static void dfm()
+        private static void SummoningRiteMiss()
         {
             eventMiss();
         }
-        private static double dfn()
+        private static double SummoningRiteSpawnTime()
         {
             // Both arguments are 0, unlike every other timing in this file.
             return Setting.spawnTime(0f, 0f);
         }
         //「海竜の神殿」
-        private static void dfo()
+        private static void SeaDragonTempleSpawn()
         {
             TempData.SetHero(3, 60 + Setting.rand.Next(10), "信者ヴォルテ");
             TempData.SetHero(3, 40 + Setting.rand.Next(10), "信者ジグ");
@@ -276,49 +276,49 @@ namespace Maison
             TempData.SetHero(10, 20 + Setting.rand.Next(5), "信者カレン");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dfp()
+        private static void SeaDragonTempleComplete()
         {
             eventComplete(-1);
         }
-        private static void dfq()
+        private static void SeaDragonTempleMiss()
         {
             eventMiss();
         }
-        private static double dfr()
+        private static double SeaDragonTempleSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
         /// <summary>
         /// Always 0, so this check never lets the event appear.
         /// </summary>
-        private static int dfs(int num)
+        private static int SeaDragonMarchCondition(int num)
         {
             return 0;
         }
 
 
         //「海竜の行進」
-        private static void dft()
+        private static void SeaDragonMarchSpawn()
         {
             TempData.SetHero(1, 35, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dfu()
+        private static void SeaDragonMarchComplete()
         {
             eventComplete(-1);
         }
-        private static void dfv()
+        private static void SeaDragonMarchMiss()
         {
             eventMiss();
         }
-        private static double dfw()
+        private static double SeaDragonMarchSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
         /// <summary>
-        /// Always 0, like dfs.
+        /// Always 0, like SeaDragonMarchCondition.
         /// </summary>
-        private static int dfx(int num)
+        private static int BeyondTempleCondition(int num)
         {
             return 0;
         }
@@ -327,24 +327,24 @@ namespace Maison
 
 
         //「海竜の神殿、其の先」
-        private static void dfy()
+        private static void BeyondTempleSpawn()
         {
             TempData.SetHero(1, 35, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dfz()
+        private static void BeyondTempleComplete()
         {
             eventComplete(-1);
         }
-        private static void dga()
+        private static void BeyondTempleMiss()
         {
             eventMiss();
         }
-        private static double dgb()
+        private static double BeyondTempleSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
-        private static int dgc(int num)
+        private static int DeadHeroRaidCondition(int num)
         {
             // All four checks must hold. mansionType must be exactly 2, so a higher rank also
             // returns 0.
@@ -359,7 +359,7 @@ namespace Maison
 
         //「死せる勇者の襲撃」
         //16
-        private static void dgd()
+        private static void DeadHeroesSpawn()
         {
             TempData.SetHero(8, 20 + Setting.rand.Next(10), "死せるジョゼ");
             TempData.SetHero(10, 20 + Setting.rand.Next(10), "屍術師アリア");
@@ -367,44 +367,44 @@ namespace Maison
             TempData.SetHero(10, 20 + Setting.rand.Next(10), "屍術師オペラ");
             TempData.SetHero(8, 20 + Setting.rand.Next(10), "死せるベルガ");
         }
-        private static void dge()
+        private static void DeadHeroesSuccess()
         {
             eventCountUp();
         }
-        private static void dgf()
+        private static void DeadHeroesMiss()
         {
             eventMiss();
         }
 
-        private static double dgg()
+        private static double DeadHeroesSpawnTime()
         {
             return Setting.spawnTime(1f, 4f);
         }
 
         //17
-        private static void dgh()
+        private static void NecromancerMaidSpawn()
         {
             TempData.SetHero(10, 30 + Setting.rand.Next(10), "屍術師ラルゴ");
             // The middle hero has a fixed level of 80, while the two around it get 30 to 39.
             TempData.SetHero(17, 80, "侍女デイジー");
             TempData.SetHero(10, 30 + Setting.rand.Next(10), "屍術師レント");
         }
-        private static void dgi()
+        private static void NecromancerMaidSuccess()
         {
             eventCountUp();
         }
-        private static void dgj()
+        private static void NecromancerMaidMiss()
         {
             eventMiss();
         }
-        private static double dgk()
+        private static double NecromancerMaidSpawnTime()
         {
             return Setting.spawnTime(5f, 4f);
         }
 
 
         //18
-        private static void dgl()
+        private static void PrincessLilySpawn()
         {
             // Both levels are fixed and no random part is added.
             TempData.SetHero(18, 60, "王女リリィ");
@@ -412,16 +412,16 @@ namespace Maison
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
 
-        private static void dgm()
+        private static void PrincessLilyComplete()
         {
             eventComplete(-1);
         }
-        private static void dgn()
+        private static void PrincessLilyMiss()
         {
             eventMiss();
         }
 
-        private static double dgo()
+        private static double PrincessLilySpawnTime()
         {
             return Setting.spawnTime(6f, 4f);
         }
@@ -429,7 +429,7 @@ namespace Maison
 
         //「エキストラチャレンジ１」
         //「ダンジョンイベント」と呼ぶ
-        private static int dgp(int num)
+        private static int ExtraChallengeCondition(int num)
         {
             // Below rank 3 the result is 1 or 0. At rank 3 and up it returns -1, which differs
             // from the 0 that other checks return.
@@ -445,7 +445,7 @@ namespace Maison
             }
             return -1;
         }
-        private static void dgq()
+        private static void ExtraChallenge1Spawn()
         {
             // k, h, i and p are declared outside the three draws, so their limits hold across the
             // whole party and not per draw.
@@ -513,16 +513,16 @@ namespace Maison
             }
         }
 
-        private static void dgr()
+        private static void ExtraChallenge1Success()
         {
             eventCountUp();
         }
-        private static void dgs()
+        private static void ExtraChallenge1Miss()
         {
             eventMiss();
         }
 
-        private static double dgt()
+        private static double ExtraChallenge1SpawnTime()
         {
             return Setting.spawnTime(1f, 4f);
         }
@@ -530,7 +530,7 @@ namespace Maison
 
 
         //「エキストラチャレンジ２」
-        private static void dgu()
+        private static void ExtraChallenge2Spawn()
         {
 
             List<int> l = new List<int>();
@@ -552,17 +552,17 @@ namespace Maison
             TempData.SetHero((byte)l[temp], 40, true);
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dgv()
+        private static void ExtraChallenge2Complete()
         {
             // Unlike the other completion handlers here, which pass -1, this one passes 0 to
             // eventComplete.
             eventComplete(0);
         }
-        private static void dgw()
+        private static void ExtraChallenge2Miss()
         {
             eventMiss();
         }
-        private static double dgx()
+        private static double ExtraChallenge2SpawnTime()
         {
             return Setting.spawnTime(5f, 8f);
         }
@@ -570,7 +570,7 @@ namespace Maison
 
 
         //「終のセレクトチャレンジ」
-        private static int dgy(int num)
+        private static int FinalSelectCondition(int num)
         {
             // Passes only at mansionType exactly 3 and when eventConditionCheck agrees.
             if (eventConditionCheck(num) && MyGameData.mansion.mansionType == 3)
@@ -579,24 +579,24 @@ namespace Maison
             }
             return 0;
         }
-        private static void dgz()
+        private static void FinalSelectSpawn()
         {
-            // Five identical class 20 heroes at level 99. dhd and dhh use the same roster.
+            // Five identical class 20 heroes at level 99. KingsTriumphSpawn and FinalSelectEasySpawn use the same roster.
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
         }
-        private static void dha()
+        private static void FinalSelectSuccess()
         {
             eventCountUp();
         }
-        private static void dhb()
+        private static void FinalSelectMiss()
         {
             eventMiss();
         }
-        private static double dhc()
+        private static double FinalSelectSpawnTime()
         {
             return Setting.spawnTime(1f, 2f);
         }
@@ -604,7 +604,7 @@ namespace Maison
 
 
         //「王の凱旋」
-        private static void dhd()
+        private static void KingsTriumphSpawn()
         {
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
@@ -612,15 +612,15 @@ namespace Maison
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
         }
-        private static void dhe()
+        private static void KingsTriumphSuccess()
         {
             eventCountUp();
         }
-        private static void dhf()
+        private static void KingsTriumphMiss()
         {
             eventMiss();
         }
-        private static double dhg()
+        private static double KingsTriumphSpawnTime()
         {
             return Setting.spawnTime(6f, 4f);
         }
@@ -629,7 +629,7 @@ namespace Maison
 
 
         //「終のセレクトチャレンジ（激甘）」
-        private static void dhh()
+        private static void FinalSelectEasySpawn()
         {
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.SetHero(20, 99, "ボンゴレ");
@@ -638,72 +638,72 @@ namespace Maison
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dhi()
+        private static void FinalSelectEasyComplete()
         {
             eventComplete(-1);
         }
-        private static void dhj()
+        private static void FinalSelectEasyMiss()
         {
             eventMiss();
         }
-        private static double dhk()
+        private static double FinalSelectEasySpawnTime()
         {
             return Setting.spawnTime(6f, 4f);
         }
 
 
         //「黄金郷の勇者」
-        private static int dhl(int num)
+        private static int ElDoradoHeroesCondition(int num)
         {
-            // Same gate as dgy: rank exactly 3.
+            // Same gate as FinalSelectCondition: rank exactly 3.
             if (eventConditionCheck(num) && MyGameData.mansion.mansionType == 3)
             {
                 return 1;
             }
             return 0;
         }
-        private static void dhm()
+        private static void ElDoradoHeroesSpawn()
         {
             TempData.SetHero(0, 99);
             TempData.SetHero(5, 99);
             TempData.SetHero(0, 99);
         }
-        private static void dhn()
+        private static void ElDoradoHeroesSuccess()
         {
             eventCountUp();
         }
-        private static void dho()
+        private static void ElDoradoHeroesMiss()
         {
             eventMiss();
         }
-        private static double dhp()
+        private static double ElDoradoHeroesSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
 
 
         //「黄金郷の守護者」
-        private static void dhq()
+        private static void ElDoradoGuardsSpawn()
         {
             TempData.SetHero(7, 99, "ハザマ");
             TempData.SetHero(6, 99, "ヒノコ");
         }
-        private static void dhr()
+        private static void ElDoradoGuardsSuccess()
         {
             eventCountUp();
         }
-        private static void dhs()
+        private static void ElDoradoGuardsMiss()
         {
             eventMiss();
         }
-        private static double dht()
+        private static double ElDoradoGuardsSpawnTime()
         {
             return Setting.spawnTime(3f, 3f);
         }
 
 
         //「王女の用心棒」
-        private static void dhu()
+        private static void PrincessGuardsSpawn()
         {
             TempData.SetHero(3, 99, "キョウスケ");
             TempData.SetHero(2, 99, "ヒカル");
@@ -711,20 +711,20 @@ namespace Maison
 
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dhv()
+        private static void PrincessGuardsComplete()
         {
             eventComplete(-1);
         }
-        private static void dhw()
+        private static void PrincessGuardsMiss()
         {
             eventMiss();
         }
-        private static double dhx()
+        private static double PrincessGuardsSpawnTime()
         {
             return Setting.spawnTime(3f, 3f);
         }
 
-        private static int dhy(int num)
+        private static int WitchFanClubCondition(int num)
         {
             if (eventConditionCheck(num))
             {
@@ -744,7 +744,7 @@ namespace Maison
         }
 
         //「魔女っ子の守る会」
-        private static void dhz()
+        private static void WitchFanClubSpawn()
         {
             TempData.SetHero(4, 99, "守る会の先鋒");
             // Next(20) gives 80 to 99, so a level of 99 is reachable but never exceeded.
@@ -754,15 +754,15 @@ namespace Maison
             TempData.SetHero(1, 80 + Setting.rand.Next(20), "守る会の３番");
             TempData.SetHero(1, 80 + Setting.rand.Next(20), "守る会の４番");
         }
-        private static void dia()
+        private static void WitchFanClubSuccess()
         {
             eventCountUp();
         }
-        private static void dib()
+        private static void WitchFanClubMiss()
         {
             eventMiss();
         }
-        private static double dic()
+        private static double WitchFanClubSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
@@ -771,7 +771,7 @@ namespace Maison
 
 
         //「伏龍王の影と縛り」
-        private static void did()
+        private static void HiddenDragonSpawn()
         {
             TempData.SetHero(9, 95, "ドラゴン拳");
             TempData.SetHero(9, 88, "スネーク拳");
@@ -779,15 +779,15 @@ namespace Maison
             TempData.SetHero(9, 80, "クレーン拳");
             TempData.SetHero(9, 99, "レオパルド拳");
         }
-        private static void die()
+        private static void HiddenDragonSuccess()
         {
             eventCountUp();
         }
-        private static void dif()
+        private static void HiddenDragonMiss()
         {
             eventMiss();
         }
-        private static double dig()
+        private static double HiddenDragonSpawnTime()
         {
             return Setting.spawnTime(3f, 3f);
         }
@@ -796,20 +796,20 @@ namespace Maison
 
         //「麗しの牢獄」
 
-        private static void dih()
+        private static void BeautifulPrisonSpawn()
         {
             TempData.SetHero(14, 99, "ルクレツィア");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dii()
+        private static void BeautifulPrisonComplete()
         {
             eventComplete(-1);
         }
-        private static void dij()
+        private static void BeautifulPrisonMiss()
         {
             eventMiss();
         }
-        private static double dik()
+        private static double BeautifulPrisonSpawnTime()
         {
             return Setting.spawnTime(3f, 3f);
         }
@@ -818,31 +818,31 @@ namespace Maison
 
 
         //「第一兵団の進撃」
-        private static int dil(int num)
+        private static int FirstLegionCondition(int num)
         {
             return 0;
         }
-        private static void dim()
+        private static void FirstLegionSpawn()
         {
             TempData.SetHero(1, 35, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void din()
+        private static void FirstLegionComplete()
         {
             eventComplete(-1);
         }
-        private static void dio()
+        private static void FirstLegionMiss()
         {
             eventMiss();
         }
-        private static double dip()
+        private static double FirstLegionSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
 
 
         //終=
-        private static int diq(int num)
+        private static int ElopingPairCondition(int num)
         {
             // Needs flag 26 at -1 and mansionType exactly 3.
             if (eventConditionCheck(num) && MyGameData.maouData.EventFlag[26] == -1)
@@ -854,17 +854,17 @@ namespace Maison
             }
             return 0;
         }
-        private static void dis()
+        private static void ElopingPairSpawn()
         {
             TempData.SetHero(14, 75, "エリーゼ");
             TempData.SetHero(13, 75, "シャオロン");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void dit()
+        private static void ElopingPairComplete()
         {
             eventComplete(-1);
         }
-        private static void diu()
+        private static void ElopingPairMiss()
         {
             // On failure, if enemyDead is 0 the event still counts as complete. Only a nonzero
             // enemyDead reaches eventMiss.
@@ -877,13 +877,13 @@ namespace Maison
                 eventMiss();
             }
         }
-        private static double div()
+        private static double ElopingPairSpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }
 
         //守る会の歌3
-        private static int diw(int num)
+        private static int RichRockCondition(int num)
         {
             // Requires rank 3 or more and flag 53 at -1. Unlike the other spacing checks, the
             // fallback here is flag 69 rather than 58.
@@ -900,23 +900,23 @@ namespace Maison
         }
 
         //リッチロック終
-        private static void dix()
+        private static void RichRockSpawn()
         {
             TempData.SetHero(3, 70 + Setting.rand.Next(5));
             TempData.SetHero(5, 70 + Setting.rand.Next(5));
             TempData.SetHero(8, 50 + Setting.rand.Next(5));
             TempData.SetHero(6, 70 + Setting.rand.Next(5));
         }
-        private static void diy()
+        private static void RichRockSuccess()
         {
             eventCountUp();
         }
-        private static void diz()
+        private static void RichRockMiss()
         {
             eventMiss();
         }
 
-        private static double dja()
+        private static double RichRockSpawnTime()
         {
             return Setting.spawnTime(1f, 2f);
         }
@@ -924,7 +924,7 @@ namespace Maison
 
 
         //ロックナイツ終
-        private static void djb()
+        private static void RockKnightsSpawn()
         {
             TempData.SetHero(12, 50 + Setting.rand.Next(5));
             TempData.SetHero(4, 70 + Setting.rand.Next(5));
@@ -933,22 +933,22 @@ namespace Maison
             // Next(15) gives a wider band of 40 to 54.
             TempData.SetHero(11, 40 + Setting.rand.Next(15));
         }
-        private static void djc()
+        private static void RockKnightsSuccess()
         {
             eventCountUp();
         }
-        private static void djd()
+        private static void RockKnightsMiss()
         {
             eventMiss();
         }
 
-        private static double dje()
+        private static double RockKnightsSpawnTime()
         {
             return Setting.spawnTime(3f, 6f);
         }
 
         //サバーのハンター終
-        private static void djf()
+        private static void SaberHuntersSpawn()
         {
             // Class 13 heroes step through 20-24, 40-44 and 60-64, with class 9 at 60-69 between
             // them.
@@ -959,22 +959,22 @@ namespace Maison
             TempData.SetHero(13, 60 + Setting.rand.Next(5));
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void djg()
+        private static void SaberHuntersComplete()
         {
             eventComplete(-1);
         }
-        private static void djh()
+        private static void SaberHuntersMiss()
         {
             eventMiss();
         }
 
-        private static double dji()
+        private static double SaberHuntersSpawnTime()
         {
             return Setting.spawnTime(7f, 4f);
         }
 
         //絶望の百合終
-        private static int djj(int num)
+        private static int DespairLilyCondition(int num)
         {
             if (eventConditionCheck(num))
             {
@@ -993,21 +993,21 @@ namespace Maison
             }
             return 0;
         }
-        private static void djk()
+        private static void DespairLilySpawn()
         {
             // A single level 99 hero. The reward is still taken from the chosen kanban event.
             TempData.SetHero(20, 99, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
-        private static void djl()
+        private static void DespairLilyComplete()
         {
             eventComplete(-1);
         }
-        private static void djm()
+        private static void DespairLilyMiss()
         {
             eventMiss();
         }
-        private static double djn()
+        private static double DespairLilySpawnTime()
         {
             return Setting.spawnTime(1f, 1f);
         }

@@ -191,68 +191,68 @@ namespace Maison
             }
 
             kanbanEvent[52] = newKanban("詐欺師一味", "口のうまい詐欺師の一味が、屋敷の金を狙ってくる。", 4, 7000, openFromType1);
-            kanbanEvent[52].Partys.Add(newParty("オレオレ一味", deb, dec, ded, dee));
-            kanbanEvent[52].Partys.Add(newParty("魔喰の波", def, deg, deh, dei));
-            kanbanEvent[52].Partys.Add(newParty("鬼千代一家", dej, dek, del, dem));
+            kanbanEvent[52].Partys.Add(newParty("オレオレ一味", ScamGangSpawn, ScamGangSuccess, ScamGangMiss, ScamGangSpawnTime));
+            kanbanEvent[52].Partys.Add(newParty("魔喰の波", DemonEaterWaveSpawn, DemonEaterWaveSuccess, DemonEaterWaveMiss, DemonEaterWaveSpawnTime));
+            kanbanEvent[52].Partys.Add(newParty("鬼千代一家", OnichiyoFamilySpawn, OnichiyoFamilyComplete, OnichiyoFamilyMiss, OnichiyoFamilySpawnTime));
 
-            kanbanEvent[53] = newKanban("異端が潜む森", "森に潜む異端の者たちが、禁書を守って屋敷に攻めてくる。", 5, 10000, den);
-            kanbanEvent[53].Partys.Add(newParty("異端が潜む森", deo, dep, deq, der));
-            kanbanEvent[53].Partys.Add(newParty("禁書の守護者達", des, det, deu, dev));
-            kanbanEvent[53].Partys.Add(newParty("異端の神殿", dew, dex, dey, dez));
+            kanbanEvent[53] = newKanban("異端が潜む森", "森に潜む異端の者たちが、禁書を守って屋敷に攻めてくる。", 5, 10000, HereticForestCondition);
+            kanbanEvent[53].Partys.Add(newParty("異端が潜む森", HereticForestSpawn, HereticForestSuccess, HereticForestMiss, HereticForestSpawnTime));
+            kanbanEvent[53].Partys.Add(newParty("禁書の守護者達", BookGuardiansSpawn, BookGuardiansSuccess, BookGuardiansMiss, BookGuardiansSpawnTime));
+            kanbanEvent[53].Partys.Add(newParty("異端の神殿", HereticTempleSpawn, HereticTempleComplete, HereticTempleMiss, HereticTempleSpawnTime));
 
-            kanbanEvent[54] = newKanban("熊殺し、再び", "あの熊殺しが、さらに強くなって戻ってきた。", 6, 12000, dfa);
-            kanbanEvent[54].Partys.Add(newParty("熊殺しのボンゴレ", dfb, dfc, dfd, dfe));
+            kanbanEvent[54] = newKanban("熊殺し、再び", "あの熊殺しが、さらに強くなって戻ってきた。", 6, 12000, BearSlayerAgainCondition);
+            kanbanEvent[54].Partys.Add(newParty("熊殺しのボンゴレ", BearSlayerAgainSpawn, BearSlayerAgainComplete, BearSlayerAgainMiss, BearSlayerAgainSpawnTime));
 
-            kanbanEvent[55] = newKanban("海竜の祭壇", "海竜の信者たちが、屋敷で召還の儀式を始めようとしている。", 5, 12000, dff);
-            kanbanEvent[55].Partys.Add(newParty("海竜の祭壇", dfg, dfh, dfi, dfj));
-            kanbanEvent[55].Partys.Add(newParty("召還の儀式", dfk, dfl, dfm, dfn));
-            kanbanEvent[55].Partys.Add(newParty("海竜の神殿", dfo, dfp, dfq, dfr));
+            kanbanEvent[55] = newKanban("海竜の祭壇", "海竜の信者たちが、屋敷で召還の儀式を始めようとしている。", 5, 12000, SeaDragonAltarCondition);
+            kanbanEvent[55].Partys.Add(newParty("海竜の祭壇", SeaDragonAltarSpawn, SeaDragonAltarSuccess, SeaDragonAltarMiss, SeaDragonAltarSpawnTime));
+            kanbanEvent[55].Partys.Add(newParty("召還の儀式", SummoningRiteSpawn, SummoningRiteSuccess, SummoningRiteMiss, SummoningRiteSpawnTime));
+            kanbanEvent[55].Partys.Add(newParty("海竜の神殿", SeaDragonTempleSpawn, SeaDragonTempleComplete, SeaDragonTempleMiss, SeaDragonTempleSpawnTime));
 
-            kanbanEvent[56] = newKanban("海竜の行進", "海竜の信者たちの行進。", 5, 10000, dfs);
-            kanbanEvent[56].Partys.Add(newParty("海竜の行進", dft, dfu, dfv, dfw));
+            kanbanEvent[56] = newKanban("海竜の行進", "海竜の信者たちの行進。", 5, 10000, SeaDragonMarchCondition);
+            kanbanEvent[56].Partys.Add(newParty("海竜の行進", SeaDragonMarchSpawn, SeaDragonMarchComplete, SeaDragonMarchMiss, SeaDragonMarchSpawnTime));
 
-            kanbanEvent[57] = newKanban("海竜の神殿、其の先", "海竜の神殿の、さらに奥から来る者たち。", 6, 12000, dfx);
-            kanbanEvent[57].Partys.Add(newParty("海竜の神殿、其の先", dfy, dfz, dga, dgb));
+            kanbanEvent[57] = newKanban("海竜の神殿、其の先", "海竜の神殿の、さらに奥から来る者たち。", 6, 12000, BeyondTempleCondition);
+            kanbanEvent[57].Partys.Add(newParty("海竜の神殿、其の先", BeyondTempleSpawn, BeyondTempleComplete, BeyondTempleMiss, BeyondTempleSpawnTime));
 
-            kanbanEvent[58] = newKanban("死せる勇者の襲撃", "屍術師によみがえらされた勇者たちが攻めてくる。王女リリィを倒せば屋敷を増築できる。", 6, 20000, dgc);
+            kanbanEvent[58] = newKanban("死せる勇者の襲撃", "屍術師によみがえらされた勇者たちが攻めてくる。王女リリィを倒せば屋敷を増築できる。", 6, 20000, DeadHeroRaidCondition);
             kanbanEvent[58].MainQuest = true;
             kanbanEvent[58].BossType = 2;
-            kanbanEvent[58].Partys.Add(newParty("死せる勇者たち", dgd, dge, dgf, dgg));
-            kanbanEvent[58].Partys.Add(newParty("屍術師と侍女", dgh, dgi, dgj, dgk));
-            kanbanEvent[58].Partys.Add(newParty("王女リリィ", dgl, dgm, dgn, dgo));
+            kanbanEvent[58].Partys.Add(newParty("死せる勇者たち", DeadHeroesSpawn, DeadHeroesSuccess, DeadHeroesMiss, DeadHeroesSpawnTime));
+            kanbanEvent[58].Partys.Add(newParty("屍術師と侍女", NecromancerMaidSpawn, NecromancerMaidSuccess, NecromancerMaidMiss, NecromancerMaidSpawnTime));
+            kanbanEvent[58].Partys.Add(newParty("王女リリィ", PrincessLilySpawn, PrincessLilyComplete, PrincessLilyMiss, PrincessLilySpawnTime));
 
-            kanbanEvent[59] = newKanban("エキストラチャレンジ", "次々とやって来る冒険者たちを迎え撃つ。何度でも受けられる。", 5, 6000, dgp);
-            kanbanEvent[59].Partys.Add(newParty("エキストラチャレンジ１", dgq, dgr, dgs, dgt));
-            kanbanEvent[59].Partys.Add(newParty("エキストラチャレンジ２", dgu, dgv, dgw, dgx));
+            kanbanEvent[59] = newKanban("エキストラチャレンジ", "次々とやって来る冒険者たちを迎え撃つ。何度でも受けられる。", 5, 6000, ExtraChallengeCondition);
+            kanbanEvent[59].Partys.Add(newParty("エキストラチャレンジ１", ExtraChallenge1Spawn, ExtraChallenge1Success, ExtraChallenge1Miss, ExtraChallenge1SpawnTime));
+            kanbanEvent[59].Partys.Add(newParty("エキストラチャレンジ２", ExtraChallenge2Spawn, ExtraChallenge2Complete, ExtraChallenge2Miss, ExtraChallenge2SpawnTime));
 
-            kanbanEvent[60] = newKanban("終のセレクトチャレンジ", "最強の者たちが集まる最後の挑戦。", 7, 30000, dgy);
-            kanbanEvent[60].Partys.Add(newParty("終のセレクトチャレンジ", dgz, dha, dhb, dhc));
-            kanbanEvent[60].Partys.Add(newParty("王の凱旋", dhd, dhe, dhf, dhg));
-            kanbanEvent[60].Partys.Add(newParty("終のセレクトチャレンジ（激甘）", dhh, dhi, dhj, dhk));
+            kanbanEvent[60] = newKanban("終のセレクトチャレンジ", "最強の者たちが集まる最後の挑戦。", 7, 30000, FinalSelectCondition);
+            kanbanEvent[60].Partys.Add(newParty("終のセレクトチャレンジ", FinalSelectSpawn, FinalSelectSuccess, FinalSelectMiss, FinalSelectSpawnTime));
+            kanbanEvent[60].Partys.Add(newParty("王の凱旋", KingsTriumphSpawn, KingsTriumphSuccess, KingsTriumphMiss, KingsTriumphSpawnTime));
+            kanbanEvent[60].Partys.Add(newParty("終のセレクトチャレンジ（激甘）", FinalSelectEasySpawn, FinalSelectEasyComplete, FinalSelectEasyMiss, FinalSelectEasySpawnTime));
 
-            kanbanEvent[61] = newKanban("黄金郷の勇者", "黄金郷から来た勇者と、その守護者たち。", 7, 30000, dhl);
-            kanbanEvent[61].Partys.Add(newParty("黄金郷の勇者", dhm, dhn, dho, dhp));
-            kanbanEvent[61].Partys.Add(newParty("黄金郷の守護者", dhq, dhr, dhs, dht));
-            kanbanEvent[61].Partys.Add(newParty("王女の用心棒", dhu, dhv, dhw, dhx));
+            kanbanEvent[61] = newKanban("黄金郷の勇者", "黄金郷から来た勇者と、その守護者たち。", 7, 30000, ElDoradoHeroesCondition);
+            kanbanEvent[61].Partys.Add(newParty("黄金郷の勇者", ElDoradoHeroesSpawn, ElDoradoHeroesSuccess, ElDoradoHeroesMiss, ElDoradoHeroesSpawnTime));
+            kanbanEvent[61].Partys.Add(newParty("黄金郷の守護者", ElDoradoGuardsSpawn, ElDoradoGuardsSuccess, ElDoradoGuardsMiss, ElDoradoGuardsSpawnTime));
+            kanbanEvent[61].Partys.Add(newParty("王女の用心棒", PrincessGuardsSpawn, PrincessGuardsComplete, PrincessGuardsMiss, PrincessGuardsSpawnTime));
 
-            kanbanEvent[62] = newKanban("魔女っ子の守る会", "魔女っ子を守る会の面々が、屋敷に乗り込んでくる。", 7, 30000, dhy);
-            kanbanEvent[62].Partys.Add(newParty("魔女っ子の守る会", dhz, dia, dib, dic));
-            kanbanEvent[62].Partys.Add(newParty("伏龍王の影と縛り", did, die, dif, dig));
-            kanbanEvent[62].Partys.Add(newParty("麗しの牢獄", dih, dii, dij, dik));
+            kanbanEvent[62] = newKanban("魔女っ子の守る会", "魔女っ子を守る会の面々が、屋敷に乗り込んでくる。", 7, 30000, WitchFanClubCondition);
+            kanbanEvent[62].Partys.Add(newParty("魔女っ子の守る会", WitchFanClubSpawn, WitchFanClubSuccess, WitchFanClubMiss, WitchFanClubSpawnTime));
+            kanbanEvent[62].Partys.Add(newParty("伏龍王の影と縛り", HiddenDragonSpawn, HiddenDragonSuccess, HiddenDragonMiss, HiddenDragonSpawnTime));
+            kanbanEvent[62].Partys.Add(newParty("麗しの牢獄", BeautifulPrisonSpawn, BeautifulPrisonComplete, BeautifulPrisonMiss, BeautifulPrisonSpawnTime));
 
-            kanbanEvent[63] = newKanban("第一兵団の進撃", "王国の第一兵団が進撃してくる。", 6, 15000, dil);
-            kanbanEvent[63].Partys.Add(newParty("第一兵団", dim, din, dio, dip));
+            kanbanEvent[63] = newKanban("第一兵団の進撃", "王国の第一兵団が進撃してくる。", 6, 15000, FirstLegionCondition);
+            kanbanEvent[63].Partys.Add(newParty("第一兵団", FirstLegionSpawn, FirstLegionComplete, FirstLegionMiss, FirstLegionSpawnTime));
 
-            kanbanEvent[64] = newKanban("駆け落ちの二人", "駆け落ちした二人が、魔王の部屋を目指してやって来る。", 5, 15000, diq);
-            kanbanEvent[64].Partys.Add(newParty("エリーゼとシャオロン", dis, dit, diu, div));
+            kanbanEvent[64] = newKanban("駆け落ちの二人", "駆け落ちした二人が、魔王の部屋を目指してやって来る。", 5, 15000, ElopingPairCondition);
+            kanbanEvent[64].Partys.Add(newParty("エリーゼとシャオロン", ElopingPairSpawn, ElopingPairComplete, ElopingPairMiss, ElopingPairSpawnTime));
 
-            kanbanEvent[65] = newKanban("リッチロック", "腕利きのロックナイツとハンターたちが押し寄せる。", 7, 30000, diw);
-            kanbanEvent[65].Partys.Add(newParty("リッチロック", dix, diy, diz, dja));
-            kanbanEvent[65].Partys.Add(newParty("ロックナイツ", djb, djc, djd, dje));
-            kanbanEvent[65].Partys.Add(newParty("サバーのハンター", djf, djg, djh, dji));
+            kanbanEvent[65] = newKanban("リッチロック", "腕利きのロックナイツとハンターたちが押し寄せる。", 7, 30000, RichRockCondition);
+            kanbanEvent[65].Partys.Add(newParty("リッチロック", RichRockSpawn, RichRockSuccess, RichRockMiss, RichRockSpawnTime));
+            kanbanEvent[65].Partys.Add(newParty("ロックナイツ", RockKnightsSpawn, RockKnightsSuccess, RockKnightsMiss, RockKnightsSpawnTime));
+            kanbanEvent[65].Partys.Add(newParty("サバーのハンター", SaberHuntersSpawn, SaberHuntersComplete, SaberHuntersMiss, SaberHuntersSpawnTime));
 
-            kanbanEvent[66] = newKanban("絶望の百合", "最強の者たちが、最後の戦いを挑んでくる。", 7, 30000, djj);
-            kanbanEvent[66].Partys.Add(newParty("絶望の百合", djk, djl, djm, djn));
+            kanbanEvent[66] = newKanban("絶望の百合", "最強の者たちが、最後の戦いを挑んでくる。", 7, 30000, DespairLilyCondition);
+            kanbanEvent[66].Partys.Add(newParty("絶望の百合", DespairLilySpawn, DespairLilyComplete, DespairLilyMiss, DespairLilySpawnTime));
 
             kanbanEvent[67] = newKanban("ドン＝釜飯一家", "夜になると、ドン＝釜飯の一家がやって来る。", 7, 25000, DonGangCondition);
             kanbanEvent[67].CanSpawn = DonGangIsNight;
