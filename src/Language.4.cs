@@ -5,31 +5,31 @@ namespace Maison
         /// <summary>
         /// ディスコ
         /// </summary>
-        private static void but(AgentState state)
+        private static void startWallTv(AgentState state)
         {
-            // The satisfaction step is 0.0075 times the same weighted mix that buv returns as the
+            // The satisfaction step is 0.0075 times the same weighted mix that prefWallTv returns as the
             // preference, so residents who like the activity also gain more from it, e.g. playful
             // 1, active 0 gives 0.0075 * 1.0.
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.0075f * (state.atr_playful * 0.4f + (1 - state.atr_active) * 0.6f), ref state);
         }
-        private static void buu(AgentState state, double gameTime)
+        private static void doWallTv(AgentState state, double gameTime)
         {
             // Duration grows with playfulness: from half an hour at atr_playful 0 to 1.5 hours at
             // 1.
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f + state.atr_playful));
         }
-        private static float buv(AgentState state)
+        private static float prefWallTv(AgentState state)
         {
             return state.atr_playful * 0.4f + (1 - state.atr_active) * 0.6f;
         }
-        private static string buw(AgentState state)
+        private static string msgHomeTheater(AgentState state)
         {
             return "大迫力の映像を観てます";
         }
         /// <summary>
         /// タイムマシン
         /// </summary>
-        private static float bux(AgentState state)
+        private static float calcHomeTheater(AgentState state)
         {
             // The 0.1 constant keeps the desire above zero even for a resident with playful 0 and
             // active 1 (1000 * 0.1 = 100); the maximum is 1000 * 1.0.
@@ -39,20 +39,20 @@ namespace Maison
         /// <summary>
         /// へんないす
         /// </summary>
-        private static void buy(AgentState state)
+        private static void startHomeTheater(AgentState state)
         {
             // Same weighting as the disco but with a larger step of 0.01.
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.01f * (state.atr_playful * 0.4f + (1 - state.atr_active) * 0.6f), ref state);
         }
-        private static void buz(AgentState state, double gameTime)
+        private static void doHomeTheater(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f + state.atr_playful));
         }
-        private static float bva(AgentState state)
+        private static float prefHomeTheater(AgentState state)
         {
             return state.atr_playful * 0.4f + (1f - state.atr_active) * 0.6f;
         }
-        private static string bvb(AgentState state)
+        private static string msgOrangeCrate(AgentState state)
         {
             return "みかん箱で勉強しています";
         }
@@ -60,53 +60,53 @@ namespace Maison
         /// <summary>
         /// やすづくえ
         /// </summary>
-        private static float bvc(AgentState state)
+        private static float calcOrangeCrate(AgentState state)
         {
             // The weights 0.7 and 0.3 sum to 1, so the desire lies in 0..500; the same expression
             // is repeated for the other desks and bookshelves.
             return 500f * ((1.0f - state.atr_playful) * 0.7f + (1.0f - state.atr_brave) * 0.3f);
         }
 
-        private static void bvd(AgentState state)
+        private static void startOrangeCrate(AgentState state)
         {
             // Raises concentration instead of satisfaction; the four desk types differ only in
             // this amount (0.1, 0.15, 0.3, 0.5).
             AgentControl.addStatus(ref state, AgentAbility.CONCENTRATE, 0.1f);
         }
-        private static void bve(AgentState state, double gameTime)
+        private static void doOrangeCrate(AgentState state, double gameTime)
         {
             // Desk and bookshelf sessions always last a fixed two hours, whatever the resident's
             // attributes.
             AgentControl.finishInRoom(ref state, Setting.TimeHour * 2);
         }
-        private static float bvf(AgentState state)
+        private static float prefOrangeCrate(AgentState state)
         {
             return ((1.0f - state.atr_playful) * 0.7f + (1.0f - state.atr_brave) * 0.3f);
         }
-        private static string bvg(AgentState state)
+        private static string msgStudyDesk(AgentState state)
         {
             return "デスクで勉強しています";
         }
         /// <summary>
         /// デスク
         /// </summary>
-        private static float bvh(AgentState state)
+        private static float calcStudyDesk(AgentState state)
         {
             return 500f * ((1.0f - state.atr_playful) * 0.7f + (1.0f - state.atr_brave) * 0.3f);
         }
-        private static void bvi(AgentState state)
+        private static void startStudyDesk(AgentState state)
         {
             AgentControl.addStatus(ref state, AgentAbility.CONCENTRATE, 0.15f);
         }
-        private static void bvj(AgentState state, double gameTime)
+        private static void doStudyDesk(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * 2);
         }
-        private static float bvk(AgentState state)
+        private static float prefStudyDesk(AgentState state)
         {
             return ((1.0f - state.atr_playful) * 0.7f + (1.0f - state.atr_brave) * 0.3f);
         }
-        private static string bvl(AgentState state)
+        private static string msgOfficeDesk(AgentState state)
         {
             return "デスクでスタディ中です";
         }
@@ -114,23 +114,23 @@ namespace Maison
         /// <summary>
         /// 本棚・双星堂
         /// </summary>
-        private static float bvm(AgentState state)
+        private static float calcOfficeDesk(AgentState state)
         {
             return 500f * ((1.0f - state.atr_playful) * 0.7f + (1.0f - state.atr_brave) * 0.3f);
         }
-        private static void bvn(AgentState state)
+        private static void startOfficeDesk(AgentState state)
         {
             AgentControl.addStatus(ref state, AgentAbility.CONCENTRATE, 0.3f);
         }
-        private static void bvo(AgentState state, double gameTime)
+        private static void doOfficeDesk(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * 2);
         }
-        private static float bvp(AgentState state)
+        private static float prefOfficeDesk(AgentState state)
         {
             return ((1.0f - state.atr_playful) * 0.7f + (1.0f - state.atr_brave) * 0.3f);
         }
-        private static string bvq(AgentState state)
+        private static string msgWritingDesk(AgentState state)
         {
             return "格調高く学んでおります";
         }
@@ -138,23 +138,23 @@ namespace Maison
         /// <summary>
         /// 財閥
         /// </summary>
-        private static float bvr(AgentState state)
+        private static float calcWritingDesk(AgentState state)
         {
             return 500f * ((1.0f - state.atr_playful) * 0.7f + (1.0f - state.atr_brave) * 0.3f);
         }
-        private static void bvs(AgentState state)
+        private static void startWritingDesk(AgentState state)
         {
             AgentControl.addStatus(ref state, AgentAbility.CONCENTRATE, 0.5f);
         }
-        private static void bvt(AgentState state, double gameTime)
+        private static void doWritingDesk(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * 2);
         }
-        private static float bvu(AgentState state)
+        private static float prefWritingDesk(AgentState state)
         {
             return ((1.0f - state.atr_playful) * 0.7f + (1.0f - state.atr_brave) * 0.3f);
         }
-        private static string bvv(AgentState state)
+        private static string msgPocketComputer(AgentState state)
         {
             return "ポケコンで遊んでます";
         }
@@ -162,84 +162,84 @@ namespace Maison
         /// <summary>
         /// パソコン
         /// </summary>
-        private static float bvw(AgentState state)
+        private static float calcPocketComputer(AgentState state)
         {
-            // The desire uses atr_charm, while the satisfaction step in bvx and bvz use atr_brave;
+            // The desire uses atr_charm, while the satisfaction step in startPocketComputer and prefPocketComputer use atr_brave;
             // these two mixes are not the same.
             return 500 * ((1 - state.atr_active) * 0.6f + (1 - state.atr_charm) * 0.4f);
         }
-        private static void bvx(AgentState state)
+        private static void startPocketComputer(AgentState state)
         {
             // A very small step (0.0005), so browsing shifts satisfaction slowly over the one-hour
             // session.
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.0005f * ((1 - state.atr_active) * 0.6f + (1 - state.atr_brave) * 0.4f), ref state);
         }
-        private static void bvy(AgentState state, double gameTime)
+        private static void doPocketComputer(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (1f));
         }
-        private static float bvz(AgentState state)
+        private static float prefPocketComputer(AgentState state)
         {
             return (1 - state.atr_active) * 0.6f + (1 - state.atr_brave) * 0.4f;
         }
-        private static string bwa(AgentState state)
+        private static string msgComputerInternet(AgentState state)
         {
             return "インターネットを見てます";
         }
         /// <summary>
         /// たぁぴんぐ
         /// </summary>
-        private static string bwb(AgentState state)
+        private static string msgComputerTyping(AgentState state)
         {
             return "タイピングの練習中です";
         }
         /// <summary>
         /// ぱそこん（再起動）
         /// </summary>
-        private static string bwc(AgentState state)
+        private static string msgComputerRestart(AgentState state)
         {
             return "パソコンを再起動してます";
         }
-        private static float bwd(AgentState state)
+        private static float calcComputerInternet(AgentState state)
         {
             return 200 * ((1f - state.atr_active) * 0.6f + (1 - state.atr_charm) * 0.4f);
         }
-        private static float bwe(AgentState state)
+        private static float calcComputerTyping(AgentState state)
         {
             return 200 * ((1f - state.atr_playful) * 0.6f + (1 - state.atr_brave) * 0.4f);
         }
-        private static float bwf(AgentState state)
+        private static float calcComputerRestart(AgentState state)
         {
             return 100 * (state.atr_playful * 0.4f + state.atr_brave * 0.6f);
         }
-        private static void bwg(AgentState state)
+        private static void startComputerInternet(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.0015f * ((1 - state.atr_active) * 0.6f + (1 - state.atr_charm) * 0.4f), ref state);
         }
-        private static void bwh(AgentState state)
+        private static void startComputerTyping(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.0015f * ((1 - state.atr_playful) * 0.6f + (1 - state.atr_brave) * 0.4f), ref state);
         }
-        private static void bwi(AgentState state)
+        private static void startComputerRestart(AgentState state)
         {
             // Negative step: this activity lowers satisfaction by a fixed amount that does not
             // depend on the resident's attributes.
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(-0.0015f, ref state);
         }
-        private static void bwj(AgentState state, double gameTime)
+        private static void doComputerInternet(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (1f));
         }
-        private static void bwk(AgentState state, double gameTime)
+        private static void doComputerTyping(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (1f));
         }
-        private static void bwl(AgentState state, double gameTime)
+        private static void doComputerRestart(AgentState state, double gameTime)
         {
             // Lasts a third of an hour; dividing by 3d keeps the result a double.
             AgentControl.finishInRoom(ref state, Setting.TimeHour / 3d);
         }
-        private static float bwm(AgentState state)
+        private static float prefComputer(AgentState state)
         {
             return (1 - state.atr_active) * 0.6f + (1 - state.atr_brave) * 0.4f;
         }
@@ -247,72 +247,72 @@ namespace Maison
         /// <summary>
         /// ぷち大人パソ子
         /// </summary>
-        private static string bwn(AgentState state)
+        private static string msgLaptopBlog(AgentState state)
         {
             return "ブログを更新しています";
         }
-        private static string bwo(AgentState state)
+        private static string msgLaptopVideo(AgentState state)
         {
             return "パソコンで動画を見てます";
         }
-        private static string bwp(AgentState state)
+        private static string msgLaptopMail(AgentState state)
         {
             return "メールを書いてます";
         }
-        private static string bwq(AgentState state)
+        private static string msgLaptopVirus(AgentState state)
         {
             return "ウィルスを駆除してます…";
         }
-        private static float bwr(AgentState state)
+        private static float calcLaptopBlog(AgentState state)
         {
             return 150 * (state.atr_active * 0.6f + state.atr_charm * 0.4f);
         }
-        private static float bws(AgentState state)
+        private static float calcLaptopVideo(AgentState state)
         {
             return 150 * (state.atr_playful * 0.6f + (1f - state.atr_active) * 0.4f);
         }
-        private static float bwt(AgentState state)
+        private static float calcLaptopMail(AgentState state)
         {
             return 150 * ((1 - state.atr_brave) * 0.6f + state.atr_charm * 0.4f);
         }
-        private static float bwu(AgentState state)
+        private static float calcLaptopVirus(AgentState state)
         {
             return 50 * (state.atr_playful * 0.4f + state.atr_brave * 0.6f);
         }
-        private static void bwv(AgentState state)
+        private static void startLaptopBlog(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.0025f * (state.atr_active * 0.6f + state.atr_charm * 0.4f), ref state);
         }
-        private static void bww(AgentState state)
+        private static void startLaptopVideo(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.0025f * (state.atr_playful * 0.6f + (1 - state.atr_active) * 0.4f), ref state);
         }
-        private static void bwx(AgentState state)
+        private static void startLaptopMail(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.0025f * ((1 - state.atr_brave) * 0.6f + state.atr_charm * 0.4f), ref state);
         }
-        private static void bwy(AgentState state)
+        private static void startLaptopVirus(AgentState state)
         {
             // Fixed negative step, like the restart on the simpler computer.
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(-0.0015f, ref state);
         }
-        private static void bwz(AgentState state, double gameTime)
+        private static void doLaptopBlog(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f));
         }
-        private static void bxa(AgentState state, double gameTime)
+        private static void doLaptopVideo(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (1f));
         }
-        private static void bxb(AgentState state, double gameTime)
+        private static void doLaptopMail(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour / 3d);
         }
-        private static void bxc(AgentState state, double gameTime)
+        private static void doLaptopVirus(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (1f));
         }
-        private static float bxd(AgentState state)
+        private static float prefLaptop(AgentState state)
         {
             return state.atr_charm * 0.6f + (1 - state.atr_brave) * 0.4f;
         }
@@ -320,89 +320,89 @@ namespace Maison
         /// <summary>
         /// だいパソ子
         /// </summary>
-        private static string bxe(AgentState state)
+        private static string msgHighEndComputerMakeGame(AgentState state)
         {
             return "ＰＣゲームを作ってます";
         }
-        private static string bxf(AgentState state)
+        private static string msgHighEndComputerForum(AgentState state)
         {
             return "掲示板に書き込んでます";
         }
-        private static string bxg(AgentState state)
+        private static string msgHighEndComputerMail(AgentState state)
         {
             return "メールを書いてます";
         }
-        private static string bxh(AgentState state)
+        private static string msgHighEndComputerPlayGame(AgentState state)
         {
             return "ＰＣゲームをプレイ中です";
         }
-        private static string bxi(AgentState state)
+        private static string msgHighEndComputerPhoto(AgentState state)
         {
             return "自分の写真を加工してます";
         }
-        private static float bxj(AgentState state)
+        private static float calcHighEndComputerMakeGame(AgentState state)
         {
             return 100 * ((1 - state.atr_active) * 0.4f + state.atr_playful * 0.6f);
         }
-        private static float bxk(AgentState state)
+        private static float calcHighEndComputerForum(AgentState state)
         {
             return 100 * ((1 - state.atr_active) * 0.6f + state.atr_desire * 0.4f);
         }
-        private static float bxl(AgentState state)
+        private static float calcHighEndComputerMail(AgentState state)
         {
             return 150 * ((1 - state.atr_brave) * 0.6f + state.atr_charm * 0.4f);
         }
-        private static float bxm(AgentState state)
+        private static float calcHighEndComputerPlayGame(AgentState state)
         {
             return 100 * (state.atr_playful * 0.6f + (1 - state.atr_active) * 0.4f);
         }
-        private static float bxn(AgentState state)
+        private static float calcHighEndComputerPhoto(AgentState state)
         {
-            // Weights 0.65 and 0.35 still sum to 1; the satisfaction step in bxs uses the same
+            // Weights 0.65 and 0.35 still sum to 1; the satisfaction step in startHighEndComputerPhoto uses the same
             // mix.
             return 100 * ((1 - state.atr_charm) * 0.65f + state.atr_desire * 0.35f);
         }
-        private static void bxo(AgentState state)
+        private static void startHighEndComputerMakeGame(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.005f * ((1 - state.atr_active) * 0.4f + state.atr_playful * 0.6f), ref state);
         }
-        private static void bxp(AgentState state)
+        private static void startHighEndComputerForum(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.005f * ((1 - state.atr_active) * 0.6f + state.atr_desire * 0.4f), ref state);
         }
-        private static void bxq(AgentState state)
+        private static void startHighEndComputerMail(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.0025f * ((1 - state.atr_brave) * 0.6f + state.atr_charm * 0.4f), ref state);
         }
-        private static void bxr(AgentState state)
+        private static void startHighEndComputerPlayGame(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.005f * (state.atr_playful * 0.6f + (1 - state.atr_active) * 0.4f), ref state);
         }
-        private static void bxs(AgentState state)
+        private static void startHighEndComputerPhoto(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.005f * ((1 - state.atr_charm) * 0.65f + state.atr_desire * 0.35f), ref state);
         }
-        private static void bxt(AgentState state, double gameTime)
+        private static void doHighEndComputerMakeGame(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (1.5f));
         }
-        private static void bxu(AgentState state, double gameTime)
+        private static void doHighEndComputerForum(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f));
         }
-        private static void bxv(AgentState state, double gameTime)
+        private static void doHighEndComputerMail(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour / 3d);
         }
-        private static void bxw(AgentState state, double gameTime)
+        private static void doHighEndComputerPlayGame(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (1f));
         }
-        private static void bxx(AgentState state, double gameTime)
+        private static void doHighEndComputerPhoto(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (1f));
         }
-        private static float bxy(AgentState state)
+        private static float prefHighEndComputer(AgentState state)
         {
             // Three-part mix with weights 0.4, 0.3 and 0.3 summing to 1.
             return (1 - state.atr_active) * 0.4f + state.atr_playful * 0.3f + state.atr_desire * 0.3f;
@@ -411,85 +411,85 @@ namespace Maison
         /// <summary>
         ///  どぅーどる写真
         /// </summary>
-        private static string bxz(AgentState state)
+        private static string msgSupercomputerUniverse(AgentState state)
         {
             return "ＰＣで宇宙を作ってます";
         }
-        private static string bya(AgentState state)
+        private static string msgSupercomputerAi(AgentState state)
         {
             return "人工知能と遊んでいます";
         }
-        private static string byb(AgentState state)
+        private static string msgSupercomputerCipher(AgentState state)
         {
             return "ＰＣで暗号を解読中です";
         }
-        private static string byc(AgentState state)
+        private static string msgSupercomputerMail(AgentState state)
         {
             return "メールを書いてます";
         }
-        private static float byd(AgentState state)
+        private static float calcSupercomputerUniverse(AgentState state)
         {
-            // Weights 0.4, 0.2 and 0.4 sum to 1, so the desire stays within 0..100; byh multiplies
+            // Weights 0.4, 0.2 and 0.4 sum to 1, so the desire stays within 0..100; startSupercomputerUniverse multiplies
             // the same mix by 0.01.
             return 100 * ((1 - state.atr_active) * 0.4f + (1 - state.atr_desire) * 0.2f + (1 - state.atr_playful) * 0.4f);
         }
-        private static float bye(AgentState state)
+        private static float calcSupercomputerAi(AgentState state)
         {
             return 150 * ((1 - state.atr_active) * 0.4f + state.atr_clean * 0.3f + (1 - state.atr_brave) * 0.3f);
         }
-        private static float byf(AgentState state)
+        private static float calcSupercomputerCipher(AgentState state)
         {
             return 150 * ((1 - state.atr_active) * 0.4f + state.atr_desire * 0.3f + (1 - state.atr_playful) * 0.3f);
         }
-        private static float byg(AgentState state)
+        private static float calcSupercomputerMail(AgentState state)
         {
             return 150 * ((1 - state.atr_brave) * 0.6f + state.atr_charm * 0.4f);
         }
-        private static void byh(AgentState state)
+        private static void startSupercomputerUniverse(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.01f * ((1 - state.atr_active) * 0.4f + (1 - state.atr_desire) * 0.2f + (1 - state.atr_playful) * 0.4f), ref state);
         }
-        private static void byi(AgentState state)
+        private static void startSupercomputerAi(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.01f * ((1 - state.atr_active) * 0.4f + state.atr_clean * 0.3f + (1 - state.atr_brave) * 0.3f), ref state);
         }
-        private static void byj(AgentState state)
+        private static void startSupercomputerCipher(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.01f * ((1 - state.atr_active) * 0.4f + state.atr_desire * 0.3f + (1 - state.atr_playful) * 0.3f), ref state);
         }
-        private static void byk(AgentState state)
+        private static void startSupercomputerMail(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.0025f * ((1 - state.atr_brave) * 0.6f + state.atr_charm * 0.4f), ref state);
         }
-        private static void byl(AgentState state, double gameTime)
+        private static void doSupercomputerUniverse(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (1.5f));
         }
-        private static void bym(AgentState state, double gameTime)
+        private static void doSupercomputerAi(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (1.0f));
         }
-        private static void byn(AgentState state, double gameTime)
+        private static void doSupercomputerCipher(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (1f));
         }
-        private static void byo(AgentState state, double gameTime)
+        private static void doSupercomputerMail(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour / 3d);
         }
-        private static float byp(AgentState state)
+        private static float prefSupercomputer(AgentState state)
         {
-            // Uses atr_brave where byd and byh use atr_desire; the weights are otherwise the same.
+            // Uses atr_brave where calcSupercomputerUniverse and startSupercomputerUniverse use atr_desire; the weights are otherwise the same.
             return (1 - state.atr_active) * 0.4f + (1 - state.atr_brave) * 0.2f + (1 - state.atr_playful) * 0.4f;
         }
         /// <summary>
         /// 縄飛び
         /// </summary>
-        private static string byq(AgentState state)
+        private static string msgJumpRope(AgentState state)
         {
             return "なわとびを跳んでます";
         }
-        private static float byr(AgentState state)
+        private static float calcJumpRope(AgentState state)
         {
             // Wants this only while hitpoint is above a cutoff between half and all of
             // hitpoint_max; at atr_brave 1 the cutoff is 0.5 * max, at atr_brave 0 it is the full
@@ -500,28 +500,28 @@ namespace Maison
         /// <summary>
         /// 鉄アレイ
         /// </summary>
-        private static void bys(AgentState state)
+        private static void startJumpRope(AgentState state)
         {
             // Raises HP by a flat 0.075; how much each gear raises and which stat it targets
             // differ (HP, INT, RECEPTIVENESS).
             AgentControl.addStatus(ref state, AgentAbility.HP, 0.075f);
         }
-        private static void byt(AgentState state, double gameTime)
+        private static void doJumpRope(AgentState state, double gameTime)
         {
             // Ending is handed to FurnitureData.doExercise with rate 0.0005 instead of a fixed
             // duration like the other furniture; gameTime is passed by ref, so that call can
             // change the caller's copy of it.
             FurnitureData.doExercise(ref state, 0.0005f, ref gameTime);
         }
-        private static float byu(AgentState state)
+        private static float prefJumpRope(AgentState state)
         {
             return state.atr_playful * 0.5f + state.atr_active * 0.5f;
         }
-        private static string byv(AgentState state)
+        private static string msgDumbbell(AgentState state)
         {
             return "鉄アレイで力を鍛えてます";
         }
-        private static float byw(AgentState state)
+        private static float calcDumbbell(AgentState state)
         {
             // Same hitpoint gate as the jump rope: with hitpoint_max 100 and atr_brave 0.4 the
             // cutoff is 50 + 50 * 0.6 = 80, so hitpoint must exceed 80 before any desire is
@@ -532,23 +532,23 @@ namespace Maison
         /// <summary>
         /// ボディービル
         /// </summary>
-        private static void byx(AgentState state)
+        private static void startDumbbell(AgentState state)
         {
             AgentControl.addStatus(ref state, AgentAbility.INT, 0.125f);
         }
-        private static void byy(AgentState state, double gameTime)
+        private static void doDumbbell(AgentState state, double gameTime)
         {
             FurnitureData.doExercise(ref state, 0.0005f, ref gameTime);
         }
-        private static float byz(AgentState state)
+        private static float prefDumbbell(AgentState state)
         {
             return state.atr_brave * 0.6f + state.atr_active * 0.4f;
         }
-        private static string bza(AgentState state)
+        private static string msgAbsMachine(AgentState state)
         {
             return "ボディを鍛えてます";
         }
-        private static float bzb(AgentState state)
+        private static float calcAbsMachine(AgentState state)
         {
             // Same hitpoint gate as the other exercise gear; the desire itself rises for timid,
             // non-playful residents, yet the gate still demands more hitpoint from exactly those
@@ -559,23 +559,23 @@ namespace Maison
         /// <summary>
         /// サンドバッグ
         /// </summary>
-        private static void bzc(AgentState state)
+        private static void startAbsMachine(AgentState state)
         {
             AgentControl.addStatus(ref state, AgentAbility.RECEPTIVENESS, 0.25f);
         }
-        private static void bzd(AgentState state, double gameTime)
+        private static void doAbsMachine(AgentState state, double gameTime)
         {
             FurnitureData.doExercise(ref state, 0.0005f, ref gameTime);
         }
-        private static float bze(AgentState state)
+        private static float prefAbsMachine(AgentState state)
         {
             return (1 - state.atr_brave) * 0.6f + (1 - state.atr_playful) * 0.4f;
         }
-        private static string bzf(AgentState state)
+        private static string msgPunchingBag(AgentState state)
         {
             return "サンドバッグを叩いてます";
         }
-        private static float bzg(AgentState state)
+        private static float calcPunchingBag(AgentState state)
         {
             // Same hitpoint gate as the other exercise gear; if it is not met the result is 0
             // whatever the attributes are.
@@ -585,23 +585,23 @@ namespace Maison
         /// <summary>
         /// ベンチ
         /// </summary>
-        private static void bzh(AgentState state)
+        private static void startPunchingBag(AgentState state)
         {
             AgentControl.addStatus(ref state, AgentAbility.INT, 0.6f);
         }
-        private static void bzi(AgentState state, double gameTime)
+        private static void doPunchingBag(AgentState state, double gameTime)
         {
             FurnitureData.doExercise(ref state, 0.0005f, ref gameTime);
         }
-        private static float bzj(AgentState state)
+        private static float prefPunchingBag(AgentState state)
         {
             return state.atr_brave * 0.6f + state.atr_active * 0.4f;
         }
-        private static string bzk(AgentState state)
+        private static string msgBenchPress(AgentState state)
         {
             return "ベンチで肉体を鍛えてます";
         }
-        private static float bzl(AgentState state)
+        private static float calcBenchPress(AgentState state)
         {
             // Same hitpoint gate; the three weights sum to 1.0, so with attributes in 0..1 the
             // desire stays within 0..500.
@@ -611,23 +611,23 @@ namespace Maison
         /// <summary>
         /// ひんぷるー
         /// </summary>
-        private static void bzm(AgentState state)
+        private static void startBenchPress(AgentState state)
         {
             AgentControl.addStatus(ref state, AgentAbility.RECEPTIVENESS, 0.6f);
         }
-        private static void bzn(AgentState state, double gameTime)
+        private static void doBenchPress(AgentState state, double gameTime)
         {
             FurnitureData.doExercise(ref state, 0.0005f, ref gameTime);
         }
-        private static float bzo(AgentState state)
+        private static float prefBenchPress(AgentState state)
         {
             return (1 - state.atr_brave) * 0.3f + (1 - state.atr_playful) * 0.4f + (1 - state.atr_active) * 0.3f;
         }
-        private static string bzp(AgentState state)
+        private static string msgTreadmill(AgentState state)
         {
             return "室内でランニング中です";
         }
-        private static float bzq(AgentState state)
+        private static float calcTreadmill(AgentState state)
         {
             // Same hitpoint gate; atr_active counts positively here while playful and desire count
             // inverted, with weights summing to 1.0.
@@ -637,113 +637,113 @@ namespace Maison
         /// <summary>
         /// イカすマシーン
         /// </summary>
-        private static void bzr(AgentState state)
+        private static void startTreadmill(AgentState state)
         {
             // Largest single stat increase among the exercise gear, a full 1 HP.
             AgentControl.addStatus(ref state, AgentAbility.HP, 1f);
         }
-        private static void bzs(AgentState state, double gameTime)
+        private static void doTreadmill(AgentState state, double gameTime)
         {
             FurnitureData.doExercise(ref state, 0.0005f, ref gameTime);
         }
-        private static float bzt(AgentState state)
+        private static float prefTreadmill(AgentState state)
         {
             return (1 - state.atr_playful) * 0.3f + (1 - state.atr_desire) * 0.4f + state.atr_active * 0.3f;
         }
-        private static string bzu(AgentState state)
+        private static string msgMagazinesAdult(AgentState state)
         {
             return "Ｈな雑誌を読み耽ってます";
         }
 
-        private static string bzv(AgentState state)
+        private static string msgMagazinesManga(AgentState state)
         {
             return "漫画を読んでます";
         }
-        private static float bzw(AgentState state)
+        private static float calcMagazinesAdult(AgentState state)
         {
             // Children always get 0 here, so this reading is never chosen for them; for adults the
             // desire scales linearly, e.g. atr_desire 0.5 gives 300.
             return ( state.isChild ) ? 0 : 600 * state.atr_desire;
         }
-        private static float bzx(AgentState state)
+        private static float calcMagazinesManga(AgentState state)
         {
             return 400 * (state.atr_playful * 0.6f + (1 - state.atr_active) * 0.4f);
         }
-        private static void bzy(AgentState state)
+        private static void startMagazinesAdult(AgentState state)
         {
             // The satisfaction step is proportional to atr_desire alone, mirroring the desire in
-            // bzw.
+            // calcMagazinesAdult.
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.001f * state.atr_desire, ref state);
         }
-        private static void bzz(AgentState state)
+        private static void startMagazinesManga(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.001f * (state.atr_playful * 0.6f + (1f - state.atr_active) * 0.4f), ref state);
         }
-        private static void caa(AgentState state, double gameTime)
+        private static void doMagazinesAdult(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f));
         }
-        private static void cab(AgentState state, double gameTime)
+        private static void doMagazinesManga(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f));
         }
         /// <summary>
         /// 偉人？の書
         /// </summary>
-        private static float cac(AgentState state)
+        private static float prefMagazines(AgentState state)
         {
             // The constant 0.3 sets a floor, and the maximum is 0.3 + 0.2 + 0.5 = 1.0 when desire
             // is 1 and active is 0.
             return 0.3f + 0.2f * state.atr_desire + 0.5f * (1f - state.atr_active);
         }
-        private static string cad(AgentState state)
+        private static string msgBookshelfAdult(AgentState state)
         {
             return "Ｈな雑誌を読み耽ってます";
         }
 
-        private static string cae(AgentState state)
+        private static string msgBookshelfManga(AgentState state)
         {
             return "漫画を読んでます";
         }
-        private static string caf(AgentState state)
+        private static string msgBookshelfMagic(AgentState state)
         {
             return "魔力の本を読んでます";
         }
-        private static float cag(AgentState state)
+        private static float calcBookshelfAdult(AgentState state)
         {
             // Children always get 0 here; for adults the weight is 400 per unit of atr_desire,
             // less than the 600 of the other bookshelf.
             return (state.isChild) ? 0 : 400 * state.atr_desire;
         }
-        private static float cah(AgentState state)
+        private static float calcBookshelfManga(AgentState state)
         {
             return 300 * (state.atr_playful * 0.6f + (1 - state.atr_active) * 0.4f);
         }
-        private static float cai(AgentState state)
+        private static float calcBookshelfMagic(AgentState state)
         {
             // The base weight depends on whether this resident's monster entry has AttackMagic
             // (300 rather than 50); state.id is cast to int and used as an index, so it must be a
             // valid index into AgentDatas.MonsterData.
             return (AgentDatas.MonsterData[(int)state.id].AttackMagic ? 300 : 50) * ((1 - state.atr_playful) * 0.8f + (1 - state.atr_active) * 0.2f);
         }
-        private static void caj(AgentState state)
+        private static void startBookshelfAdult(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.002f * state.atr_desire, ref state);
         }
-        private static void cak(AgentState state)
+        private static void startBookshelfManga(AgentState state)
         {
             MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.002f * (state.atr_playful * 0.6f + (1f - state.atr_active) * 0.4f), ref state);
         }
-        private static void cal(AgentState state)
+        private static void startBookshelfMagic(AgentState state)
         {
             // Raises WILLPOWER by a flat amount in place of a satisfaction change.
             AgentControl.addStatus(ref state, AgentAbility.WILLPOWER, 0.125f);
         }
-        private static void cam(AgentState state, double gameTime)
+        private static void doBookshelfAdult(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f));
         }
-        private static void can(AgentState state, double gameTime)
+        private static void doBookshelfManga(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f));
         }
