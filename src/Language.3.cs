@@ -12,7 +12,7 @@ namespace Maison
         /// Half the calcEat value, the same divisor as bread. Beef and special use a third, and the
         /// pre set uses a quarter.
         /// </summary>
-        private static float eatNomalCb(AgentState state)
+        private static float eatNomalUseFc(AgentState state)
         {
             return FurnitureData.calcEat(ref state) / 2;
         }
@@ -39,9 +39,9 @@ namespace Maison
         }
 
         /// <summary>
-        /// The desire is the inverse of clean, like showerCb.
+        /// The desire is the inverse of clean, like soapCb.
         /// </summary>
-        private static float eatbreadCb(AgentState state)
+        private static float eatNomalCb(AgentState state)
         {
             return 1f - state.atr_clean;
         }
@@ -85,7 +85,7 @@ namespace Maison
         /// <summary>
         /// The range is 0.3 to 1.0. Lower brave raises the desire.
         /// </summary>
-        private static float eatbeefCb(AgentState state)
+        private static float eatbreadCb(AgentState state)
         {
             return 0.3f + state.atr_desire * 0.4f + (1f - state.atr_brave) * 0.3f;
         }
@@ -154,7 +154,7 @@ namespace Maison
         /// <summary>
         /// The desire starts at 0.1 and reaches 1.0 when desire, clean and active are all 1.
         /// </summary>
-        private static float eatpreCb(AgentState state)
+        private static float eatbeefCb(AgentState state)
         {
             return 0.1f + (state.atr_desire + state.atr_clean + state.atr_active) * 0.3f;
         }
@@ -234,7 +234,7 @@ namespace Maison
         /// <summary>
         /// The range is 0.3 to 1.0. Clean carries the larger weight.
         /// </summary>
-        private static float eatspecialCb(AgentState state)
+        private static float eatpreCb(AgentState state)
         {
             return 0.3f + state.atr_desire * 0.3f + state.atr_clean * 0.4f;
         }
@@ -305,7 +305,7 @@ namespace Maison
 
         #region お風呂
 
-        private static float soapCb(AgentState state)
+        private static float eatspecialCb(AgentState state)
         {
             return 0.2f + state.atr_desire * 0.3f + state.atr_playful * 0.5f;
         }
@@ -342,7 +342,7 @@ namespace Maison
         /// <summary>
         /// The desire is the inverse of clean: a fully clean tenant (1) has no wish to shower.
         /// </summary>
-        private static float showerCb(AgentState state)
+        private static float soapCb(AgentState state)
         {
             return 1f - state.atr_clean;
         }
@@ -368,7 +368,7 @@ namespace Maison
         /// <summary>
         /// The desire ranges from 0.2 at clean 0 to 1.0 at clean 1.
         /// </summary>
-        private static float seiCb(AgentState state)
+        private static float showerCb(AgentState state)
         {
             return state.atr_clean * 0.8f + 0.2f;
         }
@@ -378,7 +378,7 @@ namespace Maison
         }
         /// <summary>
         /// The use of 氷冷泉 (403): only tenants with Atr_Hot below 0.4 get a duration, the same
-        /// gate as its mood, bathCb. For example, clean 0.5 and active 0.5 give
+        /// gate as its mood, seiCb. For example, clean 0.5 and active 0.5 give
         /// 600 * (0.3 + 0.2) = 300.
         /// </summary>
         private static float seiUseCb(AgentState state)
@@ -405,7 +405,7 @@ namespace Maison
         /// The mood of 氷冷泉 (403), nonzero only for tenants with Atr_Hot below 0.4, as its use,
         /// seiUseCb.
         /// </summary>
-        private static float bathCb(AgentState state)
+        private static float seiCb(AgentState state)
         {
             return AgentDatas.MonsterData[(int)state.id].Atr_Hot < 0.4f ? state.atr_clean * 0.6f + (1f - state.atr_active) * 0.4f : 0;
         }
@@ -415,7 +415,7 @@ namespace Maison
         }
         /// <summary>
         /// The use of お風呂 (404): the duration is gated on Atr_Hot &gt;= 0.4, as its mood,
-        /// jacuziCb. A tenant below 0.4 gets 0 here.
+        /// bathCb. A tenant below 0.4 gets 0 here.
         /// </summary>
         private static float bathUseCb(AgentState state)
         {
@@ -439,9 +439,9 @@ namespace Maison
         }
 
         /// <summary>
-        /// The desire is nonzero only at Atr_Hot 0.4 or above, the same side as jacuziUseCb.
+        /// The desire is nonzero only at Atr_Hot 0.4 or above, the same side as bathUseCb.
         /// </summary>
-        private static float jacuziCb(AgentState state)
+        private static float bathCb(AgentState state)
         {
             return AgentDatas.MonsterData[(int)state.id].Atr_Hot < 0.4f ? 0 : state.atr_clean * 0.6f + (1f - state.atr_active) * 0.4f;
         }
@@ -476,10 +476,9 @@ namespace Maison
         }
 
         /// <summary>
-        /// This has the same Atr_Hot gate as jacuziCb. The desire uses the jacuzi weights, while
-        /// the duration and satisfaction below use the 0.6/0.4 bath weights.
+        /// This has the same Atr_Hot gate as bathCb and the same weights as jacuziUseCb.
         /// </summary>
-        private static float roParkCb(AgentState state)
+        private static float jacuziCb(AgentState state)
         {
             return AgentDatas.MonsterData[(int)state.id].Atr_Hot < 0.4f ? 0 : state.atr_clean * 0.3f + state.atr_playful * 0.5f + (1f - state.atr_active) * 0.2f;
         }
@@ -513,10 +512,9 @@ namespace Maison
         }
 
         /// <summary>
-        /// The desire is nonzero only at Atr_Hot 0.4 or above. The use handlers below do nothing
-        /// and the dialog text is empty.
+        /// The desire is nonzero only at Atr_Hot 0.4 or above, the same side as roParkUseCb.
         /// </summary>
-        private static float sanAshiCb(AgentState state)
+        private static float roParkCb(AgentState state)
         {
             return AgentDatas.MonsterData[(int)state.id].Atr_Hot < 0.4f ? 0 : state.atr_clean * 0.5f + (1f - state.atr_active) * 0.5f;
         }
