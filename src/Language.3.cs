@@ -518,20 +518,20 @@ namespace Maison
         {
             return AgentDatas.MonsterData[(int)state.id].Atr_Hot < 0.4f ? 0 : state.atr_clean * 0.5f + (1f - state.atr_active) * 0.5f;
         }
-        private static string sanAshiDialog(AgentState state)
+        private static string fanDialog(AgentState state)
         {
             return "";
         }
-        private static float sanAshiUseCb(AgentState state)
+        private static float fanUseCb(AgentState state)
         {
             //気力かけない
             return 0;
         }
-        private static void sanAshiUseManzoku(AgentState state)
+        private static void fanUseManzoku(AgentState state)
         {
             //回復かけない
         }
-        private static void sanAshiUseTaiken(AgentState state, double gameTime)
+        private static void fanUseTaiken(AgentState state, double gameTime)
         {
             //何もさせない
         }
@@ -546,53 +546,53 @@ namespace Maison
         /// nonzero, the desire falls from 0.5 by twice that amount. When it returns zero, the
         /// desire rises with the distance from 0.4, so Atr_Hot 0.9 gives 0.5 + 0.5 = 1.0.
         /// </summary>
-        private static float dokuCb(AgentState state)
+        private static float fanCb(AgentState state)
         {
             //温度差
             return FurnitureData.calcDisease(ref state, 0.4f, 0.12f) != 0 ? 0.5f - (FurnitureData.calcDisease(ref state, 0.4f, 0.12f) * 2) : 0.5f + Math.Abs(AgentDatas.MonsterData[(int)state.id].Atr_Hot - 0.4f);
         }
-        private static string dokuDialog(AgentState state)
+        private static string airconDialog(AgentState state)
         {
             return "";
         }
-        private static float dokuUseCb(AgentState state)
+        private static float airconUseCb(AgentState state)
         {
             //気力かけない
             return 0;
         }
-        private static void dokuUseManzoku(AgentState state)
+        private static void airconUseManzoku(AgentState state)
         {
             //回復かけない
         }
-        private static void dokuUseTaiken(AgentState state, double gameTime)
+        private static void airconUseTaiken(AgentState state, double gameTime)
         {
             //何もさせない
         }
 
         /// <summary>
-        /// This follows the same rule as dokuCb, but around 0.5f with a 0.25f width. Both
+        /// This follows the same rule as fanCb, but around 0.5f with a 0.25f width. Both
         /// calcDisease calls must stay identical. With a zero result, Atr_Hot 0.1 gives 0.5 + 0.4 =
         /// 0.9.
         /// </summary>
-        private static float kazeCb(AgentState state)
+        private static float airconCb(AgentState state)
         {
             //温度差
             return FurnitureData.calcDisease(ref state, 0.5f, 0.25f) != 0 ? 0.5f - (FurnitureData.calcDisease(ref state, 0.5f, 0.25f) * 2) : 0.5f + Math.Abs(AgentDatas.MonsterData[(int)state.id].Atr_Hot - 0.5f);
         }
-        private static string kazeDialog(AgentState state)
+        private static string heaterDialog(AgentState state)
         {
             return "";
         }
-        private static float kazeUseCb(AgentState state)
+        private static float heaterUseCb(AgentState state)
         {
             //気力かけない
             return 0;
         }
-        private static void kazeUseManzoku(AgentState state)
+        private static void heaterUseManzoku(AgentState state)
         {
             //回復かけない
         }
-        private static void kazeUseTaiken(AgentState state, double gameTime)
+        private static void heaterUseTaiken(AgentState state, double gameTime)
         {
             //何もさせない
         }
@@ -602,52 +602,52 @@ namespace Maison
         /// Otherwise the desire is 0.5 plus the distance of Atr_Hot from 0.5, which gives a range
         /// of 0.5 to 1.0 for Atr_Hot in 0..1.
         /// </summary>
-        private static float wakuCb(AgentState state)
+        private static float heaterCb(AgentState state)
         {
             //温度差
             return FurnitureData.calcDisease(ref state, 1, 0.25f) != 0 ? 0 : 0.5f + Math.Abs(AgentDatas.MonsterData[(int)state.id].Atr_Hot - 0.5f);
         }
-        private static string wakuDialog(AgentState state)
+        private static string coolerDialog(AgentState state)
         {
             return "";
         }
-        private static float wakuUseCb(AgentState state)
+        private static float coolerUseCb(AgentState state)
         {
             //気力かけない
             return 0;
         }
-        private static void wakuUseManzoku(AgentState state)
+        private static void coolerUseManzoku(AgentState state)
         {
             //回復かけない
         }
-        private static void wakuUseTaiken(AgentState state, double gameTime)
+        private static void coolerUseTaiken(AgentState state, double gameTime)
         {
             //何もさせない
         }
 
         /// <summary>
-        /// This is the same shape as wakuCb, using 0f as the centre passed to calcDisease. The
+        /// This is the same shape as heaterCb, using 0f as the centre passed to calcDisease. The
         /// distance term is still measured from 0.5, so Atr_Hot 0 or 1 both give 1.0.
         /// </summary>
-        private static float huzaiCb(AgentState state)
+        private static float coolerCb(AgentState state)
         {
             //温度差
             return FurnitureData.calcDisease(ref state, 0f, 0.25f) != 0 ? 0 : 0.5f + Math.Abs(0.5f - AgentDatas.MonsterData[(int)state.id].Atr_Hot);
         }
-        private static string huzaiDialog(AgentState state)
+        private static string magicDialog(AgentState state)
         {
             return "";
         }
-        private static float huzaiUseCb(AgentState state)
+        private static float magicUseCb(AgentState state)
         {
             //気力かけない
             return 0;
         }
-        private static void huzaiUseManzoku(AgentState state)
+        private static void magicUseManzoku(AgentState state)
         {
             //回復かけない
         }
-        private static void huzaiUseTaiken(AgentState state, double gameTime)
+        private static void magicUseTaiken(AgentState state, double gameTime)
         {
             //何もさせない
         }
@@ -661,24 +661,24 @@ namespace Maison
             //温度差
             return 0.25f + Math.Abs(AgentDatas.MonsterData[(int)state.id].Atr_Hot - 0.5f) * 1.5f;
         }
-        private static string magicDialog(AgentState state)
+        private static string radioDialog(AgentState state)
         {
             return "懐メロを聴いてます…";
         }
         /// <summary>
         /// The 0.1 term sets a floor of 50.
         /// </summary>
-        private static float magicUseCb(AgentState state)
+        private static float radioUseCb(AgentState state)
         {
             //気力から計算
             return 500 * (state.atr_playful * 0.35f + (1f - state.atr_active) * 0.55f + 0.1f);
         }
-        private static void magicUseManzoku(AgentState state)
+        private static void radioUseManzoku(AgentState state)
         {
             //気力回復
             Maison.MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.001f * (state.atr_playful * 0.4f + (1f - state.atr_active) * 0.6f), ref state);
         }
-        private static void magicUseTaiken(AgentState state, double gameTime)
+        private static void radioUseTaiken(AgentState state, double gameTime)
         {
             // This runs for a fixed one hour, whatever the tenant's attributes.
             AgentControl.finishInRoom(ref state, Setting.TimeHour);
@@ -692,28 +692,28 @@ namespace Maison
         /// With playful 1 and active 0 this reaches 0, so the most playful and least active tenants
         /// never want it. Playful 0 and active 1 gives the maximum of 1.
         /// </summary>
-        private static float polkaCb(AgentState state)
+        private static float radioCb(AgentState state)
         {
             return 1f - state.atr_playful * 0.4f - (1f - state.atr_active) * 0.6f;
         }
-        private static string polkaDialog(AgentState state)
+        private static string cdplayerDialog(AgentState state)
         {
             return "ＣＤを聴いています";
         }
         /// <summary>
         /// The constant 0.1 keeps a minimum of 40 even when playful is 0 and active is 1.
         /// </summary>
-        private static float polkaUseCb(AgentState state)
+        private static float cdplayerUseCb(AgentState state)
         {
             //気力から計算
             return 400 * (state.atr_playful * 0.35f + (1f - state.atr_active) * 0.55f + 0.1f);
         }
-        private static void polkaUseManzoku(AgentState state)
+        private static void cdplayerUseManzoku(AgentState state)
         {
             //気力回復
             Maison.MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.0025f * (state.atr_playful * 0.35f + (1f - state.atr_active) * 0.65f), ref state);
         }
-        private static void polkaUseTaiken(AgentState state, double gameTime)
+        private static void cdplayerUseTaiken(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour);
         }
@@ -722,18 +722,18 @@ namespace Maison
         {
             return 0.3f + state.atr_playful * 0.7f;
         }
-        private static string cdplayerDialog(AgentState state)
+        private static string stereoDialog(AgentState state)
         {
             return "音楽を聴いています";
         }
-        private static string cdplayerDialog02(AgentState state)
+        private static string stereoDialog02(AgentState state)
         {
             return "音楽に合わせて踊ってます";
         }
         /// <summary>
         /// This is the calm variant of the player. The 0.1 term sets a floor of 30.
         /// </summary>
-        private static float cdplayerUseCb(AgentState state)
+        private static float stereoUseCb(AgentState state)
         {
             //気力から計算
             return 5 * 60 * (state.atr_playful * 0.35f + (1f - state.atr_active) * 0.55f + 0.1f);
@@ -742,34 +742,34 @@ namespace Maison
         /// This is the dancing variant, which grows with activity instead of with rest. Playful 1
         /// and active 1 give 300 * 1.0 = 300.
         /// </summary>
-        private static float cdplayerUseCb02(AgentState state)
+        private static float stereoUseCb02(AgentState state)
         {
             //気力から計算
             return 5 * 60 * (state.atr_playful * 0.45f + state.atr_active * 0.45f + 0.1f);
         }
-        private static void cdplayerUseManzoku(AgentState state)
+        private static void stereoUseManzoku(AgentState state)
         {
             //気力回復
             Maison.MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.005f * (state.atr_playful * 0.35f + (1f - state.atr_active) * 0.65f), ref state);
         }
         /// <summary>
-        /// The weights 0.4 and 0.6 mirror cdplayerUseManzoku but reward activity instead of rest.
+        /// The weights 0.4 and 0.6 mirror stereoUseManzoku but reward activity instead of rest.
         /// </summary>
-        private static void cdplayerUseManzoku02(AgentState state)
+        private static void stereoUseManzoku02(AgentState state)
         {
             //気力回復
             Maison.MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.005f * (state.atr_playful * 0.4f + state.atr_active * 0.6f), ref state);
         }
-        private static void cdplayerUseTaiken(AgentState state, double gameTime)
+        private static void stereoUseTaiken(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour);
         }
-        private static void cdplayerUseTaiken02(AgentState state, double gameTime)
+        private static void stereoUseTaiken02(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour);
         }
 
-        private static float classicCb(AgentState state)
+        private static float stereoCb(AgentState state)
         {
             return 0.3f + state.atr_playful * 0.7f;
         }
@@ -819,12 +819,12 @@ namespace Maison
         /// <summary>
         /// The weights 0.4 + 0.4 + 0.2 sum to 1, so the desire stays within 0..1.
         /// </summary>
-        private static float analogCb(AgentState state)
+        private static float classicCb(AgentState state)
         {
             return 0.4f * (1f - state.atr_playful) + 0.4f * (1f - state.atr_active) + 0.2f * state.atr_desire;
         }
         /// <summary>
-        /// Day 40 is the same cutoff used by analogUseManzoku and digitalCb. All three must move
+        /// Day 40 is the same cutoff used by analogUseManzoku and analogCb. All three must move
         /// together.
         /// </summary>
         private static string analogDialog(AgentState state)
@@ -869,7 +869,7 @@ namespace Maison
         /// <summary>
         /// From day 40 the desire is 0, so tenants stop choosing this set.
         /// </summary>
-        private static float digitalCb(AgentState state)
+        private static float analogCb(AgentState state)
         {
             return MyGameData.mansion.day >= 40 ? 0 : state.atr_playful * 0.4f + (1f - state.atr_active) * 0.6f;
         }
@@ -892,7 +892,7 @@ namespace Maison
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f + state.atr_playful));
         }
 
-        private static float dd3Cb(AgentState state)
+        private static float digitalCb(AgentState state)
         {
             return state.atr_playful * 0.4f + (1f - state.atr_active) * 0.6f;
         }
@@ -915,7 +915,7 @@ namespace Maison
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f + state.atr_playful));
         }
 
-        private static float tvCb(AgentState state)
+        private static float dd3Cb(AgentState state)
         {
             return state.atr_playful * 0.4f + (1f - state.atr_active) * 0.6f;
         }

@@ -94,33 +94,33 @@ namespace Maison
             f = AddFurniture(list, 406, "露天風呂", 8000, "部屋の中の露天風呂。\n体の芯までポカポカです", roParkCb);
             AddUse(f, roParkUseCb, roParkUseManzoku, roParkUseTaiken, roParkDialog);
 
-            f = AddFurniture(list, 501, "扇風機", 300, "少しだけ涼しくなる扇風機。\n部屋がやや涼しくなります", dokuCb);
-            AddUse(f, sanAshiUseCb, sanAshiUseManzoku, sanAshiUseTaiken, sanAshiDialog);
-            f = AddFurniture(list, 502, "エアコン", 1000, "普通のエアコン。\n部屋をほどよい温度に保ちます", kazeCb);
-            AddUse(f, dokuUseCb, dokuUseManzoku, dokuUseTaiken, dokuDialog);
-            f = AddFurniture(list, 503, "灼熱ヒーター", 2000, "部屋を灼熱にするヒーター。\n暑さを好む住人向けです", wakuCb);
-            AddUse(f, kazeUseCb, kazeUseManzoku, kazeUseTaiken, kazeDialog);
-            f = AddFurniture(list, 504, "極寒クーラー", 2000, "部屋を極寒にするクーラー。\n寒さを好む住人向けです", huzaiCb);
-            AddUse(f, wakuUseCb, wakuUseManzoku, wakuUseTaiken, wakuDialog);
+            f = AddFurniture(list, 501, "扇風機", 300, "少しだけ涼しくなる扇風機。\n部屋がやや涼しくなります", fanCb);
+            AddUse(f, fanUseCb, fanUseManzoku, fanUseTaiken, fanDialog);
+            f = AddFurniture(list, 502, "エアコン", 1000, "普通のエアコン。\n部屋をほどよい温度に保ちます", airconCb);
+            AddUse(f, airconUseCb, airconUseManzoku, airconUseTaiken, airconDialog);
+            f = AddFurniture(list, 503, "灼熱ヒーター", 2000, "部屋を灼熱にするヒーター。\n暑さを好む住人向けです", heaterCb);
+            AddUse(f, heaterUseCb, heaterUseManzoku, heaterUseTaiken, heaterDialog);
+            f = AddFurniture(list, 504, "極寒クーラー", 2000, "部屋を極寒にするクーラー。\n寒さを好む住人向けです", coolerCb);
+            AddUse(f, coolerUseCb, coolerUseManzoku, coolerUseTaiken, coolerDialog);
             f = AddFurniture(list, 505, "魔法の空調", 6000, "誰にでもちょうど良い温度にする\n魔法の空調です", magicCb);
-            AddUse(f, huzaiUseCb, huzaiUseManzoku, huzaiUseTaiken, huzaiDialog);
-
-            f = AddFurniture(list, 601, "ラジオ", 200, "古いラジオ。\n懐メロばかり流れてきます", polkaCb);
             AddUse(f, magicUseCb, magicUseManzoku, magicUseTaiken, magicDialog);
+
+            f = AddFurniture(list, 601, "ラジオ", 200, "古いラジオ。\n懐メロばかり流れてきます", radioCb);
+            AddUse(f, radioUseCb, radioUseManzoku, radioUseTaiken, radioDialog);
             f = AddFurniture(list, 602, "ＣＤラジカセ", 600, "ＣＤが聴けるラジカセ。\n好きな曲を楽しめます", cdplayerCb);
-            AddUse(f, polkaUseCb, polkaUseManzoku, polkaUseTaiken, polkaDialog);
-            f = AddFurniture(list, 603, "ステレオコンポ", 1500, "音の良いステレオ。\n音楽に合わせて踊れます", classicCb);
             AddUse(f, cdplayerUseCb, cdplayerUseManzoku, cdplayerUseTaiken, cdplayerDialog);
-            AddUse(f, cdplayerUseCb02, cdplayerUseManzoku02, cdplayerUseTaiken02, cdplayerDialog02);
-            f = AddFurniture(list, 604, "高級オーディオ", 4000, "クラシックが映える高級オーディオ。\nスローダンスも踊れます", analogCb);
+            f = AddFurniture(list, 603, "ステレオコンポ", 1500, "音の良いステレオ。\n音楽に合わせて踊れます", stereoCb);
+            AddUse(f, stereoUseCb, stereoUseManzoku, stereoUseTaiken, stereoDialog);
+            AddUse(f, stereoUseCb02, stereoUseManzoku02, stereoUseTaiken02, stereoDialog02);
+            f = AddFurniture(list, 604, "高級オーディオ", 4000, "クラシックが映える高級オーディオ。\nスローダンスも踊れます", classicCb);
             AddUse(f, classicUseCb, classicUseManzoku, classicUseTaiken, classicDialog);
             AddUse(f, classicUseCb02, classicUseManzoku02, classicUseTaiken02, classicDialog02);
 
-            f = AddFurniture(list, 701, "アナログテレビ", 100, "古いブラウン管のテレビ。\nそのうち映らなくなります", digitalCb);
+            f = AddFurniture(list, 701, "アナログテレビ", 100, "古いブラウン管のテレビ。\nそのうち映らなくなります", analogCb);
             AddUse(f, analogUseCb, analogUseManzoku, analogUseTaiken, analogDialog);
-            f = AddFurniture(list, 702, "地デジテレビ", 800, "地デジ対応のテレビ。\nいつまでも観られます", dd3Cb);
+            f = AddFurniture(list, 702, "地デジテレビ", 800, "地デジ対応のテレビ。\nいつまでも観られます", digitalCb);
             AddUse(f, digitalUseCb, digitalUseManzoku, digitalUseTaiken, digitalDialog);
-            f = AddFurniture(list, 703, "３Ｄテレビ", 2000, "飛び出す映像のテレビ。\n３Ｄ放送が楽しめます", tvCb);
+            f = AddFurniture(list, 703, "３Ｄテレビ", 2000, "飛び出す映像のテレビ。\n３Ｄ放送が楽しめます", dd3Cb);
             AddUse(f, dd3UseCb, dd3UseManzoku, dd3UseTaiken, dd3Dialog);
             f = AddFurniture(list, 704, "壁掛けテレビ", 3500, "薄くて大きな壁掛けテレビ。\n部屋がすっきりします", buv);
             AddUse(f, tvUseCb, but, buu, tvDialog);
