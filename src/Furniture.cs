@@ -64,8 +64,7 @@ namespace Maison
         /// </summary>
         public static float calcEat(ref AgentState state)
         {
-            float power = (1 - state.hitpoint / state.hitpoint_max) * (1.5f - state.atr_brave) * 300 + (state.atr_desire * 0.65f + 0.35f) * 300;
-            return power;
+            return (1 - state.hitpoint / state.hitpoint_max) * (1.5f - state.atr_brave) * 300 + (state.atr_desire * 0.65f + 0.35f) * 300;
         }
 
         /// <summary>
@@ -153,12 +152,12 @@ namespace Maison
         /// above half health. The combined desire term is capped at 2 and the charm factor at 1, so
         /// the result never exceeds 500.
         /// </summary>
-        public static float calcLove(ref AgentState state, float loveLate)
+        public static float calcLove(ref AgentState state, float loveBonus)
         {
             AgentState partnerState = AgentControl.getStateFromSerial(state.lover);
             if(partnerState!=null && partnerState.move==AgentMove.InDoorWait && partnerState.doRoom==AgentRoomDoing.Other && state.hitpoint/state.hitpoint_max > 0.5f && partnerState.hitpoint/partnerState.hitpoint_max > 0.5f)
             {
-                return (float)Math.Min(0.1f + state.atr_desire * 0.6f + state.atr_playful * 0.3f + (0.1f + partnerState.atr_desire * 0.6f + partnerState.atr_playful * 0.3f) + loveLate, 2) * 0.5f * 500 * Math.Min(partnerState.atr_charm+AgentDatas.MonsterData[(int)partnerState.id].Atr_Charm+loveLate,1);
+                return Math.Min(0.1f + state.atr_desire * 0.6f + state.atr_playful * 0.3f + (0.1f + partnerState.atr_desire * 0.6f + partnerState.atr_playful * 0.3f) + loveBonus, 2) * 0.5f * 500 * Math.Min(partnerState.atr_charm+AgentDatas.MonsterData[(int)partnerState.id].Atr_Charm+loveBonus,1);
             }
             else return 0;
         }
@@ -212,16 +211,16 @@ namespace Maison
                         {
                             // A birth is blocked while any family member in the room is still a
                             // child, so a room raises one child at a time.
-                            bool cityFull = true;
+                            bool noChildInRoom = true;
                             foreach (int x in MyGameData.mansion.rooms[state.roomNum].families)
                             {
                                 if (AgentControl.getStateFromSerial(x).isChild)
                                 {
-                                    cityFull = false;
+                                    noChildInRoom = false;
                                     break;
                                 }
                             }
-                            if (cityFull)
+                            if (noChildInRoom)
                             {
                                 if(specialFurni>=0)
                                 {

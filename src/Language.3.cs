@@ -456,8 +456,7 @@ namespace Maison
         private static float jacuziUseCb(AgentState state)
         {
             //気力から計算
-            var brave = AgentDatas.MonsterData[(int)state.id].Atr_Hot >= 0.4f ? 10 * 60 * (state.atr_clean * 0.3f + state.atr_playful * 0.5f + (1f - state.atr_active) * 0.2f) : 0;
-            return brave;
+            return AgentDatas.MonsterData[(int)state.id].Atr_Hot >= 0.4f ? 10 * 60 * (state.atr_clean * 0.3f + state.atr_playful * 0.5f + (1f - state.atr_active) * 0.2f) : 0;
         }
         /// <summary>
         /// Satisfaction uses the same weights as jacuziUseCb, so the duration and the reward scale
@@ -492,8 +491,7 @@ namespace Maison
         private static float roParkUseCb(AgentState state)
         {
             //気力から計算
-            var brave = AgentDatas.MonsterData[(int)state.id].Atr_Hot >= 0.4f ? 10 * 60 * (state.atr_clean * 0.6f + (1f - state.atr_active) * 0.4f) : 0;
-            return brave;
+            return AgentDatas.MonsterData[(int)state.id].Atr_Hot >= 0.4f ? 10 * 60 * (state.atr_clean * 0.6f + (1f - state.atr_active) * 0.4f) : 0;
         }
         /// <summary>
         /// The factor 0.02 is the largest among the bath satisfaction steps. A tenant with clean 1

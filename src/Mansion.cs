@@ -82,7 +82,7 @@ namespace Maison
             maouRoom.furnitures[Setting.FurnitureCanBuy] = 3000;
             inori = 0;
             // The clock starts at twelve hours, counted in TimeHour units.
-            now = (double)Setting.TimeHour * 12.0f;
+            now = Setting.TimeHour * 12.0f;
             // The first hero arrives at the time spawnTime gives for 18 and 0.
             enemyLast = Setting.spawnTime(18f, 0f);
             sixHour = 0;

@@ -115,8 +115,8 @@ namespace Maison
                 BossKilled[i] = false;
             }
 
-            TutorialFlag = new bool[(int)Language.Tutorial.Length];
-            for (int i = 0; i < (int)Language.Tutorial.Length; i++)
+            TutorialFlag = new bool[Language.Tutorial.Length];
+            for (int i = 0; i < Language.Tutorial.Length; i++)
             {
                 TutorialFlag[i] = false;
             }

@@ -451,7 +451,7 @@ namespace Maison
             // New drops appear only when kumori is above 0.8, capped at 250 drops.
             if (Maison.MyGameData.mansion.kumori > .8 && rains.Count < 250)
             {
-                rains.Add(new Vector2((float)Setting.rand.Next(1280),
+                rains.Add(new Vector2(Setting.rand.Next(Setting.ScreenWidth),
                         -300));
             }
 
