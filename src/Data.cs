@@ -154,10 +154,10 @@ namespace Maison
         static void kanban5_1()
         {
             // These counters live outside the fifteen passes and count the heroes drawn so far.
-            int i_count = 0;
-            int m_count = 0;
-            int z_count = 0;
-            int p_count = 0;
+            int ironCount = 0;
+            int type11Count = 0;
+            int type10Count = 0;
+            int rangedCount = 0;
             // Fifteen intruders are drawn, one per pass, and the whole candidate list is rebuilt
             // on every pass, so the same hero index can be drawn more than once.
             for (int m = 0; m < 15; m++)
@@ -169,18 +169,18 @@ namespace Maison
                     {
                         // Once 7 heroes with AttackFar set are drawn, they are left out of the
                         // candidate list.
-                        if (p_count < 7 || AgentDatas.HeroData[i].AttackFar == false)//遠隔魔物７以上だったら、遠隔攻撃魔物以外から抽出
+                        if (rangedCount < 7 || AgentDatas.HeroData[i].AttackFar == false)//遠隔魔物７以上だったら、遠隔攻撃魔物以外から抽出
                         {
                             // Index 12 is never added to the candidate list, so the i == 12 branch
-                            // below never runs and i_count stays 0.
+                            // below never runs and ironCount stays 0.
                             if (i != 12)//鉄の塊でないなら
                             {
-                                // Index 11 can enter the candidate list only while m_count is 0.
+                                // Index 11 can enter the candidate list only while type11Count is 0.
                                 // Once it has been drawn, it is excluded from every later pass.
-                                if (m_count < 1 || i != 11)//悪魔が既に１以上なら、次に悪魔を呼び込まない可能性あり
+                                if (type11Count < 1 || i != 11)//悪魔が既に１以上なら、次に悪魔を呼び込まない可能性あり
                                 {
-                                    // Index 10 follows the same rule as index 11, using z_count.
-                                    if (z_count < 1 || i != 10)//１０才未満児が既に１以上なら、次に１０才未満児を呼び込まない可能性あり
+                                    // Index 10 follows the same rule as index 11, using type10Count.
+                                    if (type10Count < 1 || i != 10)//１０才未満児が既に１以上なら、次に１０才未満児を呼び込まない可能性あり
                                     {
                                         HeroIdKouho.Add(i);//抽選候補に入れる
                                     }
@@ -200,19 +200,19 @@ namespace Maison
                 // Only one of 12, 11 or 10 can match, so the else-if chain counts each at most once.
                 if (AgentDatas.HeroData[HeroIdKouho[kouhoIndex]].AttackFar == true)
                 {
-                    p_count++;
+                    rangedCount++;
                 }
                 if (HeroIdKouho[kouhoIndex] == 12)
                 {
-                    i_count++;
+                    ironCount++;
                 }
                 else if (HeroIdKouho[kouhoIndex] == 11)
                 {
-                    m_count++;
+                    type11Count++;
                 }
                 else if (HeroIdKouho[kouhoIndex] == 10)
                 {
-                    z_count++;
+                    type10Count++;
                 }
                 // The level here is 0 to 19, because Random.Next(20) excludes 20. The third
                 // argument is true here, while other calls pass a name string.

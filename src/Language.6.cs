@@ -402,9 +402,9 @@ namespace Maison
         private static void  Exec_GoLove(AgentState state) {
             for(int i=0;i < MansionDatas.Data[Maison.MyGameData.mansion.mansionType].Floor*Setting.MaxRoomPerFloor;i++) {
                 if(Maison.MyGameData.mansion.rooms[i].families.Count < Setting.MaxFamilyPerRoom && Maison.MyGameData.mansion.rooms[i].families.Count > 0 && i != state.roomNum) {//定員
-                    AgentState payslide = AgentControl.getStateFromSerial(Maison.MyGameData.mansion.rooms[i].families[0]);//モンスターを取ってくる
-                    if(payslide.id == state.id) {//同じ種族だったら合体する
-                        bool Flag = true;
+                    AgentState firstResident = AgentControl.getStateFromSerial(Maison.MyGameData.mansion.rooms[i].families[0]);//モンスターを取ってくる
+                    if(firstResident.id == state.id) {//同じ種族だったら合体する
+                        bool noPairedMember = true;
                         int lover = -1;
                         for(int j=0;j<Maison.MyGameData.mansion.rooms[i].families.Count;j++) {
                             AgentState nowTarget = AgentControl.getStateFromSerial(Maison.MyGameData.mansion.rooms[i].families[j]);
@@ -430,13 +430,13 @@ namespace Maison
                                 }
                             }
                             else if(nowTarget.lover != -1) {
-                                Flag = false;
+                                noPairedMember = false;
                             }
                         }
                         // A later family member can overwrite lover, so the last qualifying member
                         // in the room wins.
                         if(lover >= 0) {
-                            if(Flag == true) {
+                            if(noPairedMember == true) {
                                 // The tenant is removed from the old room before roomNum changes,
                                 // so the removal uses the old room number.
                                 AgentControl.DeleteRoomAgent(ref state, true);//移ってきたから登録消し

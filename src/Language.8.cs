@@ -538,7 +538,7 @@ namespace Maison
         {
             // These counters are declared outside the member loop, so their limits carry across
             // all four members.
-            int pirateCount = 0;
+            int ironCount = 0;
             int type11Count = 0;
             int type10Count = 0;
             int rangedCount = 0;
@@ -559,9 +559,9 @@ namespace Maison
                         // this test.
                         if (rangedCount <= 2 || !AgentDatas.HeroData[heroIndex].AttackFar)
                         {
-                            // Index 12 is admitted only while pirateCount is 0. Indices 11 and 10
+                            // Index 12 is admitted only while ironCount is 0. Indices 11 and 10
                             // follow the same once-only rule below.
-                            if (pirateCount == 0 || heroIndex != 12)
+                            if (ironCount == 0 || heroIndex != 12)
                             {
                                 if (type11Count < 1 || heroIndex != 11)
                                 {
@@ -589,7 +589,7 @@ namespace Maison
                 }
                 if (candidates[pick] == 12)
                 {
-                    pirateCount++;
+                    ironCount++;
                 }
                 else if (candidates[pick] == 11)
                 {

@@ -257,14 +257,14 @@ namespace Maison
         public void CheckEventCanPlay(bool eventHyouji)
         {
             TempData.CalkMonsterNum();
-            bool random = false;//完成イベント選択用
+            bool questUnlocked = false;//完成イベント選択用
             for(int i=1; i<Language.kanbanEvent.Length; i++)
             {
                 if (EventFlag[i] == -3)
                 {
                     if (Language.kanbanEvent[i].Condition(i) == 1)
                     {
-                        random = true;
+                        questUnlocked = true;
                         EventFlag[i] = 0;
                     }
                 }
@@ -277,7 +277,7 @@ namespace Maison
                 }
             }
             // Even when several events unlock in one pass, only one message is shown.
-            if (random)
+            if (questUnlocked)
             {
                 if (eventHyouji)
                 {

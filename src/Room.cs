@@ -254,29 +254,29 @@ namespace Maison
             {
                 // 家族の空き時間に応じて増減する満足度
                 // まずMonsterDataから
-                int tTemp = AgentControl.getStateFromSerial(families[0]).id;
+                int monsterId = AgentControl.getStateFromSerial(families[0]).id;
                 if (addMood > 0)
                 {
-                    addMood *= AgentDatas.MonsterData[tTemp].manzokuLine;
+                    addMood *= AgentDatas.MonsterData[monsterId].manzokuLine;
                     // The change is split across the families, so with two families a scaled gain
                     // of 0.2 raises mood by 0.1.
                     float tMood = mood + addMood / families.Count;
                     if (tMood > 1)
                     {
-                        if (Language.MonsterMoodPlus[AgentDatas.MonsterData[tTemp].Shuzoku] == 0)
+                        if (Language.MonsterMoodPlus[AgentDatas.MonsterData[monsterId].Shuzoku] == 0)
                         {
                             // The species total is reported before mood is clamped, so it receives
                             // the full per-family change, not just the part that fit under 1.
-                            AgentControl.calcShuzokuManzoku(AgentDatas.MonsterData[tTemp].Shuzoku, Setting.ShuzokuMoodRate * (tMood - mood));
+                            AgentControl.calcShuzokuManzoku(AgentDatas.MonsterData[monsterId].Shuzoku, Setting.ShuzokuMoodRate * (tMood - mood));
                         }
                         mood = 1;
                     }
                     else
                     {
                         mood = tMood;
-                        if (Language.MonsterMoodPlus[AgentDatas.MonsterData[tTemp].Shuzoku] == 0)
+                        if (Language.MonsterMoodPlus[AgentDatas.MonsterData[monsterId].Shuzoku] == 0)
                         {
-                            AgentControl.calcShuzokuManzoku(AgentDatas.MonsterData[tTemp].Shuzoku, addMood * Setting.ShuzokuMoodRate / families.Count);
+                            AgentControl.calcShuzokuManzoku(AgentDatas.MonsterData[monsterId].Shuzoku, addMood * Setting.ShuzokuMoodRate / families.Count);
                         }
                     }
                 }
@@ -286,9 +286,9 @@ namespace Maison
                     float tMood = mood + addMood / families.Count;
                     if (tMood < 0)
                     {
-                        if (Language.MonsterMoodMinus[AgentDatas.MonsterData[tTemp].Shuzoku] == 0)
+                        if (Language.MonsterMoodMinus[AgentDatas.MonsterData[monsterId].Shuzoku] == 0)
                         {
-                            AgentControl.calcShuzokuManzoku(AgentDatas.MonsterData[tTemp].Shuzoku, Setting.ShuzokuMoodRate * (tMood - mood));
+                            AgentControl.calcShuzokuManzoku(AgentDatas.MonsterData[monsterId].Shuzoku, Setting.ShuzokuMoodRate * (tMood - mood));
                         }
                         // Mood is clamped to the range 0 to 1, matching the clamp at 1 for gains.
                         mood = 0;
@@ -296,9 +296,9 @@ namespace Maison
                     else
                     {
                         mood = tMood;
-                        if (Language.MonsterMoodMinus[AgentDatas.MonsterData[tTemp].Shuzoku] == 0)
+                        if (Language.MonsterMoodMinus[AgentDatas.MonsterData[monsterId].Shuzoku] == 0)
                         {
-                            AgentControl.calcShuzokuManzoku(AgentDatas.MonsterData[tTemp].Shuzoku, addMood * Setting.ShuzokuMoodRate / families.Count);
+                            AgentControl.calcShuzokuManzoku(AgentDatas.MonsterData[monsterId].Shuzoku, addMood * Setting.ShuzokuMoodRate / families.Count);
                         }
                     }
                 }
