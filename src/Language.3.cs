@@ -12,7 +12,7 @@ namespace Maison
         /// Half the calcEat value, the same divisor as bread. Beef and special use a third, and the
         /// pre set uses a quarter.
         /// </summary>
-        private static float eatNomalCb(AgentState state)
+        private static float eatNomalUseFc(AgentState state)
         {
             return FurnitureData.calcEat(ref state) / 2;
         }
@@ -39,9 +39,9 @@ namespace Maison
         }
 
         /// <summary>
-        /// The desire is the inverse of clean, like showerCb.
+        /// The desire is the inverse of clean, like soapCb.
         /// </summary>
-        private static float eatbreadCb(AgentState state)
+        private static float eatNomalCb(AgentState state)
         {
             return 1f - state.atr_clean;
         }
@@ -85,7 +85,7 @@ namespace Maison
         /// <summary>
         /// The range is 0.3 to 1.0. Lower brave raises the desire.
         /// </summary>
-        private static float eatbeefCb(AgentState state)
+        private static float eatbreadCb(AgentState state)
         {
             return 0.3f + state.atr_desire * 0.4f + (1f - state.atr_brave) * 0.3f;
         }
@@ -154,7 +154,7 @@ namespace Maison
         /// <summary>
         /// The desire starts at 0.1 and reaches 1.0 when desire, clean and active are all 1.
         /// </summary>
-        private static float eatpreCb(AgentState state)
+        private static float eatbeefCb(AgentState state)
         {
             return 0.1f + (state.atr_desire + state.atr_clean + state.atr_active) * 0.3f;
         }
@@ -234,7 +234,7 @@ namespace Maison
         /// <summary>
         /// The range is 0.3 to 1.0. Clean carries the larger weight.
         /// </summary>
-        private static float eatspecialCb(AgentState state)
+        private static float eatpreCb(AgentState state)
         {
             return 0.3f + state.atr_desire * 0.3f + state.atr_clean * 0.4f;
         }
@@ -305,7 +305,7 @@ namespace Maison
 
         #region お風呂
 
-        private static float soapCb(AgentState state)
+        private static float eatspecialCb(AgentState state)
         {
             return 0.2f + state.atr_desire * 0.3f + state.atr_playful * 0.5f;
         }
@@ -342,7 +342,7 @@ namespace Maison
         /// <summary>
         /// The desire is the inverse of clean: a fully clean tenant (1) has no wish to shower.
         /// </summary>
-        private static float showerCb(AgentState state)
+        private static float soapCb(AgentState state)
         {
             return 1f - state.atr_clean;
         }
@@ -368,7 +368,7 @@ namespace Maison
         /// <summary>
         /// The desire ranges from 0.2 at clean 0 to 1.0 at clean 1.
         /// </summary>
-        private static float seiCb(AgentState state)
+        private static float showerCb(AgentState state)
         {
             return state.atr_clean * 0.8f + 0.2f;
         }
@@ -378,7 +378,7 @@ namespace Maison
         }
         /// <summary>
         /// The use of 氷冷泉 (403): only tenants with Atr_Hot below 0.4 get a duration, the same
-        /// gate as its mood, bathCb. For example, clean 0.5 and active 0.5 give
+        /// gate as its mood, seiCb. For example, clean 0.5 and active 0.5 give
         /// 600 * (0.3 + 0.2) = 300.
         /// </summary>
         private static float seiUseCb(AgentState state)
@@ -405,7 +405,7 @@ namespace Maison
         /// The mood of 氷冷泉 (403), nonzero only for tenants with Atr_Hot below 0.4, as its use,
         /// seiUseCb.
         /// </summary>
-        private static float bathCb(AgentState state)
+        private static float seiCb(AgentState state)
         {
             return AgentDatas.MonsterData[(int)state.id].Atr_Hot < 0.4f ? state.atr_clean * 0.6f + (1f - state.atr_active) * 0.4f : 0;
         }
@@ -415,7 +415,7 @@ namespace Maison
         }
         /// <summary>
         /// The use of お風呂 (404): the duration is gated on Atr_Hot &gt;= 0.4, as its mood,
-        /// jacuziCb. A tenant below 0.4 gets 0 here.
+        /// bathCb. A tenant below 0.4 gets 0 here.
         /// </summary>
         private static float bathUseCb(AgentState state)
         {
@@ -439,9 +439,9 @@ namespace Maison
         }
 
         /// <summary>
-        /// The desire is nonzero only at Atr_Hot 0.4 or above, the same side as jacuziUseCb.
+        /// The desire is nonzero only at Atr_Hot 0.4 or above, the same side as bathUseCb.
         /// </summary>
-        private static float jacuziCb(AgentState state)
+        private static float bathCb(AgentState state)
         {
             return AgentDatas.MonsterData[(int)state.id].Atr_Hot < 0.4f ? 0 : state.atr_clean * 0.6f + (1f - state.atr_active) * 0.4f;
         }
@@ -456,8 +456,7 @@ namespace Maison
         private static float jacuziUseCb(AgentState state)
         {
             //気力から計算
-            var brave = AgentDatas.MonsterData[(int)state.id].Atr_Hot >= 0.4f ? 10 * 60 * (state.atr_clean * 0.3f + state.atr_playful * 0.5f + (1f - state.atr_active) * 0.2f) : 0;
-            return brave;
+            return AgentDatas.MonsterData[(int)state.id].Atr_Hot >= 0.4f ? 10 * 60 * (state.atr_clean * 0.3f + state.atr_playful * 0.5f + (1f - state.atr_active) * 0.2f) : 0;
         }
         /// <summary>
         /// Satisfaction uses the same weights as jacuziUseCb, so the duration and the reward scale
@@ -476,10 +475,9 @@ namespace Maison
         }
 
         /// <summary>
-        /// This has the same Atr_Hot gate as jacuziCb. The desire uses the jacuzi weights, while
-        /// the duration and satisfaction below use the 0.6/0.4 bath weights.
+        /// This has the same Atr_Hot gate as bathCb and the same weights as jacuziUseCb.
         /// </summary>
-        private static float roParkCb(AgentState state)
+        private static float jacuziCb(AgentState state)
         {
             return AgentDatas.MonsterData[(int)state.id].Atr_Hot < 0.4f ? 0 : state.atr_clean * 0.3f + state.atr_playful * 0.5f + (1f - state.atr_active) * 0.2f;
         }
@@ -493,8 +491,7 @@ namespace Maison
         private static float roParkUseCb(AgentState state)
         {
             //気力から計算
-            var brave = AgentDatas.MonsterData[(int)state.id].Atr_Hot >= 0.4f ? 10 * 60 * (state.atr_clean * 0.6f + (1f - state.atr_active) * 0.4f) : 0;
-            return brave;
+            return AgentDatas.MonsterData[(int)state.id].Atr_Hot >= 0.4f ? 10 * 60 * (state.atr_clean * 0.6f + (1f - state.atr_active) * 0.4f) : 0;
         }
         /// <summary>
         /// The factor 0.02 is the largest among the bath satisfaction steps. A tenant with clean 1
@@ -513,27 +510,26 @@ namespace Maison
         }
 
         /// <summary>
-        /// The desire is nonzero only at Atr_Hot 0.4 or above. The use handlers below do nothing
-        /// and the dialog text is empty.
+        /// The desire is nonzero only at Atr_Hot 0.4 or above, the same side as roParkUseCb.
         /// </summary>
-        private static float sanAshiCb(AgentState state)
+        private static float roParkCb(AgentState state)
         {
             return AgentDatas.MonsterData[(int)state.id].Atr_Hot < 0.4f ? 0 : state.atr_clean * 0.5f + (1f - state.atr_active) * 0.5f;
         }
-        private static string sanAshiDialog(AgentState state)
+        private static string fanDialog(AgentState state)
         {
             return "";
         }
-        private static float sanAshiUseCb(AgentState state)
+        private static float fanUseCb(AgentState state)
         {
             //気力かけない
             return 0;
         }
-        private static void sanAshiUseManzoku(AgentState state)
+        private static void fanUseManzoku(AgentState state)
         {
             //回復かけない
         }
-        private static void sanAshiUseTaiken(AgentState state, double gameTime)
+        private static void fanUseTaiken(AgentState state, double gameTime)
         {
             //何もさせない
         }
@@ -548,53 +544,53 @@ namespace Maison
         /// nonzero, the desire falls from 0.5 by twice that amount. When it returns zero, the
         /// desire rises with the distance from 0.4, so Atr_Hot 0.9 gives 0.5 + 0.5 = 1.0.
         /// </summary>
-        private static float dokuCb(AgentState state)
+        private static float fanCb(AgentState state)
         {
             //温度差
             return FurnitureData.calcDisease(ref state, 0.4f, 0.12f) != 0 ? 0.5f - (FurnitureData.calcDisease(ref state, 0.4f, 0.12f) * 2) : 0.5f + Math.Abs(AgentDatas.MonsterData[(int)state.id].Atr_Hot - 0.4f);
         }
-        private static string dokuDialog(AgentState state)
+        private static string airconDialog(AgentState state)
         {
             return "";
         }
-        private static float dokuUseCb(AgentState state)
+        private static float airconUseCb(AgentState state)
         {
             //気力かけない
             return 0;
         }
-        private static void dokuUseManzoku(AgentState state)
+        private static void airconUseManzoku(AgentState state)
         {
             //回復かけない
         }
-        private static void dokuUseTaiken(AgentState state, double gameTime)
+        private static void airconUseTaiken(AgentState state, double gameTime)
         {
             //何もさせない
         }
 
         /// <summary>
-        /// This follows the same rule as dokuCb, but around 0.5f with a 0.25f width. Both
+        /// This follows the same rule as fanCb, but around 0.5f with a 0.25f width. Both
         /// calcDisease calls must stay identical. With a zero result, Atr_Hot 0.1 gives 0.5 + 0.4 =
         /// 0.9.
         /// </summary>
-        private static float kazeCb(AgentState state)
+        private static float airconCb(AgentState state)
         {
             //温度差
             return FurnitureData.calcDisease(ref state, 0.5f, 0.25f) != 0 ? 0.5f - (FurnitureData.calcDisease(ref state, 0.5f, 0.25f) * 2) : 0.5f + Math.Abs(AgentDatas.MonsterData[(int)state.id].Atr_Hot - 0.5f);
         }
-        private static string kazeDialog(AgentState state)
+        private static string heaterDialog(AgentState state)
         {
             return "";
         }
-        private static float kazeUseCb(AgentState state)
+        private static float heaterUseCb(AgentState state)
         {
             //気力かけない
             return 0;
         }
-        private static void kazeUseManzoku(AgentState state)
+        private static void heaterUseManzoku(AgentState state)
         {
             //回復かけない
         }
-        private static void kazeUseTaiken(AgentState state, double gameTime)
+        private static void heaterUseTaiken(AgentState state, double gameTime)
         {
             //何もさせない
         }
@@ -604,52 +600,52 @@ namespace Maison
         /// Otherwise the desire is 0.5 plus the distance of Atr_Hot from 0.5, which gives a range
         /// of 0.5 to 1.0 for Atr_Hot in 0..1.
         /// </summary>
-        private static float wakuCb(AgentState state)
+        private static float heaterCb(AgentState state)
         {
             //温度差
             return FurnitureData.calcDisease(ref state, 1, 0.25f) != 0 ? 0 : 0.5f + Math.Abs(AgentDatas.MonsterData[(int)state.id].Atr_Hot - 0.5f);
         }
-        private static string wakuDialog(AgentState state)
+        private static string coolerDialog(AgentState state)
         {
             return "";
         }
-        private static float wakuUseCb(AgentState state)
+        private static float coolerUseCb(AgentState state)
         {
             //気力かけない
             return 0;
         }
-        private static void wakuUseManzoku(AgentState state)
+        private static void coolerUseManzoku(AgentState state)
         {
             //回復かけない
         }
-        private static void wakuUseTaiken(AgentState state, double gameTime)
+        private static void coolerUseTaiken(AgentState state, double gameTime)
         {
             //何もさせない
         }
 
         /// <summary>
-        /// This is the same shape as wakuCb, using 0f as the centre passed to calcDisease. The
+        /// This is the same shape as heaterCb, using 0f as the centre passed to calcDisease. The
         /// distance term is still measured from 0.5, so Atr_Hot 0 or 1 both give 1.0.
         /// </summary>
-        private static float huzaiCb(AgentState state)
+        private static float coolerCb(AgentState state)
         {
             //温度差
             return FurnitureData.calcDisease(ref state, 0f, 0.25f) != 0 ? 0 : 0.5f + Math.Abs(0.5f - AgentDatas.MonsterData[(int)state.id].Atr_Hot);
         }
-        private static string huzaiDialog(AgentState state)
+        private static string magicDialog(AgentState state)
         {
             return "";
         }
-        private static float huzaiUseCb(AgentState state)
+        private static float magicUseCb(AgentState state)
         {
             //気力かけない
             return 0;
         }
-        private static void huzaiUseManzoku(AgentState state)
+        private static void magicUseManzoku(AgentState state)
         {
             //回復かけない
         }
-        private static void huzaiUseTaiken(AgentState state, double gameTime)
+        private static void magicUseTaiken(AgentState state, double gameTime)
         {
             //何もさせない
         }
@@ -663,24 +659,24 @@ namespace Maison
             //温度差
             return 0.25f + Math.Abs(AgentDatas.MonsterData[(int)state.id].Atr_Hot - 0.5f) * 1.5f;
         }
-        private static string magicDialog(AgentState state)
+        private static string radioDialog(AgentState state)
         {
             return "懐メロを聴いてます…";
         }
         /// <summary>
         /// The 0.1 term sets a floor of 50.
         /// </summary>
-        private static float magicUseCb(AgentState state)
+        private static float radioUseCb(AgentState state)
         {
             //気力から計算
             return 500 * (state.atr_playful * 0.35f + (1f - state.atr_active) * 0.55f + 0.1f);
         }
-        private static void magicUseManzoku(AgentState state)
+        private static void radioUseManzoku(AgentState state)
         {
             //気力回復
             Maison.MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.001f * (state.atr_playful * 0.4f + (1f - state.atr_active) * 0.6f), ref state);
         }
-        private static void magicUseTaiken(AgentState state, double gameTime)
+        private static void radioUseTaiken(AgentState state, double gameTime)
         {
             // This runs for a fixed one hour, whatever the tenant's attributes.
             AgentControl.finishInRoom(ref state, Setting.TimeHour);
@@ -694,28 +690,28 @@ namespace Maison
         /// With playful 1 and active 0 this reaches 0, so the most playful and least active tenants
         /// never want it. Playful 0 and active 1 gives the maximum of 1.
         /// </summary>
-        private static float polkaCb(AgentState state)
+        private static float radioCb(AgentState state)
         {
             return 1f - state.atr_playful * 0.4f - (1f - state.atr_active) * 0.6f;
         }
-        private static string polkaDialog(AgentState state)
+        private static string cdplayerDialog(AgentState state)
         {
             return "ＣＤを聴いています";
         }
         /// <summary>
         /// The constant 0.1 keeps a minimum of 40 even when playful is 0 and active is 1.
         /// </summary>
-        private static float polkaUseCb(AgentState state)
+        private static float cdplayerUseCb(AgentState state)
         {
             //気力から計算
             return 400 * (state.atr_playful * 0.35f + (1f - state.atr_active) * 0.55f + 0.1f);
         }
-        private static void polkaUseManzoku(AgentState state)
+        private static void cdplayerUseManzoku(AgentState state)
         {
             //気力回復
             Maison.MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.0025f * (state.atr_playful * 0.35f + (1f - state.atr_active) * 0.65f), ref state);
         }
-        private static void polkaUseTaiken(AgentState state, double gameTime)
+        private static void cdplayerUseTaiken(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour);
         }
@@ -724,18 +720,18 @@ namespace Maison
         {
             return 0.3f + state.atr_playful * 0.7f;
         }
-        private static string cdplayerDialog(AgentState state)
+        private static string stereoDialog(AgentState state)
         {
             return "音楽を聴いています";
         }
-        private static string cdplayerDialog02(AgentState state)
+        private static string stereoDialog02(AgentState state)
         {
             return "音楽に合わせて踊ってます";
         }
         /// <summary>
         /// This is the calm variant of the player. The 0.1 term sets a floor of 30.
         /// </summary>
-        private static float cdplayerUseCb(AgentState state)
+        private static float stereoUseCb(AgentState state)
         {
             //気力から計算
             return 5 * 60 * (state.atr_playful * 0.35f + (1f - state.atr_active) * 0.55f + 0.1f);
@@ -744,34 +740,34 @@ namespace Maison
         /// This is the dancing variant, which grows with activity instead of with rest. Playful 1
         /// and active 1 give 300 * 1.0 = 300.
         /// </summary>
-        private static float cdplayerUseCb02(AgentState state)
+        private static float stereoUseCb02(AgentState state)
         {
             //気力から計算
             return 5 * 60 * (state.atr_playful * 0.45f + state.atr_active * 0.45f + 0.1f);
         }
-        private static void cdplayerUseManzoku(AgentState state)
+        private static void stereoUseManzoku(AgentState state)
         {
             //気力回復
             Maison.MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.005f * (state.atr_playful * 0.35f + (1f - state.atr_active) * 0.65f), ref state);
         }
         /// <summary>
-        /// The weights 0.4 and 0.6 mirror cdplayerUseManzoku but reward activity instead of rest.
+        /// The weights 0.4 and 0.6 mirror stereoUseManzoku but reward activity instead of rest.
         /// </summary>
-        private static void cdplayerUseManzoku02(AgentState state)
+        private static void stereoUseManzoku02(AgentState state)
         {
             //気力回復
             Maison.MyGameData.mansion.rooms[state.roomNum].calkKaguManzoku(0.005f * (state.atr_playful * 0.4f + state.atr_active * 0.6f), ref state);
         }
-        private static void cdplayerUseTaiken(AgentState state, double gameTime)
+        private static void stereoUseTaiken(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour);
         }
-        private static void cdplayerUseTaiken02(AgentState state, double gameTime)
+        private static void stereoUseTaiken02(AgentState state, double gameTime)
         {
             AgentControl.finishInRoom(ref state, Setting.TimeHour);
         }
 
-        private static float classicCb(AgentState state)
+        private static float stereoCb(AgentState state)
         {
             return 0.3f + state.atr_playful * 0.7f;
         }
@@ -821,12 +817,12 @@ namespace Maison
         /// <summary>
         /// The weights 0.4 + 0.4 + 0.2 sum to 1, so the desire stays within 0..1.
         /// </summary>
-        private static float analogCb(AgentState state)
+        private static float classicCb(AgentState state)
         {
             return 0.4f * (1f - state.atr_playful) + 0.4f * (1f - state.atr_active) + 0.2f * state.atr_desire;
         }
         /// <summary>
-        /// Day 40 is the same cutoff used by analogUseManzoku and digitalCb. All three must move
+        /// Day 40 is the same cutoff used by analogUseManzoku and analogCb. All three must move
         /// together.
         /// </summary>
         private static string analogDialog(AgentState state)
@@ -871,7 +867,7 @@ namespace Maison
         /// <summary>
         /// From day 40 the desire is 0, so tenants stop choosing this set.
         /// </summary>
-        private static float digitalCb(AgentState state)
+        private static float analogCb(AgentState state)
         {
             return MyGameData.mansion.day >= 40 ? 0 : state.atr_playful * 0.4f + (1f - state.atr_active) * 0.6f;
         }
@@ -894,7 +890,7 @@ namespace Maison
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f + state.atr_playful));
         }
 
-        private static float dd3Cb(AgentState state)
+        private static float digitalCb(AgentState state)
         {
             return state.atr_playful * 0.4f + (1f - state.atr_active) * 0.6f;
         }
@@ -917,7 +913,7 @@ namespace Maison
             AgentControl.finishInRoom(ref state, Setting.TimeHour * (0.5f + state.atr_playful));
         }
 
-        private static float tvCb(AgentState state)
+        private static float dd3Cb(AgentState state)
         {
             return state.atr_playful * 0.4f + (1f - state.atr_active) * 0.6f;
         }

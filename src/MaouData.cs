@@ -115,8 +115,8 @@ namespace Maison
                 BossKilled[i] = false;
             }
 
-            TutorialFlag = new bool[(int)Language.Tutorial.Length];
-            for (int i = 0; i < (int)Language.Tutorial.Length; i++)
+            TutorialFlag = new bool[Language.Tutorial.Length];
+            for (int i = 0; i < Language.Tutorial.Length; i++)
             {
                 TutorialFlag[i] = false;
             }
@@ -257,14 +257,14 @@ namespace Maison
         public void CheckEventCanPlay(bool eventHyouji)
         {
             TempData.CalkMonsterNum();
-            bool random = false;//完成イベント選択用
+            bool questUnlocked = false;//完成イベント選択用
             for(int i=1; i<Language.kanbanEvent.Length; i++)
             {
                 if (EventFlag[i] == -3)
                 {
                     if (Language.kanbanEvent[i].Condition(i) == 1)
                     {
-                        random = true;
+                        questUnlocked = true;
                         EventFlag[i] = 0;
                     }
                 }
@@ -277,7 +277,7 @@ namespace Maison
                 }
             }
             // Even when several events unlock in one pass, only one message is shown.
-            if (random)
+            if (questUnlocked)
             {
                 if (eventHyouji)
                 {
