@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Maison.Tests
 {
-    /// <summary>Issue 3: start, options, credits and exit from the title menu.</summary>
+    /// <summary>Start, options, credits and exit from the title menu.</summary>
     [Collection("game")]
     public class TitleTests
     {
