@@ -20,7 +20,7 @@ namespace Maison {
         public virtual void Update(double gameTime, ref CursorControl cursorControl) {
             AnimationUpdate.Update(gameTime, ref State.anim);
             //カーソルに入れる座標リストにエージェントの情報を送る
-            if (State.field == 0 && State.type <= 1 && TempData.selType < 2) cursorControl.pointList.Add(new PointList(State.position, State.serial));
+            if (State.field == AgentField.Field && State.type <= 1 && TempData.selType < 2) cursorControl.pointList.Add(new PointList(State.position, State.serial));
         }
 
         /// <summary>
@@ -28,19 +28,19 @@ namespace Maison {
         /// </summary>
         /// <returns>n番目のエージェント</returns>
         protected int NewSerial() {
-            bool i;
+            bool taken;
             int serial;
             do {
-                i = false;
+                taken = false;
                 // Setting.AgentSerialStart plus a random value up to int.MaxValue can overflow and
                 // wrap around to a negative number.
                 serial = Setting.AgentSerialStart + Setting.rand.Next(int.MaxValue);
                 // The draw is repeated until the serial differs from every agent in
                 // MyGameData.agents.
                 foreach (Agent a in MyGameData.agents) {
-                    if (a.State.serial == serial) i = true;
+                    if (a.State.serial == serial) taken = true;
                 }
-            } while (i);
+            } while (taken);
             return serial;
         }
     }

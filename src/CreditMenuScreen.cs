@@ -8,7 +8,7 @@ namespace Maison
 	class CreditMenuScreen : MenuScreen
 	{
 		Texture2D img;
-		Texture2D timg;
+		Texture2D creditPage;
 		public CreditMenuScreen()
 			: base("")
 		{
@@ -25,13 +25,13 @@ namespace Maison
 			// Builds a copy of the paper texture with the credit image pasted at (58,66). Paper
 			// pixel (60,70) takes image pixel (2,4), and image pixels beyond the paper's bounds
 			// are dropped.
-			timg = new Texture2D(ScreenManager.GraphicsDevice, ScreenManager.PaperTexture.Width, ScreenManager.PaperTexture.Height);
+			creditPage = new Texture2D(ScreenManager.GraphicsDevice, ScreenManager.PaperTexture.Width, ScreenManager.PaperTexture.Height);
 
-			Color[] data3 = new Color[ScreenManager.PaperTexture.Width * ScreenManager.PaperTexture.Height];
-			ScreenManager.PaperTexture.GetData(data3); //盤面データを作る
+			Color[] pagePixels = new Color[ScreenManager.PaperTexture.Width * ScreenManager.PaperTexture.Height];
+			ScreenManager.PaperTexture.GetData(pagePixels); //盤面データを作る
 
-			Color[] data4 = new Color[img.Width * img.Height];
-			img.GetData(data4);
+			Color[] imgPixels = new Color[img.Width * img.Height];
+			img.GetData(imgPixels);
 			//画像データと合成
 			for (int r = 0; r < ScreenManager.PaperTexture.Height; r++)
 			{
@@ -39,13 +39,13 @@ namespace Maison
 				{
 					if (c >= 58 && c < 58 + img.Width && r >= 66 && r < 66 + img.Height)
 					{
-						data3[ScreenManager.PaperTexture.Width * r + c] = data4[img.Width * (r - 66) + (c - 58)];
+						pagePixels[ScreenManager.PaperTexture.Width * r + c] = imgPixels[img.Width * (r - 66) + (c - 58)];
 					}
 				}
 			}
 
 
-			timg.SetData(data3);
+			creditPage.SetData(pagePixels);
 			// Keeps the slow per-pixel work from being counted as elapsed game time.
 			ScreenManager.Game.ResetElapsedTime();
 		}
@@ -56,7 +56,7 @@ namespace Maison
 			spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
 
 
-			spriteBatch.Draw(timg, new Vector2(142, 24), Color.White * (1f - TransitionPosition));
+			spriteBatch.Draw(creditPage, new Vector2(142, 24), Color.White * (1f - TransitionPosition));
 			spriteBatch.DrawString(ScreenManager.Font, Language.CreditMes, new Vector2(720, 130), WindowDrawPos.fColor * (1f - TransitionPosition), 0, Vector2.Zero, 0.9f, SpriteEffects.None, 0);
 			spriteBatch.End();
 			// Drawn last so the back entry and title render over the composite.

@@ -160,7 +160,7 @@ namespace Maison
             // 移動ベクトルがあったら、ポイントリストから角度と距離のハイパーボリックな判定により補正を決定
             else if (lastVector != Vector2.Zero)
             {
-                float hypo = 1000.0f;
+                float bestScore = 1000.0f;
                 float dist = 10000.0f;
                 PointList next = new PointList();
                 foreach (var v in pointList)
@@ -170,13 +170,13 @@ namespace Maison
                         // Score = (1 - cosine of the angle to the point) * 1000 + distance;
                         // direction outweighs distance, so a point straight ahead at 200px (score
                         // 200) beats one 60 degrees off at 50px (500 + 50 = 550).
-                        float tempHypo = (1.0f - Vector2.Dot(Vector2.Normalize(v.point - position), lastVector)) * 1000 + Vector2.Distance(position, v.point);
+                        float score = (1.0f - Vector2.Dot(Vector2.Normalize(v.point - position), lastVector)) * 1000 + Vector2.Distance(position, v.point);
                         // The point just snapped to is skipped, so a held direction moves on
                         // instead of snapping back.
-                        if (tempHypo < hypo && v.serial != oldSerial)
+                        if (score < bestScore && v.serial != oldSerial)
                         {
                             dist = Vector2.Distance(position, v.point);
-                            hypo = tempHypo;
+                            bestScore = score;
                             next = v;
                         }
                     }

@@ -38,7 +38,7 @@ namespace Maison
             if (type >= 99)
             {
                 //ステージが変わるイベントはスタック
-                Maison.MyGameData.eventDatas.Add((EventScreen)eventScreen);
+                Maison.MyGameData.eventDatas.Add(eventScreen);
             }
             else
             {
@@ -50,7 +50,7 @@ namespace Maison
 
                 Maison.TempData.nowEvent = "";
 
-                Maison.MyGameData.eventDatas.Insert(0, (EventScreen)eventScreen);
+                Maison.MyGameData.eventDatas.Insert(0, eventScreen);
             }
         }
 

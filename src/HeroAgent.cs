@@ -37,7 +37,7 @@ namespace Maison {
             // The level is capped at 99 before any stats are derived from it.
             if (State.level > 99) State.level = 99;
 
-            State.type = 1;
+            State.type = (int)AgentType.Hero;
             State.id = id;
             // Each stat is its base value plus a per-level gain times the level, so a higher level
             // gives higher stats.

@@ -42,7 +42,7 @@ namespace Maison
                 if (State.id != 0)
                 {
                     Sound.PlaySE("KoujiTuchi");
-                    AnimationUpdate.ChangeState(ref this.State.anim, (AnimationState)((Setting.rand.Next(100) < 50) ? (int)AnimationState.WorkDown : (int)AnimationState.WorkUp));
+                    AnimationUpdate.ChangeState(ref this.State.anim, (Setting.rand.Next(100) < 50) ? AnimationState.WorkDown : AnimationState.WorkUp);
                     // X is one of seven slots 85 pixels apart; Y picks a floor from one below
                     // koujiPosY up to targetMansionType floors above it, the top bound included.
                     State.position = new Vector2(

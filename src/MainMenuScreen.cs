@@ -43,14 +43,14 @@ namespace Maison
 		/// <summary>
 		/// Constructor fills in the menu contents.
 		/// </summary>
-		public MainMenuScreen(bool notfirst)
+		public MainMenuScreen(bool returning)
 			: base("")
 		{
 			Position = new Vector2(410f, 500f);
 			loadProp = false;
 			// When returning to the title, the storage device is already chosen, so settings are
 			// saved rather than loaded.
-			if (notfirst)
+			if (returning)
 			{
 				canSelect = true;
 				firstFlag = false;

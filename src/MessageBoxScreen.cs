@@ -18,7 +18,7 @@ namespace Maison
         string message;
         Texture2D gradientTexture;
 
-        bool abselect;
+        bool showPrompts;
         #endregion
 
         #region Events
@@ -45,7 +45,7 @@ namespace Maison
         public MessageBoxScreen(string message, bool includeUsageText)
         {
             this.message = message;
-            abselect = includeUsageText;
+            showPrompts = includeUsageText;
 
             IsPopup = true;
 
@@ -163,7 +163,7 @@ namespace Maison
             // Draw the message box text.
             spriteBatch.DrawString(font, message, textPosition, gateColor);
 
-            if (abselect)
+            if (showPrompts)
             {
                 // With cancel allowed, the OK and NG prompts sit 100 px apart. With only accept
                 // allowed, a single "next" prompt is shown.

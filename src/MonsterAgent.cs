@@ -20,7 +20,7 @@ namespace Maison
         public MonsterAgent(byte id, byte sex)
         {
             this.State = new AgentState();
-            this.State.type = 0;       // モンスター
+            this.State.type = (int)AgentType.Monster;       // モンスター
             this.State.id = id;
             this.State.hitpoint_max = AgentDatas.MonsterData[id].HitPoint;
             this.State.serial = NewSerial();
@@ -70,7 +70,7 @@ namespace Maison
                 // for the species and whose rank falls within VocMinRank..VocMaxRank. The list is
                 // empty, and Next(0) then returns 0 and the indexing fails, unless the table
                 // contains at least one None entry.
-                List<int> tempVec = new List<int>();
+                List<int> vocations = new List<int>();
                 for (int i = 0; i < Language.MonsterVocation.Length; i++)
                 {
                     // 無職か、職があってたらOK
@@ -79,11 +79,11 @@ namespace Maison
                             && AgentDatas.MonsterData[id].VocMinRank <= Language.MonsterVocation[i].Rank
                             && AgentDatas.MonsterData[id].VocMaxRank >= Language.MonsterVocation[i].Rank))
                     {
-                        tempVec.Add(i);
+                        vocations.Add(i);
                     }
                 }
                 // ランダムで決めよう
-                this.State.vocation = tempVec[Setting.rand.Next(tempVec.Count)];
+                this.State.vocation = vocations[Setting.rand.Next(vocations.Count)];
             }
             // 魅力、突出していてもいいかな
             this.State.atr_charm = (float)Setting.rand.NextDouble() * 0.5f;
@@ -112,7 +112,7 @@ namespace Maison
            AgentState loverState = AgentControl.getStateFromSerial(tState.lover);
            // 子供を作る
            this.State = new AgentState();
-           this.State.type = 0;       // モンスター
+           this.State.type = (int)AgentType.Monster;       // モンスター
            this.State.id = tState.id;
            this.State.hitpoint_max = ((loverState.hitpoint_max > tState.hitpoint_max ? loverState.hitpoint_par : tState.hitpoint_par) / 2f);
            this.State.serial = NewSerial();
@@ -230,10 +230,10 @@ namespace Maison
             // The surname is the first head in the species list that appears anywhere in the
             // chosen parent's name. If none matches, the child's name is the ending alone. The
             // lookup uses tState.id for the lists, which is the same id the child carries.
-            string tempStr2 = Setting.rand.Next(2) == 0 ? tState.personalName : AgentControl.getStateFromSerial(tState.lover).personalName;
+            string parentName = Setting.rand.Next(2) == 0 ? tState.personalName : AgentControl.getStateFromSerial(tState.lover).personalName;
             for (int i = 0; i < Language.MonsterNameHead[tState.id].Count; i++)
             {
-                if (tempStr2.Contains(Language.MonsterNameHead[tState.id][i]))
+                if (parentName.Contains(Language.MonsterNameHead[tState.id][i]))
                 {
                     tempStr.Append(Language.MonsterNameHead[tState.id][i]);
                     break;
@@ -264,7 +264,7 @@ namespace Maison
             AgentControl.Update(ref State, ref gameTime);
 
             // ゲームタイムを渡してアニメーション更新
-            AnimationUpdate.StateAnimUpdate((double)gameTime, ref this.State.stateAnim);
+            AnimationUpdate.StateAnimUpdate(gameTime, ref this.State.stateAnim);
 
             base.Update(gameTime, ref cursorControl);
         }

@@ -224,7 +224,7 @@ namespace Maison
 
             // The previous hover target is kept so the cursor sound plays only when the pointer
             // moves onto a new target, not on every frame.
-            int temp = selectBar;
+            int oldSelectBar = selectBar;
             selectBar = 0;
             // Mouse hover is ignored until mouseUse reaches the delay, so that keyboard selection
             // is not overridden by a pointer that happens to be resting on the screen.
@@ -269,7 +269,7 @@ namespace Maison
                     }
                 }
                 // When the target changes to nothing (0), no sound plays.
-                if (selectBar != 0 && selectBar != temp)
+                if (selectBar != 0 && selectBar != oldSelectBar)
                 {
                     Maison.Sound.PlaySE("CursorMagnet");
                 }
@@ -288,18 +288,18 @@ namespace Maison
             if (input.CurrentMouseState.ScrollWheelValue != input.LastMouseState.ScrollWheelValue)
             {
                 // One wheel notch is 120 units. Scrolling down (value decreasing) gives a positive
-                // s, which lowers the volume by 0.025 per notch. The integer division drops
+                // notches count, which lowers the volume by 0.025 per notch. The integer division drops
                 // partial notches, so a change of less than 120 between frames is lost.
-                var s = (input.LastMouseState.ScrollWheelValue - input.CurrentMouseState.ScrollWheelValue) / 120;
-                if (s != 0)
+                var notches = (input.LastMouseState.ScrollWheelValue - input.CurrentMouseState.ScrollWheelValue) / 120;
+                if (notches != 0)
                 {
                     if (this.SelectedEntry == 3)
                     {
-                        Maison.Sound.ChangeVolume(Maison.MyProperty.BGMVolume - 0.025f * s, true);
+                        Maison.Sound.ChangeVolume(Maison.MyProperty.BGMVolume - 0.025f * notches, true);
                     }
                     else if (this.SelectedEntry == 4)
                     {
-                        Maison.Sound.ChangeVolume(Maison.MyProperty.SEVolume - 0.025f * s, false);
+                        Maison.Sound.ChangeVolume(Maison.MyProperty.SEVolume - 0.025f * notches, false);
                     }
 
                 }

@@ -33,7 +33,7 @@ namespace Maison
         /// <summary>
         /// Constructor.
         /// </summary>
-        public SaveLoadMenuScreen(string str) : base(str)
+        public SaveLoadMenuScreen(string menuTitle) : base(menuTitle)
         {
             canSelect = false;
             firstFlag = true;
@@ -47,9 +47,9 @@ namespace Maison
 
             MenuEntries.Clear();
 
-            // If no slot has a date, selindex stays 0 and the first slot is preselected.
-            int selindex = 0;
-            DateTime selected = DateTime.MinValue;
+            // If no slot has a date, newestSlot stays 0 and the first slot is preselected.
+            int newestSlot = 0;
+            DateTime newest = DateTime.MinValue;
 
             // 最新の日付を見つける
             for (int i = 0; i < Setting.ContainerNum + (MenuTitle == Language.Sel_load ? 1 : 0); i++)
@@ -57,11 +57,11 @@ namespace Maison
                 entry[i] = new MenuEntry(string.Empty);
                 // The autosave slot is never picked as the newest, even if its date is the latest.
                 if (Maison.MyStorageControl.fileDate[i] > DateTime.MinValue
-                    && Maison.MyStorageControl.fileDate[i] > selected
+                    && Maison.MyStorageControl.fileDate[i] > newest
                     && i != Setting.ContainerNum)
                 {
-                    selected = Maison.MyStorageControl.fileDate[i];
-                    selindex = i;
+                    newest = Maison.MyStorageControl.fileDate[i];
+                    newestSlot = i;
                 }
 
                 if (MenuTitle == Language.Sel_load)
@@ -78,7 +78,7 @@ namespace Maison
             }
             // The selection is set before the cancel entry is appended, so it always lands on a
             // slot entry.
-            SelectedEntry = selindex;
+            SelectedEntry = newestSlot;
             
 
             // SetEntryName indexes MenuEntries by slot number, so it must run after every slot

@@ -32,11 +32,11 @@ namespace Maison
         /// <summary>
         /// メインメニューから参照しているメニュー
         /// </summary>
-        /// <param name="num"></param>
-        public TutorialScreen(int num)
-            : base(Language.TutorialMenuMes[num])
+        /// <param name="page"></param>
+        public TutorialScreen(int page)
+            : base(Language.TutorialMenuMes[page])
         {
-            this.tutorialNum = num;
+            this.tutorialNum = page;
 
             IsPopup = true;
 
