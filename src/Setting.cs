@@ -130,31 +130,30 @@ namespace Maison
 		public static CMouseState GetMouseState()
 		{
 			// 拡大表示の場合にマウス座標をあわせて変化させる
-			float sm;
-			// The scale maps window pixels back to the 1280x720 layout; in the 1024x576 window sm
+			float scale;
+			// The scale maps window pixels back to the 1280x720 layout; in the 1024x576 window scale
 			// is 1280 / 1024 = 1.25, so a click at x 800 reads as 1000.
 			if(Maison.MyProperty.FullScreen == false)
-				sm = (float)ScreenWidth / (float)Setting.ScreenSetting[Maison.MyProperty.ScreenType].Width;
+				scale = (float)ScreenWidth / (float)Setting.ScreenSetting[Maison.MyProperty.ScreenType].Width;
 			else
-				sm = (float)ScreenWidth / (float)Maison.graphics.GraphicsDevice.DisplayMode.Width;
+				scale = (float)ScreenWidth / (float)Maison.graphics.GraphicsDevice.DisplayMode.Width;
 			// Results are truncated toward zero by the int casts, so positions can be off by one
 			// layout pixel after scaling.
 			var mouse = Mouse.GetState();
-			var outp = new CMouseState((int)((float)mouse.X * sm), (int)((float)mouse.Y * sm),
+			return new CMouseState((int)(mouse.X * scale), (int)(mouse.Y * scale),
 						mouse.ScrollWheelValue, mouse.LeftButton, mouse.MiddleButton, mouse.RightButton);
-			return outp;
 		}
 		// マウス座標セット（設定スケールと逆変換反映）
 		public static void SetMousePosition(int x, int y)
 		{
-			float sm;
+			float scale;
 			if(Maison.MyProperty.FullScreen == false)
-				sm = (float)ScreenWidth / (float)Setting.ScreenSetting[Maison.MyProperty.ScreenType].Width;
+				scale = (float)ScreenWidth / (float)Setting.ScreenSetting[Maison.MyProperty.ScreenType].Width;
 			else
-				sm = (float)ScreenWidth / (float)Maison.graphics.GraphicsDevice.DisplayMode.Width;
-			// This is the inverse of GetMouseState: dividing by the same sm turns a layout
+				scale = (float)ScreenWidth / (float)Maison.graphics.GraphicsDevice.DisplayMode.Width;
+			// This is the inverse of GetMouseState: dividing by the same scale turns a layout
 			// coordinate into a window coordinate, so both must stay in step.
-			Mouse.SetPosition((int)((float)x / sm), (int)((float)y / sm));
+			Mouse.SetPosition((int)(x / scale), (int)(y / scale));
 		}
 
 		// みんなの知りたいボックスミュラー

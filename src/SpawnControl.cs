@@ -14,7 +14,7 @@ namespace Maison
         /// <summary>
         /// 仮のspawnTime　チュートリアル中にモンスターが出ないようにラグを作る
         /// </summary>
-        private double tempTick;
+        private double graceTick;
 
         public float SpawnTick
         {
@@ -39,7 +39,7 @@ namespace Maison
             {
                 tick = 0;
                 longTick = 0;
-                tempTick = 15000;
+                graceTick = 15000;
                 Maison.Sound.PlayBGM(BGMType.GamePlay);
             }
         }
@@ -75,9 +75,9 @@ namespace Maison
             tick += tGameTime;
             longTick += tGameTime;
 
-            if (tempTick > 0)
+            if (graceTick > 0)
             {
-                tempTick -= tGameTime;
+                graceTick -= tGameTime;
             }
 
             #region モンスターの出現
@@ -139,9 +139,9 @@ namespace Maison
                         }
                         else
                         {
-                            // Hero raids wait until both the post-state grace timer (tempTick) and
+                            // Hero raids wait until both the post-state grace timer (graceTick) and
                             // the mansion's enemyLast countdown have run out.
-                            if (tempTick <= 0 && Maison.MyGameData.mansion.enemyLast <= 0)
+                            if (graceTick <= 0 && Maison.MyGameData.mansion.enemyLast <= 0)
                             {
                                 if (Maison.MyGameData.maouData.StartTutorial == 6 && Maison.MyGameData.eventDatas.Count == 0)
                                 {
@@ -759,7 +759,7 @@ namespace Maison
                     }
                 }
                 // This gives a 10 s grace period before the next raid can start.
-                tempTick = 10000;
+                graceTick = 10000;
             }
             else if (newState == MansionState.Kouji)
             {

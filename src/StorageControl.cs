@@ -110,10 +110,10 @@ namespace Maison
         /// <summary>
         /// スクリーンショットをゲットする
         /// </summary>
-        /// <param name="num"></param>
+        /// <param name="slot"></param>
         /// <param name="gd"></param>
         /// <returns></returns>
-        public Texture2D GetScreenShot(int num, GraphicsDevice gd)
+        public Texture2D GetScreenShot(int slot, GraphicsDevice gd)
         {
             Texture2D ret = null;
             if (storageDevice != null && storageDevice.IsConnected)
@@ -126,9 +126,9 @@ namespace Maison
 
                 // The screenshot is a separate file per slot, S00.png and so on; with no file or
                 // an unreadable image this returns null.
-                if (container.FileExists("S" + num.ToString("00") + ".png"))
+                if (container.FileExists("S" + slot.ToString("00") + ".png"))
                 {
-                    Stream stream = container.OpenFile("S" + num.ToString("00") + ".png", FileMode.OpenOrCreate, FileAccess.Read);
+                    Stream stream = container.OpenFile("S" + slot.ToString("00") + ".png", FileMode.OpenOrCreate, FileAccess.Read);
                     try
                     {
                         ret = Texture2D.FromStream(gd, stream);
@@ -165,8 +165,7 @@ namespace Maison
                         Stream stream = container.OpenFile(Setting.PropertyDataName, FileMode.OpenOrCreate, FileAccess.Read);
                         try
                         {
-                            var loadData = (PropertyData)serializer.Deserialize(stream);
-                            Maison.MyProperty = loadData;
+                            Maison.MyProperty = (PropertyData)serializer.Deserialize(stream);
                         }
                         finally
                         {
@@ -212,8 +211,8 @@ namespace Maison
         /// <summary>
         /// ゲームデータの読み込み
         /// </summary>
-        /// <param name="num">セーブデータ番号</param>
-        public void LoadGameData(int num)
+        /// <param name="slot">セーブデータ番号</param>
+        public void LoadGameData(int slot)
         {
             storageFlag = false;
             if (storageDevice != null && storageDevice.IsConnected)
@@ -228,7 +227,7 @@ namespace Maison
                 {
                     // Only the first file matching the slot is loaded; saving deletes the old file
                     // first, so each slot holds one.
-                    string[] names = container.GetFileNames("S" + num.ToString("00") + "_*");
+                    string[] names = container.GetFileNames("S" + slot.ToString("00") + "_*");
                     if (names.Length > 0)
                     {
                         var serializer = new System.Xml.Serialization.XmlSerializer(typeof(GameData));
@@ -277,9 +276,9 @@ namespace Maison
         /// <summary>
         /// ゲームデータの書き込み
         /// </summary>
-        /// <param name="num">セーブデータ番号</param>
+        /// <param name="slot">セーブデータ番号</param>
         /// <param name="renderTarget">スクリーンショット格納用レンダーターゲット</param>
-        public void SaveGameData(int num, RenderTarget2D renderTarget = null)
+        public void SaveGameData(int slot, RenderTarget2D renderTarget = null)
         {
             // 状態初期化
             storageFlag = false;
@@ -291,14 +290,14 @@ namespace Maison
                 StorageContainer container = storageDevice.EndOpenContainer(result1);
                 result1.AsyncWaitHandle.Close();
 
-                string[] names = container.GetFileNames("S" + num.ToString("00") + "_*");
+                string[] names = container.GetFileNames("S" + slot.ToString("00") + "_*");
                 if (names.Length > 0)
                 {
                     container.DeleteFile(names[0]);
                 }
                 // The save time is written into the file name so GetFileDates can show it without
                 // opening the file.
-                Stream stream = container.CreateFile("S" + num.ToString("00") + "_" + DateTime.Now.Ticks + Setting.SaveDataName);
+                Stream stream = container.CreateFile("S" + slot.ToString("00") + "_" + DateTime.Now.Ticks + Setting.SaveDataName);
                 var serializer = new System.Xml.Serialization.XmlSerializer(typeof(GameData));
                 
                 SymmetricAlgorithm Algorithm = new RijndaelManaged();
@@ -316,7 +315,7 @@ namespace Maison
                 // スクリーンショットの生成と格納
                 if (renderTarget != null)
                 {
-                    stream = container.CreateFile("S" + num.ToString("00") + ".png");
+                    stream = container.CreateFile("S" + slot.ToString("00") + ".png");
                     try
                     {
                         // The screenshot is scaled to 0.4414 of the screen; for example a 1280 by

@@ -34,8 +34,8 @@ namespace Maison
         public static Vector2 Position {
             get {
                 return new Vector2(
-                    (float)(drawCenter.X + (drawLength * (float)(Math.Cos (((MyGameData.mansion.now + (Setting.TimeHour * (24 - Setting.TimeMorning))) % (Setting.TimeDay / 2.0)) / (Setting.TimeDay / 2.0) * Math.PI)) * 1.2f)),
-                    (float)(drawCenter.Y - (drawLength * (float)(Math.Sin (((MyGameData.mansion.now + (Setting.TimeHour * (24 - Setting.TimeMorning))) % (Setting.TimeDay / 2.0)) / (Setting.TimeDay / 2.0) * Math.PI))))
+                    drawCenter.X + (drawLength * (float)(Math.Cos (((MyGameData.mansion.now + (Setting.TimeHour * (24 - Setting.TimeMorning))) % (Setting.TimeDay / 2.0)) / (Setting.TimeDay / 2.0) * Math.PI)) * 1.2f),
+                    drawCenter.Y - (drawLength * (float)(Math.Sin (((MyGameData.mansion.now + (Setting.TimeHour * (24 - Setting.TimeMorning))) % (Setting.TimeDay / 2.0)) / (Setting.TimeDay / 2.0) * Math.PI)))
                 );
             }
 
@@ -47,26 +47,26 @@ namespace Maison
             get {
 
 
-                // The same phase shift as Position, but over a full day, gives a in 0..1: 0.5 at
+                // The same phase shift as Position, but over a full day, gives daylight in 0..1: 0.5 at
                 // TimeMorning, 1 six hours later, 0.5 again at twelve hours and 0 at eighteen.
-                double a = ((Math.Sin (((MyGameData.mansion.now +( Setting.TimeHour * (24 - Setting.TimeMorning ))) / Setting.TimeDay) * Math.PI * 2.0)) / 2f) + 0.5;
-                float c = 1;
-                float d = 1;
+                double daylight = ((Math.Sin (((MyGameData.mansion.now +( Setting.TimeHour * (24 - Setting.TimeMorning ))) / Setting.TimeDay) * Math.PI * 2.0)) / 2f) + 0.5;
+                float red = 1;
+                float green = 1;
 
-                // Red climbs from 0 to 1 as a goes from 0.3 to 0.5, and goes negative below 0.3.
+                // Red climbs from 0 to 1 as daylight goes from 0.3 to 0.5, and goes negative below 0.3.
                 // Color clamps each channel, so red is then 0.
-                if (a < 0.5) {
-                    c = (float)((a - 0.3) * 5);
+                if (daylight < 0.5) {
+                    red = (float)((daylight - 0.3) * 5);
                 }
 
-                // Green lags red and climbs from 0 to 1 as a goes from 0.5 to 0.7, so dawn and
+                // Green lags red and climbs from 0 to 1 as daylight goes from 0.5 to 0.7, so dawn and
                 // dusk come out blue-purple. Blue only dims with kumori, by up to half at kumori
                 // 1.
-                if (a < 0.7) {
-                    d = (float)((a - 0.5) * 5);
+                if (daylight < 0.7) {
+                    green = (float)((daylight - 0.5) * 5);
                 }
 
-                return new Color (c, d, 1.0f - MyGameData.mansion.kumori*0.5f,1.0f);
+                return new Color (red, green, 1.0f - MyGameData.mansion.kumori*0.5f,1.0f);
             }
         }
 
