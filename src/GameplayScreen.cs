@@ -323,7 +323,7 @@ namespace Maison {
 						// Only the floors added by this enlargement are filled: rooms from
 						// MaxRoomPerFloor * type up to MaxRoomPerFloor * (type + 1). With 4 rooms
 						// per floor and a new type of 1, that is rooms 4 to 7.
-						for (int floor = Setting.MaxRoomPerFloor * MyGameData.mansion.mansionType; floor < Setting.MaxRoomPerFloor * (MyGameData.mansion.mansionType + 1); floor++)
+						for (int room = Setting.MaxRoomPerFloor * MyGameData.mansion.mansionType; room < Setting.MaxRoomPerFloor * (MyGameData.mansion.mansionType + 1); room++)
 						{
 							// The inner loop writes the same fixed set of slots on every pass;
 							// type 1 fills slots 0 to 3 and the others fill slots 0 to 4, so
@@ -332,23 +332,23 @@ namespace Maison {
 							{
 								if (MyGameData.mansion.mansionType == 1)
 								{
-									MyGameData.mansion.rooms[floor].furnitures[0] = 102;
-									MyGameData.mansion.rooms[floor].furnitures[1] = 202;
-									MyGameData.mansion.rooms[floor].furnitures[2] = 301;
-									MyGameData.mansion.rooms[floor].furnitures[3] = 401;
+									MyGameData.mansion.rooms[room].furnitures[0] = 102;
+									MyGameData.mansion.rooms[room].furnitures[1] = 202;
+									MyGameData.mansion.rooms[room].furnitures[2] = 301;
+									MyGameData.mansion.rooms[room].furnitures[3] = 401;
 								}
 								else
 								{
-									MyGameData.mansion.rooms[floor].furnitures[0] = 102;
-									MyGameData.mansion.rooms[floor].furnitures[1] = 202;
-									MyGameData.mansion.rooms[floor].furnitures[2] = 302;
-									MyGameData.mansion.rooms[floor].furnitures[3] = 402;
-									MyGameData.mansion.rooms[floor].furnitures[4] = 502;
+									MyGameData.mansion.rooms[room].furnitures[0] = 102;
+									MyGameData.mansion.rooms[room].furnitures[1] = 202;
+									MyGameData.mansion.rooms[room].furnitures[2] = 302;
+									MyGameData.mansion.rooms[room].furnitures[3] = 402;
+									MyGameData.mansion.rooms[room].furnitures[4] = 502;
 								}
 							}
 							// Room value is recalculated after the furniture is set, because rent
 							// and the deposit taken on move-in are derived from kati.
-							MyGameData.mansion.rooms[floor].calkKati();
+							MyGameData.mansion.rooms[room].calkKati();
 						}
 
 						// Agent 0 is taken to be the maou; it is moved to the maou door on the top
@@ -376,7 +376,7 @@ namespace Maison {
 				//マウスの当たり判定
 				mouseTarget.serial = -1;
 				CMouseState mState = Setting.GetMouseState();
-				int tempMenu = selectMenu;
+				int oldMenu = selectMenu;
 				// selectMenu is rebuilt every frame from the mouse; the previous value is kept so
 				// a sound plays only when the hovered button changes.
 				selectMenu = 0;
@@ -435,7 +435,7 @@ namespace Maison {
 						}
 					}
 
-					if (selectMenu>0 && tempMenu!=selectMenu)
+					if (selectMenu>0 && oldMenu!=selectMenu)
 					{
 						Sound.PlaySE("CursorMagnet");
 					}
@@ -975,7 +975,7 @@ namespace Maison {
 						{
 							if (MyGameData.mansion.mansionState == MansionState.Fighting || (MyGameData.mansion.mansionState == MansionState.EnemySpawn && spawnControl.SpawnTick >= 5000))
 							{
-								bool flag = false;
+								bool sent = false;
 
 								foreach (int serial in MyGameData.mansion.rooms[cursorControl.targetSerial].members)
 								{
@@ -986,11 +986,11 @@ namespace Maison {
 										tempAgent.finished = false;
 										tempAgent.doOut = AgentOutDoing.Attack;
 
-										flag = true;
+										sent = true;
 									}
 								}
 
-								if (flag)
+								if (sent)
 								{
 									if (MyGameData.maouData.StartTutorial == 10)
 									{
@@ -1030,9 +1030,9 @@ namespace Maison {
 				}
 
 				//追跡
-				bool second = false;
+				bool rightClickUsed = false;
 				// Right click starts a trace or switches it to another target; a second right
-				// click on the same target, or a click on nothing, cancels it. second keeps the
+				// click on the same target, or a click on nothing, cancels it. rightClickUsed keeps the
 				// same press from also acting as a cancel.
 				if (input.IsNewRightClick())
 				{
@@ -1042,21 +1042,21 @@ namespace Maison {
 						{
 							traceTarget = cursorControl.targetSerial;
 							Sound.PlaySE("Select");
-							second = true;
+							rightClickUsed = true;
 							traced = true;
 						}
 					}
-					if (!second && traced)
+					if (!rightClickUsed && traced)
 					{
 						traced = false;
 						Sound.PlaySE("Cancel");
-						second = true;
+						rightClickUsed = true;
 					}
 				}
 
 				// Cancel first steps back one stage of a room swap; with no swap in progress it
 				// sets the game speed to slowest.
-				if (input.IsMenuCancel(ControllingPlayer, out p) && !second)
+				if (input.IsMenuCancel(ControllingPlayer, out p) && !rightClickUsed)
 				{
 					if (TempData.changeRoom > 0)
 					{
@@ -1100,12 +1100,12 @@ namespace Maison {
 
 			//空
 			Color viewColor=TimeData.SkyColor;
-			Texture2D viewTime;
+			Texture2D skyBodyTex;
 			// The moon is shown outside the 12 hours that begin at TimeMorning.
 			if(TimeData.Hour<Setting.TimeMorning||TimeData.Hour>=Setting.TimeMorning+12){
-				viewTime=moonTex;
+				skyBodyTex=moonTex;
 			}else{
-				viewTime=sunTex;
+				skyBodyTex=sunTex;
 			}
 
 			// Immediate mode is needed so that the back_time effect pass applied right after stays
@@ -1115,15 +1115,15 @@ namespace Maison {
 			spriteBatch.Draw(skyTex,Vector2.Zero,viewColor);
 			if (MyGameData.mansion.mansionState == MansionState.EnemySpawn || MyGameData.mansion.mansionState == MansionState.Fighting)
 			{
-				spriteBatch.Draw(viewTime, TimeData.Position, TimeData.AnimationPlace[2], Color.White);
+				spriteBatch.Draw(skyBodyTex, TimeData.Position, TimeData.AnimationPlace[2], Color.White);
 			}
 			else if (MyGameData.mansion.weather != Weather.Hare)
 			{
-				spriteBatch.Draw(viewTime,TimeData.Position,TimeData.AnimationPlace[1],Color.White);
+				spriteBatch.Draw(skyBodyTex,TimeData.Position,TimeData.AnimationPlace[1],Color.White);
 			}
 			else
 			{
-				spriteBatch.Draw(viewTime,TimeData.Position,TimeData.AnimationPlace[0],Color.White);
+				spriteBatch.Draw(skyBodyTex,TimeData.Position,TimeData.AnimationPlace[0],Color.White);
 			}
 
 			//雲
@@ -1164,27 +1164,27 @@ namespace Maison {
 
 			for (int floor = 0; floor < MansionDatas.Data[MyGameData.mansion.mansionType].Floor; floor++)
 			{
-				for (int num = 0; num < Setting.MaxRoomPerFloor; num++)
+				for (int room = 0; room < Setting.MaxRoomPerFloor; room++)
 				{
-					if (MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].doorState == DoorState.Close)
+					if (MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + room].doorState == DoorState.Close)
 					{
 						//扉
-						spriteBatch.Draw(doorTex, new Vector2(MansionDatas.Data[MyGameData.mansion.mansionType].RoomX[floor][num] - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.X / 2, MansionDatas.Data[MyGameData.mansion.mansionType].FloorPosition[floor].Y - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.Y), Color.White);
+						spriteBatch.Draw(doorTex, new Vector2(MansionDatas.Data[MyGameData.mansion.mansionType].RoomX[floor][room] - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.X / 2, MansionDatas.Data[MyGameData.mansion.mansionType].FloorPosition[floor].Y - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.Y), Color.White);
 
 						// A closed door shows the face of the first family member at 70% alpha.
-						if (MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].families.Count > 0)
+						if (MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + room].families.Count > 0)
 						{
-							AgentState tempAgent = AgentControl.getStateFromSerial(MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].families[0]);
+							AgentState tempAgent = AgentControl.getStateFromSerial(MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + room].families[0]);
 							if (tempAgent != null)
 							{
-								spriteBatch.Draw(ScreenManager.monsterTex[tempAgent.id, tempAgent.sex], new Rectangle((int)(MansionDatas.Data[MyGameData.mansion.mansionType].RoomX[floor][num] - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.X / 2 + 15), (int)(MansionDatas.Data[MyGameData.mansion.mansionType].FloorPosition[floor].Y - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.Y + 12), 30, 30), AgentDatas.getData(tempAgent.id, 0).FacePlace, Color.White * 0.7f);
+								spriteBatch.Draw(ScreenManager.monsterTex[tempAgent.id, tempAgent.sex], new Rectangle((int)(MansionDatas.Data[MyGameData.mansion.mansionType].RoomX[floor][room] - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.X / 2 + 15), (int)(MansionDatas.Data[MyGameData.mansion.mansionType].FloorPosition[floor].Y - MansionDatas.Data[MyGameData.mansion.mansionType].DoorSize.Y + 12), 30, 30), AgentDatas.getData(tempAgent.id, 0).FacePlace, Color.White * 0.7f);
 							}
 						}
 					}
 					else
 					{
 						//開いた扉
-						spriteBatch.Draw(doorOpenTex, new Vector2(MansionDatas.Data[MyGameData.mansion.mansionType].RoomX[floor][num] + MansionDatas.Data[MyGameData.mansion.mansionType].OpenDoorPos.X, MansionDatas.Data[MyGameData.mansion.mansionType].FloorPosition[floor].Y + MansionDatas.Data[MyGameData.mansion.mansionType].OpenDoorPos.Y), Color.White);
+						spriteBatch.Draw(doorOpenTex, new Vector2(MansionDatas.Data[MyGameData.mansion.mansionType].RoomX[floor][room] + MansionDatas.Data[MyGameData.mansion.mansionType].OpenDoorPos.X, MansionDatas.Data[MyGameData.mansion.mansionType].FloorPosition[floor].Y + MansionDatas.Data[MyGameData.mansion.mansionType].OpenDoorPos.Y), Color.White);
 					}
 				}
 			}
@@ -1313,16 +1313,16 @@ namespace Maison {
 
 			for (int floor = 0; floor < MansionDatas.Data[MyGameData.mansion.mansionType].Floor; floor++)
 			{
-				for (int num = 0; num < Setting.MaxRoomPerFloor; num++)
+				for (int room = 0; room < Setting.MaxRoomPerFloor; room++)
 				{
-					if (MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].roomAnim.State != AnimationState.None)
+					if (MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + room].roomAnim.State != AnimationState.None)
 					{
 						//部屋の状態演出
-						spriteBatch.Draw(stateAnimTex, new Vector2(MansionDatas.Data[MyGameData.mansion.mansionType].RoomX[floor][num], MansionDatas.Data[MyGameData.mansion.mansionType].FloorPosition[floor].Y - 80f),
-							StateAnimData.AnimPlace[(int)MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].roomAnim.AnimationId],
-							Color.White * MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].roomAnim.Alpha,
-							MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].roomAnim.Rotation,
-							new Vector2(StateAnimData.AnimPlace[(int)MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].roomAnim.AnimationId].Width / 2, StateAnimData.AnimPlace[(int)MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].roomAnim.AnimationId].Height), MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + num].roomAnim.Size, SpriteEffects.None, 0);
+						spriteBatch.Draw(stateAnimTex, new Vector2(MansionDatas.Data[MyGameData.mansion.mansionType].RoomX[floor][room], MansionDatas.Data[MyGameData.mansion.mansionType].FloorPosition[floor].Y - 80f),
+							StateAnimData.AnimPlace[(int)MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + room].roomAnim.AnimationId],
+							Color.White * MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + room].roomAnim.Alpha,
+							MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + room].roomAnim.Rotation,
+							new Vector2(StateAnimData.AnimPlace[(int)MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + room].roomAnim.AnimationId].Width / 2, StateAnimData.AnimPlace[(int)MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + room].roomAnim.AnimationId].Height), MyGameData.mansion.rooms[floor * Setting.MaxRoomPerFloor + room].roomAnim.Size, SpriteEffects.None, 0);
 					}
 				}
 			}
@@ -1540,8 +1540,8 @@ namespace Maison {
 
 						// Defence values are multiplied by 100 and shown as whole numbers, so 0.25
 						// shows as 25.
-						int add = (int)(agent.State.defence * 100);
-						viewText = new StringBuilder(add.ToString());
+						int value = (int)(agent.State.defence * 100);
+						viewText = new StringBuilder(value.ToString());
 						spriteBatch.DrawString(ScreenManager.Font, viewText, WindowDrawPos.defenceSuchiPos, WindowDrawPos.fColor, 0, ScreenManager.Font.MeasureString(viewText) / 2, 0.7f, SpriteEffects.None, 0);
 						if (((int)(agent.State.defence * 100)) != ((int)(agent.State.Defence * 100)))
 						{
@@ -1549,8 +1549,8 @@ namespace Maison {
 							spriteBatch.DrawString(ScreenManager.Font, viewText, WindowDrawPos.defenceSuchiPos + new Vector2(30, 0), diffColor, 0, ScreenManager.Font.MeasureString(viewText) / 2, 0.7f, SpriteEffects.None, 0);
 						}
 
-						add = (int)(agent.State.defenceFar * 100);
-						viewText = new StringBuilder(add.ToString());
+						value = (int)(agent.State.defenceFar * 100);
+						viewText = new StringBuilder(value.ToString());
 						spriteBatch.DrawString(ScreenManager.Font, viewText, WindowDrawPos.defenceMagicSuchiPos, WindowDrawPos.fColor, 0, ScreenManager.Font.MeasureString(viewText) / 2, 0.7f, SpriteEffects.None, 0);
 						if (((int)(agent.State.defenceFar * 100)) != ((int)(agent.State.DefenceFar * 100)))
 						{
@@ -1677,12 +1677,12 @@ namespace Maison {
 					//魔王のドアについての説明
 					//一つ行を空けて
 					//Fontをいじる
-					int l = ScreenManager.Font.LineSpacing;
+					int spacing = ScreenManager.Font.LineSpacing;
 					// Extra line spacing is set only for this one description and put back
 					// straight afterwards, because the font object is shared with all other text.
 					ScreenManager.Font.LineSpacing += 6; 
 					spriteBatch.DrawString(ScreenManager.Font, Language.Mes_MaouRoomDesc, WindowDrawPos.MaouMesPos, WindowDrawPos.fColor, 0, Vector2.Zero, 0.7f, SpriteEffects.None, 0);
-					ScreenManager.Font.LineSpacing = l;
+					ScreenManager.Font.LineSpacing = spacing;
 				}
 			}
 			else if (cursorControl.targetSerial == 100)
@@ -1734,9 +1734,9 @@ namespace Maison {
 				if (MyGameData.mansion.rooms[cursorControl.targetSerial].families.Count > 0)
 				{
 					//部屋の個別
-					for (int num = 0; num < MyGameData.mansion.rooms[cursorControl.targetSerial].families.Count; num++)
+					for (int member = 0; member < MyGameData.mansion.rooms[cursorControl.targetSerial].families.Count; member++)
 					{
-						AgentState tempAgent = AgentControl.getStateFromSerial(MyGameData.mansion.rooms[cursorControl.targetSerial].families[num]);
+						AgentState tempAgent = AgentControl.getStateFromSerial(MyGameData.mansion.rooms[cursorControl.targetSerial].families[member]);
 						// getStateFromSerial is expected to find every family serial, since this
 						// reads fields without a null check.
 						float size = tempAgent.isChild ? AgentDatas.getData(tempAgent.id, tempAgent.type).FaceSize * Setting.ChildSize : AgentDatas.getData(tempAgent.id, tempAgent.type).FaceSize;
@@ -1745,16 +1745,16 @@ namespace Maison {
 						// at half transparency.
 						float trans = MyGameData.mansion.rooms[cursorControl.targetSerial].members.Contains(tempAgent.serial) ? 1 : 0.5f;
 
-						spriteBatch.DrawString(ScreenManager.Font, tempAgent.personalName, WindowDrawPos.roomNamePos[num], WindowDrawPos.fColor * trans, 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
+						spriteBatch.DrawString(ScreenManager.Font, tempAgent.personalName, WindowDrawPos.roomNamePos[member], WindowDrawPos.fColor * trans, 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
 						if (tempAgent.lover >= 0)
 						{
-							spriteBatch.DrawString(ScreenManager.ButtonFont, "F", WindowDrawPos.roomNamePos[num] + new Vector2(ScreenManager.Font.MeasureString(tempAgent.personalName).X * 0.65f + 3, -5), Color.White, 0, Vector2.Zero, 1, SpriteEffects.None, 0);
+							spriteBatch.DrawString(ScreenManager.ButtonFont, "F", WindowDrawPos.roomNamePos[member] + new Vector2(ScreenManager.Font.MeasureString(tempAgent.personalName).X * 0.65f + 3, -5), Color.White, 0, Vector2.Zero, 1, SpriteEffects.None, 0);
 						}
-						spriteBatch.Draw(ScreenManager.monsterTex[tempAgent.id, tempAgent.sex], WindowDrawPos.roomFacePos[num], AgentDatas.getData(tempAgent.id, tempAgent.type).AnimationPlace[0], (tempAgent.vocation == 108 ? Color.Gray : Color.White) * trans, 0, AgentDatas.getData(tempAgent.id, tempAgent.type).Center, 0.7f * size, SpriteEffects.None, 0);
-						spriteBatch.Draw(tempTex, new Rectangle(WindowDrawPos.roomHpBarRect[num].X - 1, WindowDrawPos.roomHpBarRect[num].Y - 1, WindowDrawPos.roomHpBarRect[num].Width + 2, WindowDrawPos.roomHpBarRect[num].Height + 2), WindowDrawPos.fColor);
-						spriteBatch.Draw(tempTex, WindowDrawPos.roomHpBarRect[num], new Color(234, 85, 4));
-						spriteBatch.Draw(tempTex, new Rectangle(WindowDrawPos.roomHpBarRect[num].X, WindowDrawPos.roomHpBarRect[num].Y, (int)(WindowDrawPos.roomHpBarRect[num].Width * (tempAgent.hitpoint / tempAgent.hitpoint_max)), WindowDrawPos.roomHpBarRect[num].Height), new Color(111, 186, 44));
-						spriteBatch.DrawString(ScreenManager.Font, Language.getDoingMes(ref tempAgent), WindowDrawPos.roomActMesPos[num], WindowDrawPos.fColor * trans, 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
+						spriteBatch.Draw(ScreenManager.monsterTex[tempAgent.id, tempAgent.sex], WindowDrawPos.roomFacePos[member], AgentDatas.getData(tempAgent.id, tempAgent.type).AnimationPlace[0], (tempAgent.vocation == 108 ? Color.Gray : Color.White) * trans, 0, AgentDatas.getData(tempAgent.id, tempAgent.type).Center, 0.7f * size, SpriteEffects.None, 0);
+						spriteBatch.Draw(tempTex, new Rectangle(WindowDrawPos.roomHpBarRect[member].X - 1, WindowDrawPos.roomHpBarRect[member].Y - 1, WindowDrawPos.roomHpBarRect[member].Width + 2, WindowDrawPos.roomHpBarRect[member].Height + 2), WindowDrawPos.fColor);
+						spriteBatch.Draw(tempTex, WindowDrawPos.roomHpBarRect[member], new Color(234, 85, 4));
+						spriteBatch.Draw(tempTex, new Rectangle(WindowDrawPos.roomHpBarRect[member].X, WindowDrawPos.roomHpBarRect[member].Y, (int)(WindowDrawPos.roomHpBarRect[member].Width * (tempAgent.hitpoint / tempAgent.hitpoint_max)), WindowDrawPos.roomHpBarRect[member].Height), new Color(111, 186, 44));
+						spriteBatch.DrawString(ScreenManager.Font, Language.getDoingMes(ref tempAgent), WindowDrawPos.roomActMesPos[member], WindowDrawPos.fColor * trans, 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
 					}
 
 					//部屋のムード
@@ -1790,18 +1790,18 @@ namespace Maison {
 					{
 						if ((MyGameData.mansion.mansionState == MansionState.Fighting) || (MyGameData.mansion.mansionState == MansionState.EnemySpawn && spawnControl.SpawnTick >= 5000))
 						{
-							bool flag = false;
+							bool canKnock = false;
 
 							foreach (int serial in MyGameData.mansion.rooms[cursorControl.targetSerial].members)
 							{
 								AgentState tempAgent = AgentControl.getStateFromSerial(serial);
 								if (tempAgent != null && tempAgent.type == 0 && !tempAgent.isChild && !tempAgent.escape && tempAgent.finished && tempAgent.doRoom!= AgentRoomDoing.Sick && tempAgent.doRoom != AgentRoomDoing.Goout)
 								{
-									flag = true;
+									canKnock = true;
 								}
 							}
 
-							if (flag)
+							if (canKnock)
 							{
 								spriteBatch.Draw(mesRoomWindowTex, WindowDrawPos.controlRoomMesPos, Color.White);
 								spriteBatch.DrawString(ScreenManager.ButtonFont, "A", WindowDrawPos.controlRoomLtextPos, Color.White);
