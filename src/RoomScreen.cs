@@ -138,18 +138,18 @@ namespace Maison
             furnitureLPositions.Clear();
             // 4x4 grid of room slots, 60 px apart. Serial 10 + column + row*4 links each point to
             // slot index serial-10.
-            for (int z = 0; z < 4; z++)
-                for (int q = 0; q < 4; q++)
-                    furnitureLPositions.Add(new PointList(new Vector2(278 + q * 60, 452 + z * 60), 10 + (q + z * 4)));
+            for (int row = 0; row < 4; row++)
+                for (int column = 0; column < 4; column++)
+                    furnitureLPositions.Add(new PointList(new Vector2(278 + column * 60, 452 + row * 60), 10 + (column + row * 4)));
 
             furnitureRPositions.Clear();
             // Ten points (2 rows of 5) for the furniture list. Their serials are filled by
             // calcFurnitureDetailPos whenever a list opens.
-            for (int w = 0; w < 2; w++)
+            for (int row = 0; row < 2; row++)
             {
-                for (int e = 0; e < 5; e++)
+                for (int column = 0; column < 5; column++)
                 {
-                    furnitureRPositions.Add(new PointList(new Vector2(634 + e * 95, 269 + w * 90), 0));
+                    furnitureRPositions.Add(new PointList(new Vector2(634 + column * 95, 269 + row * 90), 0));
                 }
             }
 
@@ -1090,7 +1090,7 @@ namespace Maison
                 else
                 {
                     // At most two missing furniture needs are listed.
-                    int num = 0;
+                    int listed = 0;
                     foreach (int need in AgentDatas.MonsterData[(int)agent.id].Needs)
                     {
                         if(AgentControl.checkFurnitureExist(agent.roomNum, need) == false)
@@ -1102,9 +1102,9 @@ namespace Maison
                             else
                                 builder.Append(Language.FurnitureTypeName[need - 1]);
                             builder.Append(Language.Mes_InRoomNoFurniture.Replace("#", Language.MonsterGobi[(int)agent.id][(int)agent.sex]));
-                            num++;
+                            listed++;
                         }
-                        if (num >= 2)
+                        if (listed >= 2)
                             break;
                     }
                     if (Language.MonsterVocation[(int)agent.vocation].NeedObject != 0 && AgentControl.checkFurnitureExist(agent.roomNum, Language.MonsterVocation[(int)agent.vocation].NeedObject) == false)
@@ -1154,23 +1154,23 @@ namespace Maison
                 if (valueExist)
                 {
                     builder = new StringBuilder();
-                    int opa = 0;
+                    int line = 0;
                     if (AgentControl.calcMoodStatus(agent.roomNum) != 0)
                     {
                         builder = new StringBuilder(Language.Mes_InRoomManzoku + (MyGameData.mansion.rooms[agent.roomNum].mood > 0.5f ? Language.Mes_InRoomStplus : Language.Mes_InRoomStminus));
-                        spriteBatch.DrawString(ScreenManager.Font, builder, new Vector2(634, 540 + opa * 24), MyGameData.mansion.rooms[agent.roomNum].mood > 0.5f ? new Color(0, 137, 190) : new Color(217, 83, 10), 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
-                        opa++;
+                        spriteBatch.DrawString(ScreenManager.Font, builder, new Vector2(634, 540 + line * 24), MyGameData.mansion.rooms[agent.roomNum].mood > 0.5f ? new Color(0, 137, 190) : new Color(217, 83, 10), 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
+                        line++;
                     }
                     if (AgentControl.calcWeatherStatus(agent.id) != 1)
                     {
                         builder = new StringBuilder(Language.Mes_InRoomWeather + (AgentControl.calcWeatherStatus(agent.id) > 1f ? Language.Mes_InRoomStplus : Language.Mes_InRoomStminus));
-                        spriteBatch.DrawString(ScreenManager.Font, builder, new Vector2(634, 540 + opa * 24), AgentControl.calcWeatherStatus(agent.id) > 1f ? new Color(0, 137, 190) : new Color(217, 83, 10), 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
-                        opa++;
+                        spriteBatch.DrawString(ScreenManager.Font, builder, new Vector2(634, 540 + line * 24), AgentControl.calcWeatherStatus(agent.id) > 1f ? new Color(0, 137, 190) : new Color(217, 83, 10), 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
+                        line++;
                     }
                     if (agent.vocation == 108)
                     {
                         builder = new StringBuilder(Language.Mes_InRoomNoroi + Language.Mes_InRoomStplus);
-                        spriteBatch.DrawString(ScreenManager.Font, builder, new Vector2(634, 540 + opa * 24), new Color(0, 137, 190), 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
+                        spriteBatch.DrawString(ScreenManager.Font, builder, new Vector2(634, 540 + line * 24), new Color(0, 137, 190), 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
                     }
                 }
             }
