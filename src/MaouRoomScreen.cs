@@ -54,17 +54,17 @@ namespace Maison
             // Opens directly on one resident's page. The race serial is 200 plus its Shuzoku, and
             // the entry serial is 2000 plus its index.
             oldCursorSerial = 200 + AgentDatas.MonsterData[checkMonster].Shuzoku;
-            List<int> lis = new List<int>();
+            List<int> ids = new List<int>();
             if (oldCursorSerial < 250)
             {
-                lis = AgentDatas.getMonsterList(oldCursorSerial % 200);
+                ids = AgentDatas.getMonsterList(oldCursorSerial % 200);
                 //仲間にした数で好感度段階をセット
                 tLove = 4;
                 // Five affection stages of 0.2 each. Mood 0.5 first falls under 0.6 at i = 2, and
                 // a mood of 0.8 or more leaves 4.
                 for (int i = 0; i < 4; i++)
                 {
-                    if ((float)MyGameData.mansion.shuzokuMood[oldCursorSerial % 200] < ((float)i + 1) * 0.2f)
+                    if (MyGameData.mansion.shuzokuMood[oldCursorSerial % 200] < ((float)i + 1) * 0.2f)
                     {
                         tLove = i;
                         break;
@@ -75,14 +75,14 @@ namespace Maison
             {
                 // The second argument is the page size. The page start is the serial mod 250, so
                 // 258 gives 8, and the third argument is true only for the boss slot.
-                lis = AgentDatas.getHeroList(oldCursorSerial % 250, chdVector.Count, (oldCursorSerial % 250 == AgentDatas.getBossNumber()));
+                ids = AgentDatas.getHeroList(oldCursorSerial % 250, chdVector.Count, (oldCursorSerial % 250 == AgentDatas.getBossNumber()));
             }
             cursorControl.Target = 2000 + checkMonster;
             chdPosition.Clear();
-            for (int i = 0; i < lis.Count; i++)
+            for (int i = 0; i < ids.Count; i++)
             {
-                chdPosition.Add(new PointList(chdVector[i], 2000 + lis[i]));
-                if (lis[i] == checkMonster)
+                chdPosition.Add(new PointList(chdVector[i], 2000 + ids[i]));
+                if (ids[i] == checkMonster)
                 {
                     // The pointer is moved onto the entry's slot so that mouse picking keeps it
                     // selected. With the pointer exactly on the point, the weighted distance is
@@ -95,13 +95,13 @@ namespace Maison
             // sets them.
             for (int i = 0; i < 7; i++)
             {
-                if ((float)MyGameData.mansion.shuzokuMood[i] < (0.2f))
+                if (MyGameData.mansion.shuzokuMood[i] < (0.2f))
                     AnimationUpdate.ChangeState(ref stateAnim[i], AnimationState.Attack_Left);
-                else if ((float)MyGameData.mansion.shuzokuMood[i] < (0.4f))
+                else if (MyGameData.mansion.shuzokuMood[i] < (0.4f))
                     AnimationUpdate.ChangeState(ref stateAnim[i], AnimationState.Sad);
-                else if ((float)MyGameData.mansion.shuzokuMood[i] >= (0.8f))
+                else if (MyGameData.mansion.shuzokuMood[i] >= (0.8f))
                     AnimationUpdate.ChangeState(ref stateAnim[i], AnimationState.Burn);
-                else if ((float)MyGameData.mansion.shuzokuMood[i] >= (0.6f))
+                else if (MyGameData.mansion.shuzokuMood[i] >= (0.6f))
                     AnimationUpdate.ChangeState(ref stateAnim[i], AnimationState.BigBurn);
                 else AnimationUpdate.ChangeState(ref stateAnim[i], AnimationState.None);
             }
@@ -227,7 +227,7 @@ namespace Maison
                 float delta = (float)gameTime.ElapsedGameTime.TotalSeconds * 4;
                 selectionFade = Math.Min(selectionFade + delta, 1);
 
-                int oldI = cursorControl.Target;
+                int oldTarget = cursorControl.Target;
                 CMouseState mouse = Setting.GetMouseState();
                 bool wasUsed = false;
 
@@ -247,16 +247,16 @@ namespace Maison
                     // Setting.MouseUseDelay. Until then, keyboard targeting is left alone.
                     if (TempData.mouseUse >= Setting.MouseUseDelay)
                     {
-                        for (int Select = 0; Select < selPosition.Count; Select++)
+                        for (int item = 0; item < selPosition.Count; item++)
                         {
                             // The hit box runs from the item's X across its text width times 0.8,
                             // the scale it is drawn at. Vertically it covers ±15 px around the
                             // point, because Draw uses origin (0,15).
-                            if (mouse.X >= selPosition[Select].point.X && mouse.X <= selPosition[Select].point.X + ScreenManager.Font.MeasureString(Language.Mes_InRoomMaouSel[Select]).X * 0.8f && mouse.Y >= selPosition[Select].point.Y - 15 && mouse.Y <= selPosition[Select].point.Y + 15)
+                            if (mouse.X >= selPosition[item].point.X && mouse.X <= selPosition[item].point.X + ScreenManager.Font.MeasureString(Language.Mes_InRoomMaouSel[item]).X * 0.8f && mouse.Y >= selPosition[item].point.Y - 15 && mouse.Y <= selPosition[item].point.Y + 15)
                             {
-                                if (oldI != Select)
+                                if (oldTarget != item)
                                 {
-                                    cursorControl.Target = Select;
+                                    cursorControl.Target = item;
                                     Sound.PlaySE("CursorMagnet");
                                 }
                                 wasUsed = true;
@@ -284,7 +284,7 @@ namespace Maison
                     if (TempData.mouseUse >= Setting.MouseUseDelay)
                     {
                         float far = 40;
-                        bool min = false;
+                        bool found = false;
                         // Mouse picking is weighted: X counts 1.2 times on both sides, and the
                         // hotspot sits 35 px above the pointer. A point wins if the weighted
                         // distance is under 40. That is about 33 px sideways, or 40 px vertically
@@ -298,7 +298,7 @@ namespace Maison
                             if (d < far)
                             {
                                 far = d;
-                                min = true;
+                                found = true;
                                 if (cursorControl.Target != p.serial)
                                 {
                                     cursorControl.Target = p.serial;
@@ -308,7 +308,7 @@ namespace Maison
                         }
                         // With no point in range, the target is cleared. Keyboard movement only
                         // survives while mouse picking is not running.
-                        if (!min)
+                        if (!found)
                             cursorControl.Target = -1;
                     }
                     cursorControl.Update(totalms);
@@ -414,13 +414,13 @@ namespace Maison
                                 // up to 0.8 get BigBurn, and 0.4 up to 0.6 get None. Reordering
                                 // the tests would change which moods reach Burn. The same mapping
                                 // appears in the constructor.
-                                if ((float)MyGameData.mansion.shuzokuMood[i] < (0.2f))
+                                if (MyGameData.mansion.shuzokuMood[i] < (0.2f))
                                     AnimationUpdate.ChangeState(ref stateAnim[i], AnimationState.Attack_Left);
-                                else if ((float)MyGameData.mansion.shuzokuMood[i] < (0.4f))
+                                else if (MyGameData.mansion.shuzokuMood[i] < (0.4f))
                                     AnimationUpdate.ChangeState(ref stateAnim[i], AnimationState.Sad);
-                                else if ((float)MyGameData.mansion.shuzokuMood[i] >= (0.8f))
+                                else if (MyGameData.mansion.shuzokuMood[i] >= (0.8f))
                                     AnimationUpdate.ChangeState(ref stateAnim[i], AnimationState.Burn);
-                                else if ((float)MyGameData.mansion.shuzokuMood[i] >= (0.6f))
+                                else if (MyGameData.mansion.shuzokuMood[i] >= (0.6f))
                                     AnimationUpdate.ChangeState(ref stateAnim[i], AnimationState.BigBurn);
                                 else AnimationUpdate.ChangeState(ref stateAnim[i], AnimationState.None);
                             }
@@ -445,15 +445,15 @@ namespace Maison
                     oldCursorSerial = cursorControl.Target;
                     Sound.PlaySE("Select");
 
-                    List<int> lis = new List<int>();
+                    List<int> ids = new List<int>();
                     if (oldCursorSerial < 250)//配下1-7
                     {
-                        lis = AgentDatas.getMonsterList(oldCursorSerial % 200);
+                        ids = AgentDatas.getMonsterList(oldCursorSerial % 200);
                         //仲間にした数で好感度段階をセット
                         tLove = 4;
                         for (int i = 0; i < 4; i++)
                         {
-                            if ((float)MyGameData.mansion.shuzokuMood[oldCursorSerial % 200] < ((float)i + 1) * 0.2f)
+                            if (MyGameData.mansion.shuzokuMood[oldCursorSerial % 200] < ((float)i + 1) * 0.2f)
                             {
                                 tLove = i;
                                 break;
@@ -461,17 +461,17 @@ namespace Maison
                         }
                     }
                     else//勇者较
-                        lis = AgentDatas.getHeroList(oldCursorSerial % 250, chdVector.Count, (oldCursorSerial % 250 == AgentDatas.getBossNumber()));
+                        ids = AgentDatas.getHeroList(oldCursorSerial % 250, chdVector.Count, (oldCursorSerial % 250 == AgentDatas.getBossNumber()));
                     // Member slots are rebuilt on every entry into a category. Each slot carries
                     // 2000 plus the id, which Draw reduces again with % 2000.
                     chdPosition.Clear();
-                    for (int i = 0; i < lis.Count; i++)
-                        chdPosition.Add(new PointList(chdVector[i], 2000 + lis[i]));
+                    for (int i = 0; i < ids.Count; i++)
+                        chdPosition.Add(new PointList(chdVector[i], 2000 + ids[i]));
 
-                    // lis[0] throws ArgumentOutOfRangeException when the returned list is empty.
+                    // ids[0] throws ArgumentOutOfRangeException when the returned list is empty.
                     // The rebuild above needs at most chdVector.Count (8) entries.
                     if (!input.IsNewLeftClick())
-                        cursorControl.Target = 2000 + lis[0];
+                        cursorControl.Target = 2000 + ids[0];
                     else
                         cursorControl.Target = -1;
                 }
@@ -528,11 +528,11 @@ namespace Maison
 
             if (IsActive)
             {
-                double totalms = gameTime.TotalGameTime.TotalSeconds;
-                // totalms holds seconds here. l runs from 0 to 2, so the selected item pulses
+                double seconds = gameTime.TotalGameTime.TotalSeconds;
+                // pulsate runs from 0 to 2, so the selected item pulses
                 // between scale 0.8 and 0.9 about once per 1.05 s.
-                float l = (float)Math.Sin((totalms) * 6) + 1;
-                float changeScaleBig = 0.8f + l * 0.05f * selectionFade;
+                float pulsate = (float)Math.Sin((seconds) * 6) + 1;
+                float changeScaleBig = 0.8f + pulsate * 0.05f * selectionFade;
 
                 //ベース
                 spriteBatch.Draw(roomBackTex, new Vector2(116, 0), Color.White);
@@ -571,8 +571,8 @@ namespace Maison
                     if (selectState == 1)//増大
                     {
                         spriteBatch.Draw(piyoTex, new Vector2(698, 313), Color.White);
-                        int freeze = CheckBuild();
-                        if (freeze == 4)
+                        int buildState = CheckBuild();
+                        if (buildState == 4)
                         {
                             spriteBatch.DrawString(ScreenManager.ButtonFont, "A", WindowDrawPos.controlInRoomCtextPos, Color.White);
                             spriteBatch.DrawString(ScreenManager.Font, Language.Mes_controlMaouRoomZoutiku, new Vector2(WindowDrawPos.controlInRoomCtextPos.X + ScreenManager.ButtonFont.MeasureString("A").X, WindowDrawPos.controlInRoomCtextPos.Y + 3), WindowDrawPos.fColor, 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
@@ -581,10 +581,10 @@ namespace Maison
                         spriteBatch.Draw(fukidashiTex, WindowDrawPos.inRoomFukidashiPos, Color.White);
                         // The message is indexed by the CheckBuild result; 4 is the state that
                         // allows expanding.
-                        StringBuilder sb = new StringBuilder(Language.Mes_ZouchikuMes[freeze]);
+                        StringBuilder sb = new StringBuilder(Language.Mes_ZouchikuMes[buildState]);
 
                         //増築には追加メッセージ
-                        if (freeze == 4)
+                        if (buildState == 4)
                         {
                             // Type 0 gets the second extra line; every later type gets the first.
                             if (MyGameData.mansion.mansionType == 0)
@@ -619,10 +619,10 @@ namespace Maison
                         spriteBatch.DrawString(ScreenManager.Font, TempData.viewMoney + Language.Win_Gold, new Vector2(1040, 80), tcy, 0, new Vector2(ScreenManager.Font.MeasureString(TempData.viewMoney + Language.Win_Gold).X, 0), 0.8f, SpriteEffects.None, 0);
 
                         // The cost line shows only for results 3 and 4, and 3 draws it in orange.
-                        if (freeze >= 3)
+                        if (buildState >= 3)
                         {
                             int cost = Setting.ZoutikuMoney[MyGameData.mansion.mansionType];
-                            Color coy = freeze == 3 ? new Color(217, 83, 10) : WindowDrawPos.fColor;
+                            Color coy = buildState == 3 ? new Color(217, 83, 10) : WindowDrawPos.fColor;
                             spriteBatch.DrawString(ScreenManager.Font, Language.Mes_InRoomBuy, new Vector2(840, 110), coy, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 0);
                             spriteBatch.DrawString(ScreenManager.Font, cost + Language.Win_Gold, new Vector2(1040, 110), coy, 0, new Vector2(ScreenManager.Font.MeasureString(cost + Language.Win_Gold).X, 0), 0.8f, SpriteEffects.None, 0);
                         }
@@ -638,19 +638,19 @@ namespace Maison
                                     // A race index is turned into a monster index by getNumber.
                                     // stateAnim is indexed by slot, and slots 0–6 are the races in
                                     // order.
-                                    int num = AgentDatas.getNumber(chrPosition[i].serial % 200);
-                                    spriteBatch.Draw(ScreenManager.monsterTex[num, 0], chrPosition[i].point, AgentDatas.MonsterData[num].AnimationPlace[0], Color.White, 0, AgentDatas.MonsterData[num].Center, 1 * AgentDatas.MonsterData[num].FaceSize, SpriteEffects.None, 0);
+                                    int monster = AgentDatas.getNumber(chrPosition[i].serial % 200);
+                                    spriteBatch.Draw(ScreenManager.monsterTex[monster, 0], chrPosition[i].point, AgentDatas.MonsterData[monster].AnimationPlace[0], Color.White, 0, AgentDatas.MonsterData[monster].Center, 1 * AgentDatas.MonsterData[monster].FaceSize, SpriteEffects.None, 0);
                                     spriteBatch.DrawString(ScreenManager.Font, Language.ShuzokuName[chrPosition[i].serial % 200], new Vector2(chrPosition[i].point.X + 40, chrPosition[i].point.Y - 40), WindowDrawPos.fColor, 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
                                     // The origin is the bottom centre of the frame, so the mood
                                     // icon stands on the StateAnimCenter.Y offset below the face.
-                                    spriteBatch.Draw(stateAnimTex, new Vector2(chrPosition[i].point.X, chrPosition[i].point.Y + AgentDatas.MonsterData[num].StateAnimCenter.Y), StateAnimData.AnimPlace[(int)stateAnim[i].AnimationId], Color.White * stateAnim[i].Alpha, stateAnim[i].Rotation, new Vector2(StateAnimData.AnimPlace[(int)stateAnim[i].AnimationId].Width / 2, StateAnimData.AnimPlace[(int)stateAnim[i].AnimationId].Height), 0.8f * stateAnim[i].Size, SpriteEffects.None, 0);
+                                    spriteBatch.Draw(stateAnimTex, new Vector2(chrPosition[i].point.X, chrPosition[i].point.Y + AgentDatas.MonsterData[monster].StateAnimCenter.Y), StateAnimData.AnimPlace[(int)stateAnim[i].AnimationId], Color.White * stateAnim[i].Alpha, stateAnim[i].Rotation, new Vector2(StateAnimData.AnimPlace[(int)stateAnim[i].AnimationId].Width / 2, StateAnimData.AnimPlace[(int)stateAnim[i].AnimationId].Height), 0.8f * stateAnim[i].Size, SpriteEffects.None, 0);
                                 }
                                 else
                                 {
                                     // Each invader slot shows the invader at its page start, or
                                     // the boss, as its icon.
-                                    int num = chrPosition[i].serial % 250;
-                                    spriteBatch.Draw(ScreenManager.heroTex[num], chrPosition[i].point, AgentDatas.HeroData[num].AnimationPlace[0], Color.White, 0, AgentDatas.HeroData[num].Center, 1 * AgentDatas.HeroData[num].FaceSize, SpriteEffects.None, 0);
+                                    int hero = chrPosition[i].serial % 250;
+                                    spriteBatch.Draw(ScreenManager.heroTex[hero], chrPosition[i].point, AgentDatas.HeroData[hero].AnimationPlace[0], Color.White, 0, AgentDatas.HeroData[hero].Center, 1 * AgentDatas.HeroData[hero].FaceSize, SpriteEffects.None, 0);
                                     spriteBatch.DrawString(ScreenManager.Font, Language.Mes_InRoomMaouEnemy[i - 7], new Vector2(chrPosition[i].point.X + 40, chrPosition[i].point.Y - 40), WindowDrawPos.fColor, 0, Vector2.Zero, 0.65f, SpriteEffects.None, 0);
                                 }
                             }
@@ -658,7 +658,7 @@ namespace Maison
                             if (cursorControl.Target < 250 && cursorControl.Target >= 200)
                             {
                                 StringBuilder sb = new StringBuilder();
-                                int num = cursorControl.Target % 200;
+                                int race = cursorControl.Target % 200;
                                 tLove = 19;
                                 // Here the mood is split into 20 steps of 0.05, not 5. For
                                 // example, mood 0.37 first falls under (7+1)*0.05 = 0.40, so tLove
@@ -666,18 +666,18 @@ namespace Maison
                                 // 20 entries.
                                 for (int i = 0; i < 19; i++)
                                 {
-                                    if ((float)MyGameData.mansion.shuzokuMood[num] < ((float)i + 1) * 0.05f)
+                                    if (MyGameData.mansion.shuzokuMood[race] < ((float)i + 1) * 0.05f)
                                     {
                                         tLove = i;
                                         break;
                                     }
                                 }
-                                sb.AppendLine(Language.ShuzokuName[num] + Language.Mes_MaouLove + Language.Mes_MaouLoveRank[tLove] + "\n");
-                                sb.AppendLine(Language.ShuzokuDescription[num]);
+                                sb.AppendLine(Language.ShuzokuName[race] + Language.Mes_MaouLove + Language.Mes_MaouLoveRank[tLove] + "\n");
+                                sb.AppendLine(Language.ShuzokuDescription[race]);
 
                                 // The box goes below for races 0–3, which sit in the rows at y 180
                                 // and 280. It goes above for races 4–6.
-                                Vector2 offset = new Vector2(0, num < 4 ? 250 : -70);
+                                Vector2 offset = new Vector2(0, race < 4 ? 250 : -70);
 
                                 spriteBatch.Draw(desTex, WindowDrawPos.inRoomDesPos + offset, Color.White);
 
