@@ -220,16 +220,16 @@ namespace Maison
         public static int canEscape(ref AgentState tState)
         {
             Boolean outflag = true;
-            Boolean mouflag = true;
-            Boolean roomflag = true;
+            Boolean roomOpen = true;
+            Boolean maouOpen = true;
             
             float roomdist = 0f;
             float maoudist = 0f;
             // An agent without a room (roomNum < 0) can only run outside.
             if (tState.roomNum < 0)
             {
-                mouflag = false;
-                roomflag = false;
+                roomOpen = false;
+                maouOpen = false;
             }
             else
             {
@@ -251,7 +251,7 @@ namespace Maison
                         {
                             outflag = false;
                         }
-                        if (roomflag)
+                        if (maouOpen)
                         {
                             // A route is blocked when the enemy lies on the same side as the
                             // destination and sits closer than the destination, after allowing for
@@ -259,27 +259,27 @@ namespace Maison
                             if ((maoudist > 0 && tdist > 0 && (maoudist - (tdist - Math.Max(AgentDatas.getData(e.State.id, e.State.type).HitSize, AgentDatas.getData(tState.id, tState.type).HitSize))) > 0) ||
                             (maoudist < 0 && tdist < 0 && (maoudist - (tdist + Math.Max(AgentDatas.getData(e.State.id, e.State.type).HitSize, AgentDatas.getData(tState.id, tState.type).HitSize))) < 0))
                             {
-                                roomflag = false;
+                                maouOpen = false;
                             }
                         }
-                        if (mouflag)
+                        if (roomOpen)
                         {
                             if ((roomdist > 0 && tdist > 0 && (roomdist - (tdist - Math.Max(AgentDatas.getData(e.State.id, e.State.type).HitSize, AgentDatas.getData(tState.id, tState.type).HitSize))) > 0) ||
                             (roomdist < 0 && tdist < 0 && (roomdist - (tdist + Math.Max(AgentDatas.getData(e.State.id, e.State.type).HitSize, AgentDatas.getData(tState.id, tState.type).HitSize))) < 0))
                             {
-                                mouflag = false;
+                                roomOpen = false;
                             }
                         }
                     }
                 }
             }
-            // mouflag is cleared by the roomdist test and roomflag by the maoudist test. The
+            // roomOpen is cleared by the roomdist test and maouOpen by the maoudist test. The
             // return values follow the flags exactly as written.
-            if (mouflag)
+            if (roomOpen)
             {
                 return 1;
             }
-            else if (roomflag)
+            else if (maouOpen)
             {
                 return 3;
             }
@@ -574,10 +574,10 @@ namespace Maison
                 // Weights are summed as floats but the draw truncates to int. With weights 3 and
                 // 5, total 8 and a draw of 4: 4 is not below 3, so subtract 3 to get 1, and 1 is
                 // below 5, so the second use is picked.
-                float num = Setting.rand.Next((int)tdoingRandMax);
+                float draw = Setting.rand.Next((int)tdoingRandMax);
                 foreach (FurnitureUse use in tList)
                 {
-                    if (num < use.power)
+                    if (draw < use.power)
                     {
                         // power is reused here: after the pick it holds a fresh 0..1 random value
                         // for the chosen use.
@@ -602,7 +602,7 @@ namespace Maison
                         }
                         break;
                     }
-                    num -= use.power;
+                    draw -= use.power;
                 }
             }
             else if (MyProperty.FreeWill && MyGameData.maouData.StartTutorial != 9 && TempData.canFight && state != null && state.type == 0 && !state.isChild && !state.escape && state.doRoom != AgentRoomDoing.Sick && state.doRoom != AgentRoomDoing.Goout)
@@ -861,17 +861,17 @@ namespace Maison
             {
                 if (MyGameData.mansion.rooms[tRoomNum].furnitures[i] % 100 > 0)
                 {
-                    int num2 = TempData.furnitureDict[MyGameData.mansion.rooms[tRoomNum].furnitures[i]];
+                    int furnitureNum = TempData.furnitureDict[MyGameData.mansion.rooms[tRoomNum].furnitures[i]];
                     // Furniture priced at or above the liked centre counts fully. Cheaper pieces
                     // are weighted by getSigned around kaguCenter.
-                    float tret = Language.furniture[num2].Nedan >= AgentDatas.MonsterData[(int)state.id].kaguCenter ?
-                        Language.furniture[num2].CalkMood(state) :
-                        Language.furniture[num2].CalkMood(state) * Setting.getSigned(Language.furniture[num2].Nedan, AgentDatas.MonsterData[(int)state.id].kaguCenter, AgentDatas.MonsterData[(int)state.id].kaguLength);
+                    float tret = Language.furniture[furnitureNum].Nedan >= AgentDatas.MonsterData[(int)state.id].kaguCenter ?
+                        Language.furniture[furnitureNum].CalkMood(state) :
+                        Language.furniture[furnitureNum].CalkMood(state) * Setting.getSigned(Language.furniture[furnitureNum].Nedan, AgentDatas.MonsterData[(int)state.id].kaguCenter, AgentDatas.MonsterData[(int)state.id].kaguLength);
                     if (AgentDatas.MonsterData[(int)state.id].Wants.Contains(MyGameData.mansion.rooms[tRoomNum].furnitures[i]) || AgentDatas.MonsterData[(int)state.id].Wants.Contains(MyGameData.mansion.rooms[tRoomNum].furnitures[i] / 100))
                     {
                         tret *= 2f;
                     }
-                    ret += tret * Language.furniture[num2].Nedan * Setting.FurnitureNedantoKati * AgentDatas.MonsterData[(int)state.id].payLine;
+                    ret += tret * Language.furniture[furnitureNum].Nedan * Setting.FurnitureNedantoKati * AgentDatas.MonsterData[(int)state.id].payLine;
                 }
             }
             foreach (int Need in AgentDatas.MonsterData[(int)state.id].Needs)
@@ -1868,12 +1868,12 @@ namespace Maison
                                 // during a fight.
                                 if (MyGameData.mansion.mansionState == MansionState.EnemySpawn || MyGameData.mansion.mansionState == MansionState.Fighting)
                                 {
-                                    int num = findEnemyAll(ref state);
-                                    if (num >= 0)
+                                    int enemySerial = findEnemyAll(ref state);
+                                    if (enemySerial >= 0)
                                     {
                                         changeState(ref state, AgentMove.Move);
                                         state.target = AgentTarget.Agent;
-                                        state.targetNum = num;
+                                        state.targetNum = enemySerial;
                                     }
                                     else if (MyGameData.mansion.mansionState == MansionState.EnemySpawn)
                                     {
@@ -2236,7 +2236,7 @@ namespace Maison
                         {
                             int selectedRoom = -1;
                             int moodMax = 0;
-                            int Serial = -1;
+                            int loverSerial = -1;
                             Dictionary<int, int> roomList = new Dictionary<int, int>();
                             // Empty rooms are weighted by how far their mood exceeds MinRoomAdd,
                             // ×1000. A partly filled room of the same species may instead be
@@ -2272,19 +2272,19 @@ namespace Maison
                                                 // used up.
                                                 if (MyGameData.mansion.rooms[i].furnitures[z] % 100 > 0 && Language.furniture[TempData.furnitureDict[MyGameData.mansion.rooms[i].furnitures[z]]].loveFlag == 1)
                                                 {
-                                                    Serial = fstate.serial;
+                                                    loverSerial = fstate.serial;
                                                     FurnitureData.deleteRoomFurniture(i, z);
                                                     break;
                                                 }
                                             }
-                                            if (Serial == -1)
+                                            if (loverSerial == -1)
                                             {
                                                 // Otherwise the chance is LoveRate × (capped charm)²
                                                 // × 2 × room mood. In the tutorial before flag 25 it
                                                 // is a fixed 33%.
                                                 if (Setting.rand.NextDouble() < (MyProperty.TutorialPlay && !MyGameData.maouData.TutorialFlag[25] ? 0.33 : Setting.LoveRate * Math.Pow(Math.Min(fstate.atr_charm + AgentDatas.MonsterData[(int)fstate.id].Atr_Charm + Language.MonsterVocation[fstate.vocation].Atr_Charm * 0.5f, 1f), 2) * (MyGameData.mansion.rooms[fstate.roomNum].mood * 2)))
                                                 {
-                                                    Serial = fstate.serial;
+                                                    loverSerial = fstate.serial;
                                                 }
                                             }
                                         }
@@ -2295,7 +2295,7 @@ namespace Maison
                                             canAdd = false;
                                         }
                                     }
-                                    if (Serial >= 0)
+                                    if (loverSerial >= 0)
                                     {
                                         if (canAdd)
                                         {
@@ -2304,7 +2304,7 @@ namespace Maison
                                         }
                                         // The partner found here is not taken into a room that
                                         // cannot be joined, so the next room starts with none.
-                                        Serial = -1;
+                                        loverSerial = -1;
                                     }
                                 }
                             }
@@ -2319,12 +2319,12 @@ namespace Maison
                                 state.finished = true;
                                 // The pair is linked both ways, and the newcomer moves in
                                 // immediately with finished set, so it walks straight home.
-                                getStateFromSerial(Serial).lover = state.serial;
-                                state.lover = Serial;
+                                getStateFromSerial(loverSerial).lover = state.serial;
+                                state.lover = loverSerial;
                                 MyGameData.maouData.MonsterJoinNum++;
                                 MyGameData.maouData.MonsterJoin[(int)state.id]++;
                                 Sound.PlaySE("FindLove");
-                                EventControl.AddScreen(MyGameData.mansion.rooms[state.roomNum].roomName + Language.Mes_eventLove.Replace("#", getStateFromSerial(Serial).personalName), 1);
+                                EventControl.AddScreen(MyGameData.mansion.rooms[state.roomNum].roomName + Language.Mes_eventLove.Replace("#", getStateFromSerial(loverSerial).personalName), 1);
                                 MyGameData.maouData.AddTutorial(new int[] { 25, 26 });
                             }
                             else if (roomList.Count > 0)
