@@ -88,7 +88,7 @@ namespace Maison
             // Only enemies on the same floor and closer than 10000 in X are considered. The
             // nearest one wins.
             float dist = 10000f;
-            int tnum = -1;
+            int nearest = -1;
             foreach (Agent e in MyGameData.agents)
             {
                 // Types 0 and 1 are the two opposing sides. Any other type is never treated as an
@@ -100,11 +100,11 @@ namespace Maison
                     if (tState.floor == e.State.floor && canHit(ref e.State) && tState.position.X >= Setting.ScreenLeftSpace && e.State.position.X >= Setting.ScreenLeftSpace && Math.Abs(tState.position.X - e.State.position.X) < dist)
                     {
                         dist = Math.Abs(tState.position.X - e.State.position.X);
-                        tnum = e.State.serial;
+                        nearest = e.State.serial;
                     }
                 }
             }
-            return tnum;
+            return nearest;
         }
         /// <summary>
         /// 近くの敵の番号を取得する
@@ -116,7 +116,7 @@ namespace Maison
             // Unlike findEnemy, this searches every floor, measures through the stairs with
             // checkDist, and accepts any visible target rather than only hittable ones.
             float dist = 100000f;
-            int tnum = -1;
+            int nearest = -1;
             foreach (Agent e in MyGameData.agents)
             {
                 if (e.State.serial != tState.serial && (((tState.type == 0) && (e.State.type == 1)) || ((tState.type == 1) && (e.State.type == 0))))
@@ -128,12 +128,12 @@ namespace Maison
                         if (tdist < dist)
                         {
                             dist = tdist;
-                            tnum = e.State.serial;
+                            nearest = e.State.serial;
                         }
                     }
                 }
             }
-            return tnum;
+            return nearest;
         }
         /// <summary>
         /// 現在地からの距離を計算（動かすひつようがあるときは+)
@@ -919,34 +919,34 @@ namespace Maison
         /// <summary>
         /// 種族満足度を計算する
         /// </summary>
-        /// <param name="num">種族</param>
+        /// <param name="shuzoku">種族</param>
         /// <param name="addMood">増減値</param>
-        public static void calcShuzokuManzoku(int num, float addMood)
+        public static void calcShuzokuManzoku(int shuzoku, float addMood)
         {
             // shuzokuMood is kept within 0..1.
-            MyGameData.mansion.shuzokuMood[num] += addMood;
-            if (MyGameData.mansion.shuzokuMood[num] < 0)
+            MyGameData.mansion.shuzokuMood[shuzoku] += addMood;
+            if (MyGameData.mansion.shuzokuMood[shuzoku] < 0)
             {
-                MyGameData.mansion.shuzokuMood[num] = 0;
+                MyGameData.mansion.shuzokuMood[shuzoku] = 0;
             }
-            else if (MyGameData.mansion.shuzokuMood[num] > 1)
+            else if (MyGameData.mansion.shuzokuMood[shuzoku] > 1)
             {
-                MyGameData.mansion.shuzokuMood[num] = 1;
+                MyGameData.mansion.shuzokuMood[shuzoku] = 1;
             }
-            // Only gains spill over: the rival species of num loses 30% of the gain. For a +0.05
+            // Only gains spill over: the rival species of shuzoku loses 30% of the gain. For a +0.05
             // gain, the rival loses 0.015.
             if (addMood > 0)
             {
-                if (Language.MonsterVersus[num] != -1)
+                if (Language.MonsterVersus[shuzoku] != -1)
                 {
-                    MyGameData.mansion.shuzokuMood[Language.MonsterVersus[num]] -= addMood * 0.3f;
-                    if (MyGameData.mansion.shuzokuMood[Language.MonsterVersus[num]] < 0)
+                    MyGameData.mansion.shuzokuMood[Language.MonsterVersus[shuzoku]] -= addMood * 0.3f;
+                    if (MyGameData.mansion.shuzokuMood[Language.MonsterVersus[shuzoku]] < 0)
                     {
-                        MyGameData.mansion.shuzokuMood[Language.MonsterVersus[num]] = 0;
+                        MyGameData.mansion.shuzokuMood[Language.MonsterVersus[shuzoku]] = 0;
                     }
-                    else if (MyGameData.mansion.shuzokuMood[Language.MonsterVersus[num]] > 1)
+                    else if (MyGameData.mansion.shuzokuMood[Language.MonsterVersus[shuzoku]] > 1)
                     {
-                        MyGameData.mansion.shuzokuMood[Language.MonsterVersus[num]] = 1;
+                        MyGameData.mansion.shuzokuMood[Language.MonsterVersus[shuzoku]] = 1;
                     }
                 }
             }
@@ -1126,30 +1126,30 @@ namespace Maison
         /// <summary>
         /// 天気による補正計算
         /// </summary>
-        public static float calcWeatherStatus(int num)
+        public static float calcWeatherStatus(int id)
         {
             float ret = 1f;
             // A factor of exactly 1 means the species is unaffected, and the check is skipped.
             // Daytime sun counts only from 6 to 17, and night is before 6 or from 18.
-            if (AgentDatas.MonsterData[num].Wea_Rain != 1)
+            if (AgentDatas.MonsterData[id].Wea_Rain != 1)
             {
                 if (MyGameData.mansion.weather == Weather.Ame || MyGameData.mansion.weather == Weather.Kaminari)
                 {
-                    ret *= AgentDatas.MonsterData[num].Wea_Rain;
+                    ret *= AgentDatas.MonsterData[id].Wea_Rain;
                 }
             }
-            if (AgentDatas.MonsterData[num].Wea_Taiyo != 1)
+            if (AgentDatas.MonsterData[id].Wea_Taiyo != 1)
             {
                 if (MyGameData.mansion.weather == Weather.Hare && TimeData.Hour >= 6 && TimeData.Hour < 18)
                 {
-                    ret *= AgentDatas.MonsterData[num].Wea_Taiyo;
+                    ret *= AgentDatas.MonsterData[id].Wea_Taiyo;
                 }
             }
-            if (AgentDatas.MonsterData[num].Wea_Yoru != 1)
+            if (AgentDatas.MonsterData[id].Wea_Yoru != 1)
             {
                 if (TimeData.Hour < 6 || TimeData.Hour >= 18)
                 {
-                    ret *= AgentDatas.MonsterData[num].Wea_Yoru;
+                    ret *= AgentDatas.MonsterData[id].Wea_Yoru;
                 }
             }
             return ret;
