@@ -607,24 +607,24 @@ namespace Maison
 
                         spriteBatch.DrawString(ScreenManager.Font, Language.Win_MyGold, new Vector2(840, 80), WindowDrawPos.fColor, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 0);
 
-                        Color tcy;
+                        Color moneyColor;
                         // Blue while the shown money is still below the real amount, orange while
                         // it is above it.
                         if (TempData.viewMoney < MyGameData.mansion.money)
-                            tcy = new Color(0, 137, 190);
+                            moneyColor = new Color(0, 137, 190);
                         else if (TempData.viewMoney > MyGameData.mansion.money)
-                            tcy = new Color(217, 83, 10);
+                            moneyColor = new Color(217, 83, 10);
                         else
-                            tcy = WindowDrawPos.fColor;
-                        spriteBatch.DrawString(ScreenManager.Font, TempData.viewMoney + Language.Win_Gold, new Vector2(1040, 80), tcy, 0, new Vector2(ScreenManager.Font.MeasureString(TempData.viewMoney + Language.Win_Gold).X, 0), 0.8f, SpriteEffects.None, 0);
+                            moneyColor = WindowDrawPos.fColor;
+                        spriteBatch.DrawString(ScreenManager.Font, TempData.viewMoney + Language.Win_Gold, new Vector2(1040, 80), moneyColor, 0, new Vector2(ScreenManager.Font.MeasureString(TempData.viewMoney + Language.Win_Gold).X, 0), 0.8f, SpriteEffects.None, 0);
 
                         // The cost line shows only for results 3 and 4, and 3 draws it in orange.
                         if (buildState >= 3)
                         {
                             int cost = Setting.ZoutikuMoney[MyGameData.mansion.mansionType];
-                            Color coy = buildState == 3 ? new Color(217, 83, 10) : WindowDrawPos.fColor;
-                            spriteBatch.DrawString(ScreenManager.Font, Language.Mes_InRoomBuy, new Vector2(840, 110), coy, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 0);
-                            spriteBatch.DrawString(ScreenManager.Font, cost + Language.Win_Gold, new Vector2(1040, 110), coy, 0, new Vector2(ScreenManager.Font.MeasureString(cost + Language.Win_Gold).X, 0), 0.8f, SpriteEffects.None, 0);
+                            Color costColor = buildState == 3 ? new Color(217, 83, 10) : WindowDrawPos.fColor;
+                            spriteBatch.DrawString(ScreenManager.Font, Language.Mes_InRoomBuy, new Vector2(840, 110), costColor, 0, Vector2.Zero, 0.8f, SpriteEffects.None, 0);
+                            spriteBatch.DrawString(ScreenManager.Font, cost + Language.Win_Gold, new Vector2(1040, 110), costColor, 0, new Vector2(ScreenManager.Font.MeasureString(cost + Language.Win_Gold).X, 0), 0.8f, SpriteEffects.None, 0);
                         }
                     }
                     else if (selectState == 2)//配下・魔物図鑑
