@@ -88,7 +88,7 @@ namespace Maison
             // Only enemies on the same floor and closer than 10000 in X are considered. The
             // nearest one wins.
             float dist = 10000f;
-            int tnum = -1;
+            int nearest = -1;
             foreach (Agent e in MyGameData.agents)
             {
                 // Types 0 and 1 are the two opposing sides. Any other type is never treated as an
@@ -100,11 +100,11 @@ namespace Maison
                     if (tState.floor == e.State.floor && canHit(ref e.State) && tState.position.X >= Setting.ScreenLeftSpace && e.State.position.X >= Setting.ScreenLeftSpace && Math.Abs(tState.position.X - e.State.position.X) < dist)
                     {
                         dist = Math.Abs(tState.position.X - e.State.position.X);
-                        tnum = e.State.serial;
+                        nearest = e.State.serial;
                     }
                 }
             }
-            return tnum;
+            return nearest;
         }
         /// <summary>
         /// 近くの敵の番号を取得する
@@ -116,7 +116,7 @@ namespace Maison
             // Unlike findEnemy, this searches every floor, measures through the stairs with
             // checkDist, and accepts any visible target rather than only hittable ones.
             float dist = 100000f;
-            int tnum = -1;
+            int nearest = -1;
             foreach (Agent e in MyGameData.agents)
             {
                 if (e.State.serial != tState.serial && (((tState.type == 0) && (e.State.type == 1)) || ((tState.type == 1) && (e.State.type == 0))))
@@ -128,12 +128,12 @@ namespace Maison
                         if (tdist < dist)
                         {
                             dist = tdist;
-                            tnum = e.State.serial;
+                            nearest = e.State.serial;
                         }
                     }
                 }
             }
-            return tnum;
+            return nearest;
         }
         /// <summary>
         /// 現在地からの距離を計算（動かすひつようがあるときは+)
@@ -220,16 +220,16 @@ namespace Maison
         public static int canEscape(ref AgentState tState)
         {
             Boolean outflag = true;
-            Boolean mouflag = true;
-            Boolean roomflag = true;
+            Boolean roomOpen = true;
+            Boolean maouOpen = true;
             
             float roomdist = 0f;
             float maoudist = 0f;
             // An agent without a room (roomNum < 0) can only run outside.
             if (tState.roomNum < 0)
             {
-                mouflag = false;
-                roomflag = false;
+                roomOpen = false;
+                maouOpen = false;
             }
             else
             {
@@ -251,7 +251,7 @@ namespace Maison
                         {
                             outflag = false;
                         }
-                        if (roomflag)
+                        if (maouOpen)
                         {
                             // A route is blocked when the enemy lies on the same side as the
                             // destination and sits closer than the destination, after allowing for
@@ -259,27 +259,27 @@ namespace Maison
                             if ((maoudist > 0 && tdist > 0 && (maoudist - (tdist - Math.Max(AgentDatas.getData(e.State.id, e.State.type).HitSize, AgentDatas.getData(tState.id, tState.type).HitSize))) > 0) ||
                             (maoudist < 0 && tdist < 0 && (maoudist - (tdist + Math.Max(AgentDatas.getData(e.State.id, e.State.type).HitSize, AgentDatas.getData(tState.id, tState.type).HitSize))) < 0))
                             {
-                                roomflag = false;
+                                maouOpen = false;
                             }
                         }
-                        if (mouflag)
+                        if (roomOpen)
                         {
                             if ((roomdist > 0 && tdist > 0 && (roomdist - (tdist - Math.Max(AgentDatas.getData(e.State.id, e.State.type).HitSize, AgentDatas.getData(tState.id, tState.type).HitSize))) > 0) ||
                             (roomdist < 0 && tdist < 0 && (roomdist - (tdist + Math.Max(AgentDatas.getData(e.State.id, e.State.type).HitSize, AgentDatas.getData(tState.id, tState.type).HitSize))) < 0))
                             {
-                                mouflag = false;
+                                roomOpen = false;
                             }
                         }
                     }
                 }
             }
-            // mouflag is cleared by the roomdist test and roomflag by the maoudist test. The
+            // roomOpen is cleared by the roomdist test and maouOpen by the maoudist test. The
             // return values follow the flags exactly as written.
-            if (mouflag)
+            if (roomOpen)
             {
                 return 1;
             }
-            else if (roomflag)
+            else if (maouOpen)
             {
                 return 3;
             }
@@ -574,10 +574,10 @@ namespace Maison
                 // Weights are summed as floats but the draw truncates to int. With weights 3 and
                 // 5, total 8 and a draw of 4: 4 is not below 3, so subtract 3 to get 1, and 1 is
                 // below 5, so the second use is picked.
-                float num = Setting.rand.Next((int)tdoingRandMax);
+                float draw = Setting.rand.Next((int)tdoingRandMax);
                 foreach (FurnitureUse use in tList)
                 {
-                    if (num < use.power)
+                    if (draw < use.power)
                     {
                         // power is reused here: after the pick it holds a fresh 0..1 random value
                         // for the chosen use.
@@ -602,7 +602,7 @@ namespace Maison
                         }
                         break;
                     }
-                    num -= use.power;
+                    draw -= use.power;
                 }
             }
             else if (MyProperty.FreeWill && MyGameData.maouData.StartTutorial != 9 && TempData.canFight && state != null && state.type == 0 && !state.isChild && !state.escape && state.doRoom != AgentRoomDoing.Sick && state.doRoom != AgentRoomDoing.Goout)
@@ -861,17 +861,17 @@ namespace Maison
             {
                 if (MyGameData.mansion.rooms[tRoomNum].furnitures[i] % 100 > 0)
                 {
-                    int num2 = TempData.furnitureDict[MyGameData.mansion.rooms[tRoomNum].furnitures[i]];
+                    int furnitureNum = TempData.furnitureDict[MyGameData.mansion.rooms[tRoomNum].furnitures[i]];
                     // Furniture priced at or above the liked centre counts fully. Cheaper pieces
                     // are weighted by getSigned around kaguCenter.
-                    float tret = Language.furniture[num2].Nedan >= AgentDatas.MonsterData[(int)state.id].kaguCenter ?
-                        Language.furniture[num2].CalkMood(state) :
-                        Language.furniture[num2].CalkMood(state) * Setting.getSigned(Language.furniture[num2].Nedan, AgentDatas.MonsterData[(int)state.id].kaguCenter, AgentDatas.MonsterData[(int)state.id].kaguLength);
+                    float tret = Language.furniture[furnitureNum].Nedan >= AgentDatas.MonsterData[(int)state.id].kaguCenter ?
+                        Language.furniture[furnitureNum].CalkMood(state) :
+                        Language.furniture[furnitureNum].CalkMood(state) * Setting.getSigned(Language.furniture[furnitureNum].Nedan, AgentDatas.MonsterData[(int)state.id].kaguCenter, AgentDatas.MonsterData[(int)state.id].kaguLength);
                     if (AgentDatas.MonsterData[(int)state.id].Wants.Contains(MyGameData.mansion.rooms[tRoomNum].furnitures[i]) || AgentDatas.MonsterData[(int)state.id].Wants.Contains(MyGameData.mansion.rooms[tRoomNum].furnitures[i] / 100))
                     {
                         tret *= 2f;
                     }
-                    ret += tret * Language.furniture[num2].Nedan * Setting.FurnitureNedantoKati * AgentDatas.MonsterData[(int)state.id].payLine;
+                    ret += tret * Language.furniture[furnitureNum].Nedan * Setting.FurnitureNedantoKati * AgentDatas.MonsterData[(int)state.id].payLine;
                 }
             }
             foreach (int Need in AgentDatas.MonsterData[(int)state.id].Needs)
@@ -919,34 +919,34 @@ namespace Maison
         /// <summary>
         /// 種族満足度を計算する
         /// </summary>
-        /// <param name="num">種族</param>
+        /// <param name="shuzoku">種族</param>
         /// <param name="addMood">増減値</param>
-        public static void calcShuzokuManzoku(int num, float addMood)
+        public static void calcShuzokuManzoku(int shuzoku, float addMood)
         {
             // shuzokuMood is kept within 0..1.
-            MyGameData.mansion.shuzokuMood[num] += addMood;
-            if (MyGameData.mansion.shuzokuMood[num] < 0)
+            MyGameData.mansion.shuzokuMood[shuzoku] += addMood;
+            if (MyGameData.mansion.shuzokuMood[shuzoku] < 0)
             {
-                MyGameData.mansion.shuzokuMood[num] = 0;
+                MyGameData.mansion.shuzokuMood[shuzoku] = 0;
             }
-            else if (MyGameData.mansion.shuzokuMood[num] > 1)
+            else if (MyGameData.mansion.shuzokuMood[shuzoku] > 1)
             {
-                MyGameData.mansion.shuzokuMood[num] = 1;
+                MyGameData.mansion.shuzokuMood[shuzoku] = 1;
             }
-            // Only gains spill over: the rival species of num loses 30% of the gain. For a +0.05
+            // Only gains spill over: the rival species of shuzoku loses 30% of the gain. For a +0.05
             // gain, the rival loses 0.015.
             if (addMood > 0)
             {
-                if (Language.MonsterVersus[num] != -1)
+                if (Language.MonsterVersus[shuzoku] != -1)
                 {
-                    MyGameData.mansion.shuzokuMood[Language.MonsterVersus[num]] -= addMood * 0.3f;
-                    if (MyGameData.mansion.shuzokuMood[Language.MonsterVersus[num]] < 0)
+                    MyGameData.mansion.shuzokuMood[Language.MonsterVersus[shuzoku]] -= addMood * 0.3f;
+                    if (MyGameData.mansion.shuzokuMood[Language.MonsterVersus[shuzoku]] < 0)
                     {
-                        MyGameData.mansion.shuzokuMood[Language.MonsterVersus[num]] = 0;
+                        MyGameData.mansion.shuzokuMood[Language.MonsterVersus[shuzoku]] = 0;
                     }
-                    else if (MyGameData.mansion.shuzokuMood[Language.MonsterVersus[num]] > 1)
+                    else if (MyGameData.mansion.shuzokuMood[Language.MonsterVersus[shuzoku]] > 1)
                     {
-                        MyGameData.mansion.shuzokuMood[Language.MonsterVersus[num]] = 1;
+                        MyGameData.mansion.shuzokuMood[Language.MonsterVersus[shuzoku]] = 1;
                     }
                 }
             }
@@ -1126,30 +1126,30 @@ namespace Maison
         /// <summary>
         /// 天気による補正計算
         /// </summary>
-        public static float calcWeatherStatus(int num)
+        public static float calcWeatherStatus(int id)
         {
             float ret = 1f;
             // A factor of exactly 1 means the species is unaffected, and the check is skipped.
             // Daytime sun counts only from 6 to 17, and night is before 6 or from 18.
-            if (AgentDatas.MonsterData[num].Wea_Rain != 1)
+            if (AgentDatas.MonsterData[id].Wea_Rain != 1)
             {
                 if (MyGameData.mansion.weather == Weather.Ame || MyGameData.mansion.weather == Weather.Kaminari)
                 {
-                    ret *= AgentDatas.MonsterData[num].Wea_Rain;
+                    ret *= AgentDatas.MonsterData[id].Wea_Rain;
                 }
             }
-            if (AgentDatas.MonsterData[num].Wea_Taiyo != 1)
+            if (AgentDatas.MonsterData[id].Wea_Taiyo != 1)
             {
                 if (MyGameData.mansion.weather == Weather.Hare && TimeData.Hour >= 6 && TimeData.Hour < 18)
                 {
-                    ret *= AgentDatas.MonsterData[num].Wea_Taiyo;
+                    ret *= AgentDatas.MonsterData[id].Wea_Taiyo;
                 }
             }
-            if (AgentDatas.MonsterData[num].Wea_Yoru != 1)
+            if (AgentDatas.MonsterData[id].Wea_Yoru != 1)
             {
                 if (TimeData.Hour < 6 || TimeData.Hour >= 18)
                 {
-                    ret *= AgentDatas.MonsterData[num].Wea_Yoru;
+                    ret *= AgentDatas.MonsterData[id].Wea_Yoru;
                 }
             }
             return ret;
@@ -1868,12 +1868,12 @@ namespace Maison
                                 // during a fight.
                                 if (MyGameData.mansion.mansionState == MansionState.EnemySpawn || MyGameData.mansion.mansionState == MansionState.Fighting)
                                 {
-                                    int num = findEnemyAll(ref state);
-                                    if (num >= 0)
+                                    int enemySerial = findEnemyAll(ref state);
+                                    if (enemySerial >= 0)
                                     {
                                         changeState(ref state, AgentMove.Move);
                                         state.target = AgentTarget.Agent;
-                                        state.targetNum = num;
+                                        state.targetNum = enemySerial;
                                     }
                                     else if (MyGameData.mansion.mansionState == MansionState.EnemySpawn)
                                     {
@@ -2236,7 +2236,7 @@ namespace Maison
                         {
                             int selectedRoom = -1;
                             int moodMax = 0;
-                            int Serial = -1;
+                            int loverSerial = -1;
                             Dictionary<int, int> roomList = new Dictionary<int, int>();
                             // Empty rooms are weighted by how far their mood exceeds MinRoomAdd,
                             // ×1000. A partly filled room of the same species may instead be
@@ -2272,19 +2272,19 @@ namespace Maison
                                                 // used up.
                                                 if (MyGameData.mansion.rooms[i].furnitures[z] % 100 > 0 && Language.furniture[TempData.furnitureDict[MyGameData.mansion.rooms[i].furnitures[z]]].loveFlag == 1)
                                                 {
-                                                    Serial = fstate.serial;
+                                                    loverSerial = fstate.serial;
                                                     FurnitureData.deleteRoomFurniture(i, z);
                                                     break;
                                                 }
                                             }
-                                            if (Serial == -1)
+                                            if (loverSerial == -1)
                                             {
                                                 // Otherwise the chance is LoveRate × (capped charm)²
                                                 // × 2 × room mood. In the tutorial before flag 25 it
                                                 // is a fixed 33%.
                                                 if (Setting.rand.NextDouble() < (MyProperty.TutorialPlay && !MyGameData.maouData.TutorialFlag[25] ? 0.33 : Setting.LoveRate * Math.Pow(Math.Min(fstate.atr_charm + AgentDatas.MonsterData[(int)fstate.id].Atr_Charm + Language.MonsterVocation[fstate.vocation].Atr_Charm * 0.5f, 1f), 2) * (MyGameData.mansion.rooms[fstate.roomNum].mood * 2)))
                                                 {
-                                                    Serial = fstate.serial;
+                                                    loverSerial = fstate.serial;
                                                 }
                                             }
                                         }
@@ -2295,7 +2295,7 @@ namespace Maison
                                             canAdd = false;
                                         }
                                     }
-                                    if (Serial >= 0)
+                                    if (loverSerial >= 0)
                                     {
                                         if (canAdd)
                                         {
@@ -2304,7 +2304,7 @@ namespace Maison
                                         }
                                         // The partner found here is not taken into a room that
                                         // cannot be joined, so the next room starts with none.
-                                        Serial = -1;
+                                        loverSerial = -1;
                                     }
                                 }
                             }
@@ -2319,12 +2319,12 @@ namespace Maison
                                 state.finished = true;
                                 // The pair is linked both ways, and the newcomer moves in
                                 // immediately with finished set, so it walks straight home.
-                                getStateFromSerial(Serial).lover = state.serial;
-                                state.lover = Serial;
+                                getStateFromSerial(loverSerial).lover = state.serial;
+                                state.lover = loverSerial;
                                 MyGameData.maouData.MonsterJoinNum++;
                                 MyGameData.maouData.MonsterJoin[(int)state.id]++;
                                 Sound.PlaySE("FindLove");
-                                EventControl.AddScreen(MyGameData.mansion.rooms[state.roomNum].roomName + Language.Mes_eventLove.Replace("#", getStateFromSerial(Serial).personalName), 1);
+                                EventControl.AddScreen(MyGameData.mansion.rooms[state.roomNum].roomName + Language.Mes_eventLove.Replace("#", getStateFromSerial(loverSerial).personalName), 1);
                                 MyGameData.maouData.AddTutorial(new int[] { 25, 26 });
                             }
                             else if (roomList.Count > 0)
