@@ -19,10 +19,10 @@ namespace Maison
         {
             // Each level is a base plus Random.Next(10), which adds 0 to 9. For example, 60 + 7
             // gives 67.
-            TempData.SetHero((byte)3, 60 + Setting.rand.Next(10));
-            TempData.SetHero((byte)5, 60 + Setting.rand.Next(10));
-            TempData.SetHero((byte)4, 70 + Setting.rand.Next(10));
-            TempData.SetHero((byte)2, 70 + Setting.rand.Next(10));
+            TempData.SetHero(3, 60 + Setting.rand.Next(10));
+            TempData.SetHero(5, 60 + Setting.rand.Next(10));
+            TempData.SetHero(4, 70 + Setting.rand.Next(10));
+            TempData.SetHero(2, 70 + Setting.rand.Next(10));
         }
         /// <summary>
         /// 侍たちとの戦闘報酬
@@ -54,10 +54,10 @@ namespace Maison
         static void kanban3_1()
         {
             // All four intruders use the same index and fixed level 60, and differ only by name.
-            TempData.SetHero((byte)7, 60, "モウ・宗田");
-            TempData.SetHero((byte)7, 60, "クウ・宗田");
-            TempData.SetHero((byte)7, 60, "ゲン・角田");
-            TempData.SetHero((byte)7, 60, "カレオ・花田");
+            TempData.SetHero(7, 60, "モウ・宗田");
+            TempData.SetHero(7, 60, "クウ・宗田");
+            TempData.SetHero(7, 60, "ゲン・角田");
+            TempData.SetHero(7, 60, "カレオ・花田");
 
             // The reward is read from the job currently targeted on the board. It is set after the
             // party is filled, and only in jobs whose win step calls eventComplete.
@@ -108,7 +108,7 @@ namespace Maison
         /// </summary>
         static void kanban4_1()
         {
-            TempData.SetHero((byte)6, 99, "ナナ・ヤオ");
+            TempData.SetHero(6, 99, "ナナ・ヤオ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
         /// <summary>
@@ -249,7 +249,7 @@ namespace Maison
         /// </summary>
         static void kanban6_1()
         {
-            TempData.SetHero((byte)12, 99, "汚れた肉の塊");
+            TempData.SetHero(12, 99, "汚れた肉の塊");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
         /// <summary>
@@ -295,11 +295,11 @@ namespace Maison
         {
             // Levels here range from 60 to 64 for the first and 30 to 34 for the second, since
             // Next(5) adds 0 to 4.
-            TempData.SetHero((byte)4, 60 + Setting.rand.Next(5), "道化師のアル");
-            TempData.SetHero((byte)4, 30 + Setting.rand.Next(5), "道化師のカン");
-            TempData.SetHero((byte)5, 30 + Setting.rand.Next(10), "軟体娘のルカ");
-            TempData.SetHero((byte)6, 40 + Setting.rand.Next(10), "火吹女のルル");
-            TempData.SetHero((byte)15, 40 + Setting.rand.Next(10), "ゲドー団長");
+            TempData.SetHero(4, 60 + Setting.rand.Next(5), "道化師のアル");
+            TempData.SetHero(4, 30 + Setting.rand.Next(5), "道化師のカン");
+            TempData.SetHero(5, 30 + Setting.rand.Next(10), "軟体娘のルカ");
+            TempData.SetHero(6, 40 + Setting.rand.Next(10), "火吹女のルル");
+            TempData.SetHero(15, 40 + Setting.rand.Next(10), "ゲドー団長");
 
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
@@ -348,14 +348,14 @@ namespace Maison
         {
             // Eight intruders share index 7. Next(80) gives 0 to 79, and 20 + Next(60) gives 20 to
             // 79.
-            TempData.SetHero((byte)7, Setting.rand.Next(20));
-            TempData.SetHero((byte)7, 20 + Setting.rand.Next(40));
-            TempData.SetHero((byte)7, 20 + Setting.rand.Next(20));
-            TempData.SetHero((byte)7, Setting.rand.Next(80));
-            TempData.SetHero((byte)7, Setting.rand.Next(40));
-            TempData.SetHero((byte)7, 20 + Setting.rand.Next(20));
-            TempData.SetHero((byte)7, 20 + Setting.rand.Next(60));
-            TempData.SetHero((byte)7, Setting.rand.Next(40));
+            TempData.SetHero(7, Setting.rand.Next(20));
+            TempData.SetHero(7, 20 + Setting.rand.Next(40));
+            TempData.SetHero(7, 20 + Setting.rand.Next(20));
+            TempData.SetHero(7, Setting.rand.Next(80));
+            TempData.SetHero(7, Setting.rand.Next(40));
+            TempData.SetHero(7, 20 + Setting.rand.Next(20));
+            TempData.SetHero(7, 20 + Setting.rand.Next(60));
+            TempData.SetHero(7, Setting.rand.Next(40));
         }
         /// <summary>
         /// 怪物の手掛かり戦闘報酬
@@ -387,7 +387,7 @@ namespace Maison
         /// </summary>
         static void kanban9_1()
         {
-            TempData.SetHero((byte)19, 75, "研究所長＝Ｇ");
+            TempData.SetHero(19, 75, "研究所長＝Ｇ");
 
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
@@ -431,7 +431,7 @@ namespace Maison
         /// </summary>
         static void kanban10_1()
         {
-            TempData.SetHero((byte)7, 99, "ドクトルＫ");
+            TempData.SetHero(7, 99, "ドクトルＫ");
         }
         /// <summary>
         /// 戦闘報酬
@@ -464,11 +464,11 @@ namespace Maison
         /// </summary>
         static void kanban11_1()
         {
-            TempData.SetHero((byte)3, 60 + Setting.rand.Next(20));
-            TempData.SetHero((byte)5, 60 + Setting.rand.Next(10));
-            TempData.SetHero((byte)14, 40 + Setting.rand.Next(5));
-            TempData.SetHero((byte)5, 60 + Setting.rand.Next(10));
-            TempData.SetHero((byte)3, 60 + Setting.rand.Next(20));
+            TempData.SetHero(3, 60 + Setting.rand.Next(20));
+            TempData.SetHero(5, 60 + Setting.rand.Next(10));
+            TempData.SetHero(14, 40 + Setting.rand.Next(5));
+            TempData.SetHero(5, 60 + Setting.rand.Next(10));
+            TempData.SetHero(3, 60 + Setting.rand.Next(20));
         }
 
         /// <summary>
@@ -499,12 +499,12 @@ namespace Maison
         /// </summary>
         static void kanban12_1()
         {
-            TempData.SetHero((byte)0, 60 + Setting.rand.Next(10), "敬虔なる良男");
-            TempData.SetHero((byte)0, 60 + Setting.rand.Next(10), "敬虔なる孝次");
-            TempData.SetHero((byte)0, 79, "敬虔なる忠三");
-            TempData.SetHero((byte)10, 40 + Setting.rand.Next(10), "審問官アン");
-            TempData.SetHero((byte)10, 60 + Setting.rand.Next(5), "審問官サラ");
-            TempData.SetHero((byte)10, 40 + Setting.rand.Next(10), "審問官メアリ");
+            TempData.SetHero(0, 60 + Setting.rand.Next(10), "敬虔なる良男");
+            TempData.SetHero(0, 60 + Setting.rand.Next(10), "敬虔なる孝次");
+            TempData.SetHero(0, 79, "敬虔なる忠三");
+            TempData.SetHero(10, 40 + Setting.rand.Next(10), "審問官アン");
+            TempData.SetHero(10, 60 + Setting.rand.Next(5), "審問官サラ");
+            TempData.SetHero(10, 40 + Setting.rand.Next(10), "審問官メアリ");
 
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
@@ -548,11 +548,11 @@ namespace Maison
         /// </summary>
         static void kanban13_1()
         {
-            TempData.SetHero((byte)4, 20 + Setting.rand.Next(5), "水夫メカブ");
-            TempData.SetHero((byte)4, 20 + Setting.rand.Next(5), "水夫モズク");
-            TempData.SetHero((byte)2, 60 + Setting.rand.Next(10), "航海士ワカメ");
+            TempData.SetHero(4, 20 + Setting.rand.Next(5), "水夫メカブ");
+            TempData.SetHero(4, 20 + Setting.rand.Next(5), "水夫モズク");
+            TempData.SetHero(2, 60 + Setting.rand.Next(10), "航海士ワカメ");
             // The level is Next(5), which is only 0 to 4.
-            TempData.SetHero((byte)12, Setting.rand.Next(5), "フコース船長");
+            TempData.SetHero(12, Setting.rand.Next(5), "フコース船長");
         }
         /// <summary>
         /// 戦闘報酬
@@ -582,9 +582,9 @@ namespace Maison
         /// </summary>
         static void kanban14_1()
         {
-            TempData.SetHero((byte)5, 40 + Setting.rand.Next(5), "ミス・オソデ");
-            TempData.SetHero((byte)12, 20 + Setting.rand.Next(5), "イエモン船長");
-            TempData.SetHero((byte)5, 40 + Setting.rand.Next(5), "ミセス・イワ");
+            TempData.SetHero(5, 40 + Setting.rand.Next(5), "ミス・オソデ");
+            TempData.SetHero(12, 20 + Setting.rand.Next(5), "イエモン船長");
+            TempData.SetHero(5, 40 + Setting.rand.Next(5), "ミセス・イワ");
         }
         /// <summary>
         /// 戦闘報酬
@@ -615,13 +615,13 @@ namespace Maison
         /// </summary>
         static void kanban15_1()
         {
-            TempData.SetHero((byte)0, 60 + Setting.rand.Next(10), "男子・栄吉");
-            TempData.SetHero((byte)2, 40 + Setting.rand.Next(5), "女子・詠子");
-            TempData.SetHero((byte)1, 60 + Setting.rand.Next(10), "男子・ビリー");
-            TempData.SetHero((byte)5, 20 + Setting.rand.Next(5), "女子・敏子");
-            TempData.SetHero((byte)9, Setting.rand.Next(5), "男子・伸一");
-            TempData.SetHero((byte)6, 20 + Setting.rand.Next(5), "女子・シータ");
-            TempData.SetHero((byte)12, 40 + Setting.rand.Next(5), "ドンネルトン");
+            TempData.SetHero(0, 60 + Setting.rand.Next(10), "男子・栄吉");
+            TempData.SetHero(2, 40 + Setting.rand.Next(5), "女子・詠子");
+            TempData.SetHero(1, 60 + Setting.rand.Next(10), "男子・ビリー");
+            TempData.SetHero(5, 20 + Setting.rand.Next(5), "女子・敏子");
+            TempData.SetHero(9, Setting.rand.Next(5), "男子・伸一");
+            TempData.SetHero(6, 20 + Setting.rand.Next(5), "女子・シータ");
+            TempData.SetHero(12, 40 + Setting.rand.Next(5), "ドンネルトン");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
         /// <summary>
@@ -666,9 +666,9 @@ namespace Maison
         /// </summary>
         static void kanban16_1()
         {
-            TempData.SetHero((byte)1, 25, "素走りの熊吾");
-            TempData.SetHero((byte)9, 65, "荒法師の光尽");
-            TempData.SetHero((byte)6, 75, "くノ一の火桜");
+            TempData.SetHero(1, 25, "素走りの熊吾");
+            TempData.SetHero(9, 65, "荒法師の光尽");
+            TempData.SetHero(6, 75, "くノ一の火桜");
         }
         /// <summary>
         /// 戦闘報酬
@@ -698,11 +698,11 @@ namespace Maison
         /// </summary>
         static void kanban17_1()
         {
-            TempData.SetHero((byte)3, 60 + Setting.rand.Next(10));
-            TempData.SetHero((byte)14, 40 + Setting.rand.Next(5));
-            TempData.SetHero((byte)5, 60 + Setting.rand.Next(10));
-            TempData.SetHero((byte)14, 40 + Setting.rand.Next(5));
-            TempData.SetHero((byte)3, 60 + Setting.rand.Next(10));
+            TempData.SetHero(3, 60 + Setting.rand.Next(10));
+            TempData.SetHero(14, 40 + Setting.rand.Next(5));
+            TempData.SetHero(5, 60 + Setting.rand.Next(10));
+            TempData.SetHero(14, 40 + Setting.rand.Next(5));
+            TempData.SetHero(3, 60 + Setting.rand.Next(10));
 
         }
         /// <summary>
@@ -733,8 +733,8 @@ namespace Maison
         /// </summary>
         static void kanban18_1()
         {
-            TempData.SetHero((byte)16, 95, "銀蔵");
-            TempData.SetHero((byte)11, 75, "プラータ");
+            TempData.SetHero(16, 95, "銀蔵");
+            TempData.SetHero(11, 75, "プラータ");
 
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
@@ -781,7 +781,7 @@ namespace Maison
         static void kanban19_1()
         {
             // This is a single intruder at fixed level 0.
-            TempData.SetHero((byte)15, 0, "トネリコ");
+            TempData.SetHero(15, 0, "トネリコ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
         /// <summary>
@@ -827,9 +827,9 @@ namespace Maison
         {
             // The two index 3 entries at level 0 come before and after the named one, which keeps
             // it in the middle of the party order.
-            TempData.SetHero((byte)3, 0);
-            TempData.SetHero((byte)15, 20 + Setting.rand.Next(5), "テルネコ");
-            TempData.SetHero((byte)3, 0);
+            TempData.SetHero(3, 0);
+            TempData.SetHero(15, 20 + Setting.rand.Next(5), "テルネコ");
+            TempData.SetHero(3, 0);
 
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
@@ -876,9 +876,9 @@ namespace Maison
         /// </summary>
         static void kanban21_1()
         {
-            TempData.SetHero((byte)15, 40 + Setting.rand.Next(10), "コットルネ");
-            TempData.SetHero((byte)7, 20 + Setting.rand.Next(10), "新製品開発係");
-            TempData.SetHero((byte)7, 40 + Setting.rand.Next(10), "新製品説明係");
+            TempData.SetHero(15, 40 + Setting.rand.Next(10), "コットルネ");
+            TempData.SetHero(7, 20 + Setting.rand.Next(10), "新製品開発係");
+            TempData.SetHero(7, 40 + Setting.rand.Next(10), "新製品説明係");
 
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
 
@@ -919,13 +919,13 @@ namespace Maison
         /// </summary>
         static void kanban22_1()
         {
-            TempData.SetHero((byte)8, 20 + Setting.rand.Next(10), "ポチ");//1
-            TempData.SetHero((byte)8, 20 + Setting.rand.Next(10), "ペス");//2
-            TempData.SetHero((byte)8, 40 + Setting.rand.Next(10), "タマ");//3
-            TempData.SetHero((byte)5, 40 + Setting.rand.Next(10), "ハチ");
-            TempData.SetHero((byte)6, 40 + Setting.rand.Next(10), "アカ");
-            TempData.SetHero((byte)10, 20 + Setting.rand.Next(10), "クロ");
-            TempData.SetHero((byte)15, 70 + Setting.rand.Next(10), "ネルトコ");
+            TempData.SetHero(8, 20 + Setting.rand.Next(10), "ポチ");//1
+            TempData.SetHero(8, 20 + Setting.rand.Next(10), "ペス");//2
+            TempData.SetHero(8, 40 + Setting.rand.Next(10), "タマ");//3
+            TempData.SetHero(5, 40 + Setting.rand.Next(10), "ハチ");
+            TempData.SetHero(6, 40 + Setting.rand.Next(10), "アカ");
+            TempData.SetHero(10, 20 + Setting.rand.Next(10), "クロ");
+            TempData.SetHero(15, 70 + Setting.rand.Next(10), "ネルトコ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
         static void kanban22_2()
@@ -959,7 +959,7 @@ namespace Maison
         /// </summary>
         static void kanban23_1()
         {
-            TempData.SetHero((byte)1, 35, "ボンゴレ");
+            TempData.SetHero(1, 35, "ボンゴレ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
 
         }
@@ -995,11 +995,11 @@ namespace Maison
         /// </summary>
         static void kanban24_1()
         {
-            TempData.SetHero((byte)11, 30);
-            TempData.SetHero((byte)3, 10);
-            TempData.SetHero((byte)11, 50);
-            TempData.SetHero((byte)3, 10);
-            TempData.SetHero((byte)11, 30);
+            TempData.SetHero(11, 30);
+            TempData.SetHero(3, 10);
+            TempData.SetHero(11, 50);
+            TempData.SetHero(3, 10);
+            TempData.SetHero(11, 30);
 
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
@@ -1039,7 +1039,7 @@ namespace Maison
         /// </summary>
         static void kanban25_1()
         {
-            TempData.SetHero((byte)15, 0, "トラネコ");
+            TempData.SetHero(15, 0, "トラネコ");
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
         /// <summary>
@@ -1156,7 +1156,7 @@ namespace Maison
         /// </summary>
         static void kanban27_1()
         {
-            TempData.SetHero((byte)1, 0);
+            TempData.SetHero(1, 0);
             TempData.enemyMoney = kanbanEvent[MyGameData.mansion.kanbanTarget].GetMoney;
         }
         /// <summary>
