@@ -54,7 +54,7 @@ namespace Maison
     /// </summary>
     public static class AgentAbility
     {
-        public const int INT = 0;           // 腕力（物理攻撃）
+        public const int STRENGTH = 0;           // 腕力（物理攻撃）
         public const int CONCENTRATE = 1;   // 集中力（魔法攻撃）
         public const int RECEPTIVENESS = 2; // 打たれ強さ（物理防御）
         public const int WILLPOWER = 3;     // 精神力（魔法防御）

@@ -503,7 +503,7 @@ namespace Maison
         private static void startJumpRope(AgentState state)
         {
             // Raises HP by a flat 0.075; how much each gear raises and which stat it targets
-            // differ (HP, INT, RECEPTIVENESS).
+            // differ (HP, STRENGTH, RECEPTIVENESS).
             AgentControl.addStatus(ref state, AgentAbility.HP, 0.075f);
         }
         private static void doJumpRope(AgentState state, double gameTime)
@@ -534,7 +534,7 @@ namespace Maison
         /// </summary>
         private static void startDumbbell(AgentState state)
         {
-            AgentControl.addStatus(ref state, AgentAbility.INT, 0.125f);
+            AgentControl.addStatus(ref state, AgentAbility.STRENGTH, 0.125f);
         }
         private static void doDumbbell(AgentState state, double gameTime)
         {
@@ -587,7 +587,7 @@ namespace Maison
         /// </summary>
         private static void startPunchingBag(AgentState state)
         {
-            AgentControl.addStatus(ref state, AgentAbility.INT, 0.6f);
+            AgentControl.addStatus(ref state, AgentAbility.STRENGTH, 0.6f);
         }
         private static void doPunchingBag(AgentState state, double gameTime)
         {
