@@ -1265,10 +1265,10 @@ namespace Maison
                                                 if (tatkstate != null && tatkstate.hitpoint > 0)
                                                 {
                                                     tatkstate.hitpoint += tdamage * 0.5f;
-                                                }
-                                                if (tatkstate != null && tatkstate.hitpoint > tatkstate.hitpoint_max)
-                                                {
-                                                    tatkstate.hitpoint = tatkstate.hitpoint_max;
+                                                    if (tatkstate.hitpoint > tatkstate.hitpoint_max)
+                                                    {
+                                                        tatkstate.hitpoint = tatkstate.hitpoint_max;
+                                                    }
                                                 }
                                             }
                                         }

@@ -225,6 +225,10 @@ namespace Maison
             // ScreenManager.RenderTarget is handed over so the slot gets a screenshot along with
             // the data.
             Maison.MyStorageControl.SaveGameData(SelectedEntry, ScreenManager.RenderTarget);
+
+            // The saving box has no accept or cancel, so it is closed here, whether the save
+            // worked or not, before any confirmation box is pushed.
+            onSaveMessageBox.ExitScreen(false);
             
             if (Maison.MyStorageControl.storageFlag)
             {
@@ -233,19 +237,11 @@ namespace Maison
                 MessageBoxScreen savedMessageBox = new MessageBoxScreen(Language.SavedDialogue);
                 savedMessageBox.Accepted += SavedMessageBoxAccepted;
                 savedMessageBox.CancelEnable = false;
-                // The saving box has no accept or cancel, so it is closed here before the
-                // confirmation box is pushed.
-                onSaveMessageBox.ExitScreen(false);
 
                 ScreenManager.AddScreen(savedMessageBox, ControllingPlayer);
-                Maison.Sound.ResumeBGM();
             }
-            else
-            {
-                // A failed save closes the saving box too, back to the slots, and the music goes on.
-                onSaveMessageBox.ExitScreen(false);
-                Maison.Sound.ResumeBGM();
-            }
+            // A failed save goes back to the slots; either way the music goes on.
+            Maison.Sound.ResumeBGM();
         }
 
         void SavedMessageBoxAccepted(object sender, PlayerIndexEventArgs e)
